@@ -1,0 +1,372 @@
+namespace PrideTro
+{
+    /// <summary>
+    /// Mode_select_3属性クラス
+    /// </summary>
+    [System.Serializable]
+    public class Mode_select_3Attributes : HardwareAttributes
+    {
+        #region メンバ
+        /// <summary>
+        /// 変更有無
+        /// </summary>
+        int change;
+        /// <summary>
+        /// モード1：OFF→ON出力有効化フラグ
+        /// </summary>
+        int ON_OFF_mode1;
+        /// <summary>
+        /// モード1：ON→OFF出力有効化フラグ
+        /// </summary>
+        int OFF_ON_mode1;
+        /// <summary>
+        /// モード1：テスト出力有無
+        /// </summary>
+        int test_output_mode1;
+        /// <summary>
+        /// モード1：現在のテスト周期
+        /// </summary>
+        int current_test_period_mode1;
+        /// <summary>
+        /// モード1：現在のテストのインターバル時間
+        /// </summary>
+        int current_test_interval_mode1;
+        /// <summary>
+        /// モード2：OFF→ON出力有効化フラグ
+        /// </summary>
+        int ON_OFF_mode2;
+        /// <summary>
+        /// モード2：ON→OFF出力有効化フラグ
+        /// </summary>
+        int OFF_ON_mode2;
+        /// <summary>
+        /// モード2：テスト出力有無
+        /// </summary>
+        int test_output_mode2;
+        /// <summary>
+        /// モード2：現在のテスト周期
+        /// </summary>
+        int current_test_period_mode2;
+        /// <summary>
+        /// モード2：現在のテストのインターバル時間
+        /// </summary>
+        int current_test_interval_mode2;
+        /// <summary>
+        /// モード3：OFF→ON出力有効化フラグ
+        /// </summary>
+        int ON_OFF_mode3;
+        /// <summary>
+        /// モード3：ON→OFF出力有効化フラグ
+        /// </summary>
+        int OFF_ON_mode3;
+        /// <summary>
+        /// モード3：テスト出力有無
+        /// </summary>
+        int test_output_mode3;
+        /// <summary>
+        /// モード3：現在のテスト周期
+        /// </summary>
+        int current_test_period_mode3;
+        /// <summary>
+        /// モード3：現在のテストのインターバル時間
+        /// </summary>
+        int current_test_interval_mode3;
+        #endregion
+
+        #region プロパティ
+        /// <summary>
+        /// 有効フラグプロパティ
+        /// </summary>
+        public int Change
+        {
+            get { return change; }
+            set { change = value; }
+        }
+
+        /// <summary>
+        /// モード1：OFF→ON出力有効化フラグプロパティ
+        /// </summary>
+        public int ON_OFF_Mode1
+        {
+            get { return ON_OFF_mode1; }
+            set { ON_OFF_mode1 = value; }
+        }
+
+        /// <summary>
+        /// モード1：ON→OFF出力有効化フラグプロパティ
+        /// </summary>
+        public int OFF_ON_Mode1
+        {
+            get { return OFF_ON_mode1; }
+            set { OFF_ON_mode1 = value; }
+        }
+
+        /// <summary>
+        /// モード1：テスト出力有無
+        /// </summary>
+        public int Test_output_mode1
+        {
+            get { return test_output_mode1; }
+            set { test_output_mode1 = value; }
+        }
+
+        /// <summary>
+        /// モード1：現在のテスト周期
+        /// </summary>
+        public int Current_test_period_mode1
+        {
+            get { return current_test_period_mode1; }
+            set { current_test_period_mode1 = value; }
+        }
+
+        /// <summary>
+        /// モード1：現在のテストのインターバル時間
+        /// </summary>
+        public int Current_test_interval_mode1
+        {
+            get { return current_test_interval_mode1; }
+            set { current_test_interval_mode1 = value; }
+        }
+
+        /// <summary>
+        /// モード2：OFF→ON出力有効化フラグプロパティ
+        /// </summary>
+        public int ON_OFF_Mode2
+        {
+            get { return ON_OFF_mode2; }
+            set { ON_OFF_mode2 = value; }
+        }
+
+        /// <summary>
+        /// モード2：ON→OFF出力有効化フラグプロパティ
+        /// </summary>
+        public int OFF_ON_Mode2
+        {
+            get { return OFF_ON_mode2; }
+            set { OFF_ON_mode2 = value; }
+        }
+
+        /// <summary>
+        /// モード2：テスト出力有無
+        /// </summary>
+        public int Test_output_mode2
+        {
+            get { return test_output_mode2; }
+            set { test_output_mode2 = value; }
+        }
+
+        /// <summary>
+        /// モード2：現在のテスト周期
+        /// </summary>
+        public int Current_test_period_mode2
+        {
+            get { return current_test_period_mode2; }
+            set { current_test_period_mode2 = value; }
+        }
+
+        /// <summary>
+        /// モード2：現在のテストのインターバル時間
+        /// </summary>
+        public int Current_test_interval_mode2
+        {
+            get { return current_test_interval_mode2; }
+            set { current_test_interval_mode2 = value; }
+        }
+
+        /// <summary>
+        /// モード3：OFF→ON出力有効化フラグプロパティ
+        /// </summary>
+        public int ON_OFF_Mode3
+        {
+            get { return ON_OFF_mode3; }
+            set { ON_OFF_mode3 = value; }
+        }
+
+        /// <summary>
+        /// モード3：ON→OFF出力有効化フラグプロパティ
+        /// </summary>
+        public int OFF_ON_Mode3
+        {
+            get { return OFF_ON_mode3; }
+            set { OFF_ON_mode3 = value; }
+        }
+
+        /// <summary>
+        /// モード3：テスト出力有無
+        /// </summary>
+        public int Test_output_mode3
+        {
+            get { return test_output_mode3; }
+            set { test_output_mode3 = value; }
+        }
+
+        /// <summary>
+        /// モード3：現在のテスト周期
+        /// </summary>
+        public int Current_test_period_mode3
+        {
+            get { return current_test_period_mode3; }
+            set { current_test_period_mode3 = value; }
+        }
+
+        /// <summary>
+        /// モード3：現在のテストのインターバル時間
+        /// </summary>
+        public int Current_test_interval_mode3
+        {
+            get { return current_test_interval_mode3; }
+            set { current_test_interval_mode3 = value; }
+        }
+        #endregion
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public Mode_select_3Attributes()
+            : base()
+        {
+            // Every mode starts with both flags at 1, test output not used, period 1 and interval
+            // 0. Deserialization resets period and interval to these same values.
+            this.ON_OFF_mode1 = 1;
+            this.OFF_ON_mode1 = 1;
+            this.test_output_mode1 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            this.current_test_period_mode1 = 1;
+            this.current_test_interval_mode1 = 0;
+            this.ON_OFF_mode2 = 1;
+            this.OFF_ON_mode2 = 1;
+            this.test_output_mode2 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            this.current_test_period_mode2 = 1;
+            this.current_test_interval_mode2 = 0;
+            this.ON_OFF_mode3 = 1;
+            this.OFF_ON_mode3 = 1;
+            this.test_output_mode3 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            this.current_test_period_mode3 = 1;
+            this.current_test_interval_mode3 = 0;
+        }
+
+        /// <summary>
+        /// ハード属性データリストから各値を書き換える。
+        /// </summary>
+        /// <param name="config">ハード属性データリスト</param>
+        /// <param name="moduleType">モジュールタイプ</param>
+        /// <param name="arrTstOutPinId">テスト出力が格納された配列</param>
+        public void SetHardwareAttribute(byte[] config, ModuleType moduleType, int[] arrTstOutPinId)
+        {
+            // One four-byte group per mode: mode k's flags sit at 4(k-1) and 4(k-1)+1, and the
+            // other two bytes are unread. Mode 2 is at 4 and 5, and mode 3 at 8 and 9. The safety
+            // type at 12 follows, so config needs thirteen bytes.
+            this.ON_OFF_Mode1 = (int)config[0];
+            this.OFF_ON_Mode1 = (int)config[1];
+
+            //テスト出力は安全入力が格納された配列ありの時は「1：使用」なしの時は「0：未使用」とする
+            if (arrTstOutPinId[0] == -1)
+            {
+                // arrTstOutPinId needs three slots, one per mode, read in order. A -1 means no
+                // test output pin; any other value, including 0, means use.
+                this.Test_output_mode1 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            }
+            else
+            {
+                this.Test_output_mode1 = (int)TEST_OUTPUT.TEST_OUTPUT_USE;
+            }
+
+            // This is stored after mode 1. A short pin array or config throws later, with this and
+            // mode 1 already changed.
+            this.ArrTstOutPinId = arrTstOutPinId;
+
+            this.ON_OFF_Mode2 = (int)config[4];
+            this.OFF_ON_Mode2 = (int)config[5];
+
+            //テスト出力は安全入力が格納された配列ありの時は「1：使用」なしの時は「0：未使用」とする
+            if (arrTstOutPinId[1] == -1)
+            {
+                // Slot 1 decides mode 2.
+                this.Test_output_mode2 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            }
+            else
+            {
+                this.Test_output_mode2 = (int)TEST_OUTPUT.TEST_OUTPUT_USE;
+            }
+
+            // Period and interval for any mode are never taken from config. Only the two flags per
+            // group are read.
+            this.ON_OFF_Mode3 = (int)config[8];
+            this.OFF_ON_Mode3 = (int)config[9];
+
+            //テスト出力は安全入力が格納された配列ありの時は「1：使用」なしの時は「0：未使用」とする
+            if (arrTstOutPinId[2] == -1)
+            {
+                // Slot 2 decides mode 3.
+                this.Test_output_mode3 = (int)TEST_OUTPUT.TEST_OUTPUT_NOT_USE;
+            }
+            else
+            {
+                this.Test_output_mode3 = (int)TEST_OUTPUT.TEST_OUTPUT_USE;
+            }
+
+            // The enum name is matched as text. MC12 and MC20 map to 0 and EX_IO maps to 1. Any
+            // other module type leaves ModuleType unchanged.
+            if (moduleType.ToString() == "TYPE_MC12" ||
+                moduleType.ToString() == "TYPE_MC20")
+            {
+                this.ModuleType = 0;
+            }
+            else if (moduleType.ToString() == "TYPE_EX_IO")
+            {
+                this.ModuleType = 1;
+            }
+
+            // Three modes × four bytes = 12.
+            this.m_safetyType = (int)config[12];
+        }
+
+        /// <summary>
+        /// 逆シリアライズ用のコンストラクタ
+        /// </summary>
+        public Mode_select_3Attributes(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            // A missing key throws SerializationException. Change is not stored and reloads as 0.
+            this.ON_OFF_mode1 = info.GetInt32("ON_OFF_mode1");
+            this.OFF_ON_mode1 = info.GetInt32("OFF_ON_mode1");
+            this.test_output_mode1 = info.GetInt32("test_output_mode1");
+            // Not part of the saved data. Each reload sets period 1 and interval 0 for every mode,
+            // regardless of what was held when saved.
+            this.current_test_period_mode1 = 1;
+            this.current_test_interval_mode1 = 0;
+            this.ON_OFF_mode2 = info.GetInt32("ON_OFF_mode2");
+            this.OFF_ON_mode2 = info.GetInt32("OFF_ON_mode2");
+            this.test_output_mode2 = info.GetInt32("test_output_mode2");
+            this.current_test_period_mode2 = 1;
+            this.current_test_interval_mode2 = 0;
+            this.ON_OFF_mode3 = info.GetInt32("ON_OFF_mode3");
+            this.OFF_ON_mode3 = info.GetInt32("OFF_ON_mode3");
+            this.test_output_mode3 = info.GetInt32("test_output_mode3");
+            this.current_test_period_mode3 = 1;
+            this.current_test_interval_mode3 = 0;
+        }
+
+        /// <summary>
+        /// シリアライズ用メソッド
+        /// </summary>
+        [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter = true)]
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info
+, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+
+            // Saves only the flags and test output per mode; period, interval and Change are not
+            // written. Names must stay in step with the deserialization constructor, since
+            // renaming one breaks loading of existing saves.
+            info.AddValue("ON_OFF_mode1", this.ON_OFF_mode1, typeof(int));
+            info.AddValue("OFF_ON_mode1", this.OFF_ON_mode1, typeof(int));
+            info.AddValue("test_output_mode1", this.test_output_mode1, typeof(int));
+            info.AddValue("ON_OFF_mode2", this.ON_OFF_mode2, typeof(int));
+            info.AddValue("OFF_ON_mode2", this.OFF_ON_mode2, typeof(int));
+            info.AddValue("test_output_mode2", this.test_output_mode2, typeof(int));
+            info.AddValue("ON_OFF_mode3", this.ON_OFF_mode3, typeof(int));
+            info.AddValue("OFF_ON_mode3", this.OFF_ON_mode3, typeof(int));
+            info.AddValue("test_output_mode3", this.test_output_mode3, typeof(int));
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace GarroLix
+{
+    partial class FrmMain
+    {
+    }
+}
