@@ -17,6 +17,14 @@ namespace DORROVAN
         private long m_lRef;
         private static BGDrawType m_BGDrawType;
         //加速绘制类型, 缓存画笔, 画刷和字体
+        /// <summary>
+        /// A solid pen with a flat dash cap.
+        /// </summary>
+        public Pen GetPen(Color clr, float fPenWidth)
+        {
+            return GetPen(clr, fPenWidth, 0, (long)DashCap.Flat);
+        }
+
         public virtual Pen GetPen(Color clr, float fPenWidth, long lPenStyle, long lDashCap)
         {
             // Key format: ARGB, width to three decimals, style, cap. For example, opaque black,

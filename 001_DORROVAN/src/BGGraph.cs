@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using DG;
 using System;
 
 namespace DORROVAN
@@ -311,7 +310,7 @@ namespace DORROVAN
         #region 虚函数
         //g为GDI+绘制接口
         //rect为矩形
-        public virtual void Draw(Graphics g, RectangleF rect, bool bFlash)
+        public virtual void Draw(Graphics g, RectangleF rect, bool isPrint)
 
         {
         }

@@ -358,7 +358,7 @@ namespace StateShowGP
             bGText3.FitContent();
             // The checksum value sits 16 right of its label for Chinese and 2 right otherwise; the
             // software checksum value reuses this X.
-            if (DAHelper.s_languageType == LangType.cn)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 bGText3.m_rectBound.X = bGText2.m_rectBound.Right + 16f;
             }
@@ -423,7 +423,7 @@ namespace StateShowGP
                 CreateNewElement_res(rect_rect, StateResource.result + i);
                 if ((i + 1) % 8 == 0)
                 {
-                    if (DAHelper.s_languageType == LangType.cn)
+                    if (DAHelper.s_languageType == LangType.CHINESE)
                     {
                         rect_rect.X = rect_rect.Right + num2;
                     }
@@ -432,7 +432,7 @@ namespace StateShowGP
                         rect_rect.X = rect_rect.Right + (num2 - 6f);
                     }
                 }
-                else if (DAHelper.s_languageType == LangType.cn)
+                else if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     rect_rect.X = rect_rect.Right + width3;
                 }
@@ -448,7 +448,7 @@ namespace StateShowGP
                 CreateNewElement_res(rect_rect, StateResource.result + j);
                 if ((j + 1) % 8 == 0)
                 {
-                    if (DAHelper.s_languageType == LangType.cn)
+                    if (DAHelper.s_languageType == LangType.CHINESE)
                     {
                         rect_rect.X = rect_rect.Right + num2;
                     }
@@ -457,7 +457,7 @@ namespace StateShowGP
                         rect_rect.X = rect_rect.Right + (num2 - 6f);
                     }
                 }
-                else if (DAHelper.s_languageType == LangType.cn)
+                else if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     rect_rect.X = rect_rect.Right + width3;
                 }
