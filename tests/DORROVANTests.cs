@@ -134,7 +134,7 @@ namespace Tests
             Assert.False(BGCommonDef.IsPageNameDefault_zh("页面A"));
             Assert.True(BGCommonDef.IsPageNameDefault_en("Page3"));
             Assert.False(BGCommonDef.IsPageNameDefault_en("My Page3"));
-            Assert.Equal(0x04030201, BGCommonDef.bytesToInt(new byte[] { 1, 2, 3, 4 }, 0));
+            Assert.Equal(0x3000, BGCommonDef.bytesToInt(new byte[] { 0x30, 0x00 }, 0));
             Assert.Equal(new byte[] { 0x34, 0x12 }, BGCommonDef.intToBytes2(0x1234));
         }
     }

@@ -146,11 +146,12 @@ namespace DORROVAN
         }
 
         /// <summary>
-        /// Little-endian int from four bytes at offset.
+        /// The int held in two bytes at offset, high byte first (addresses and key codes of the
+        /// address library).
         /// </summary>
         public static int bytesToInt(byte[] src, int offset)
         {
-            return (src[offset] & 0xFF) | ((src[offset + 1] & 0xFF) << 8) | ((src[offset + 2] & 0xFF) << 16) | ((src[offset + 3] & 0xFF) << 24);
+            return ((src[offset] & 0xFF) << 8) | (src[offset + 1] & 0xFF);
         }
 
         /// <summary>
