@@ -37,7 +37,7 @@ namespace PrideTro
         /// </summary>
         private void AB_incremental_encoder_Load(object sender, EventArgs e)
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.SimulRun)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 this.panel1.Enabled = false;
             }

@@ -675,7 +675,7 @@ namespace PrideTro
                 m_rename = new string[2];
                 // Chinese part names join the mode word and number with no space; other languages
                 // put a space between them.
-                if (DAHelper.s_languageType == LangType.LANG_CN)
+                if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     m_rename[0] = HardResource.modeUppercase + "01";
                     m_rename[1] = HardResource.modeUppercase + "02";
@@ -699,7 +699,7 @@ namespace PrideTro
                 Images[1] = HardResource.modeSelect2;
                 Images[2] = HardResource.modeSelect3;
                 m_rename = new string[3];
-                if (DAHelper.s_languageType == LangType.LANG_CN)
+                if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     m_rename[0] = HardResource.modeUppercase + "01";
                     m_rename[1] = HardResource.modeUppercase + "02";
@@ -726,7 +726,7 @@ namespace PrideTro
                 Images[2] = HardResource.modeSelect3;
                 Images[3] = HardResource.modeSelect4;
                 m_rename = new string[4];
-                if (DAHelper.s_languageType == LangType.LANG_CN)
+                if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     m_rename[0] = HardResource.modeUppercase + "01";
                     m_rename[1] = HardResource.modeUppercase + "02";
@@ -1235,9 +1235,9 @@ namespace PrideTro
             {
                 InitCustomnames();//提取自定义名称
             }
-            // Attributes are read only for PLC-purpose files, matching the condition in
+            // Attributes are read only for project files, matching the condition in
             // GetObjectData. Otherwise m_hardwareAttributes stays null until SetCfg runs.
-            if (BGCommonDef.s_filePurpose == FilePurpose.FOR_PLC)
+            if (BGCommonDef.s_filePurpose == FilePurpose.Project)
                 m_hardwareAttributes = (HardwareAttributes)(info.GetValue("HardwareAttributes", typeof(HardwareAttributes)));//具体元件使用时的配置信息，不做xml保存
             // Images are never serialized; they are rebuilt from the element name. InitCustomnames
             // and InitImagelists both switch on m_strName, which this constructor does not read
@@ -1887,7 +1887,7 @@ namespace PrideTro
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // The base data is written first, then this element's entries. The key set and the
-            // FOR_PLC condition must stay in step with the deserialisation constructor.
+            // Project condition must stay in step with the deserialisation constructor.
             base.GetObjectData(info, context);
             info.AddValue("FstLabelName", m_sFstLabelName);
             info.AddValue("SndLabelName", m_sSndLabelName);
@@ -1902,9 +1902,9 @@ namespace PrideTro
             info.AddValue("SafetyType", m_ePinSafetyType);
             info.AddValue("ElementSafetyType", m_nElementSafetyType);
             info.AddValue("ReName", m_rename);
-            // Attributes are written only for PLC-purpose files. Any other save drops them, and
+            // Attributes are written only for project files. Any other save drops them, and
             // they must be rebuilt after loading.
-            if (BGCommonDef.s_filePurpose == FilePurpose.FOR_PLC)
+            if (BGCommonDef.s_filePurpose == FilePurpose.Project)
                 info.AddValue("HardwareAttributes", m_hardwareAttributes);
         }
 
@@ -2210,7 +2210,7 @@ namespace PrideTro
             // A name found in neither direction of the dictionary is left unchanged and only
             // logged. The switch-based methods accept both the Chinese and English spellings, so
             // they still resolve such a name.
-            if (eLangType == LangType.LANG_CN)
+            if (eLangType == LangType.CHINESE)
             {
                 if (DAHelper.s_biDictTwoLangs_ele.TryGetValue(m_strName, out s))
                 {

@@ -28,7 +28,7 @@ namespace PrideTro
 		private void doubleCSCN_Load(object sender, EventArgs e)
 		{
 			// The OK and Cancel buttons are inside panel1, so this mode disables them too.
-			if (BGGraph.s_mode == GraphMode.IMPORTANT) //重要性模式不允许鼠标消息
+			if (BGGraph.s_mode == GraphMode.MODE_RUN) //重要性模式不允许鼠标消息
 			{
 				panel1.Enabled = false;
 			}

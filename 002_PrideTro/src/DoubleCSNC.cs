@@ -34,7 +34,7 @@ namespace PrideTro
 
             // In simulation mode the whole panel is disabled, including OK and Cancel, which sit
             // inside it.
-            if (BGGraph.s_mode == GraphMode.Simulation)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -27,7 +27,7 @@ namespace PrideTro
         private void doubleCSNO_Load(object sender, EventArgs e)
         {
             // Offline, the whole panel, including the OK and Cancel buttons, is disabled.
-            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Offline)
+            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }
@@ -36,7 +36,7 @@ namespace PrideTro
                 panel1.Enabled = true;
             }
 
-            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Offline)
+            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

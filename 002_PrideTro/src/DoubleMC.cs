@@ -75,7 +75,7 @@ namespace PrideTro
 		private void DoubleMC_Load(object sender, EventArgs e)
 		{
 			// The OK and Cancel buttons sit inside panel1, so Run mode disables them as well.
-			if (BGGraph.s_mode == GraphMode.Run)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN)
 			{
 				this.panel1.Enabled = false;
 			}

@@ -193,7 +193,7 @@ namespace PrideTro
         {
             // In topological mode the whole panel is disabled, including the OK and Cancel
             // buttons, so the dialog is read-only.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Topological)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DORROVAN;
-using DORROVAN.Information;
 
 namespace PrideTro
 {

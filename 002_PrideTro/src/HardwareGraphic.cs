@@ -747,7 +747,7 @@ namespace PrideTro
                     return false;
             }
 
-            // GetIndexOfModuleToInsertAt reads ModuleList[0], so the list must not be empty.
+            // On an empty list the module goes to index 0.
             int index = GetIndexOfModuleToInsertAt(pfMouse);
             return InsertModule(index, devModule);
         }
@@ -1352,9 +1352,9 @@ namespace PrideTro
         /// <returns> The position of the module to be inserted </returns>
         public int GetIndexOfModuleToInsertAt(PointF pfPosition)
         {
-            // Any X at or left of the first module's right edge yields 0, and callers that insert
-            // raise this to 1.
-            if (ModuleList[0].Right >= pfPosition.X)
+            // An empty list, or any X at or left of the first module's right edge, yields 0, and
+            // callers that insert raise this to 1 (or the count of an empty list).
+            if (ModuleList.Count == 0 || ModuleList[0].Right >= pfPosition.X)
                 return 0;
             
             // Otherwise the result is the first module whose padded box holds the point, meaning

@@ -37,7 +37,7 @@ namespace PrideTro
 		
 		void IIIA_Load(object sender, EventArgs e)
 		{
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.eFBD)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 // panel1 holds every control, including OK and Cancel, so in FBD graph mode the
                 // whole dialog is read-only.

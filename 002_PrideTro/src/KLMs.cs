@@ -31,7 +31,7 @@ namespace PrideTro
         {
             // The OK and Cancel buttons are inside panel1, so while the graph is running they are
             // disabled along with the inputs.
-            if (BGGraph.s_mode == GraphMode.Runing)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 this.panel1.Enabled = false;
             }

@@ -75,7 +75,7 @@ namespace PrideTro
 
         private void light_curtain_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.smSimulation)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 // The OK and Cancel buttons sit in this panel too, so they are disabled along with
                 // it.

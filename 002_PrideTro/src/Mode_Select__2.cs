@@ -479,7 +479,7 @@ namespace PrideTro
 		/// </summary>
 		private void Mode_Select__2_Load(object sender, EventArgs e)
 		{
-			if (BGGraph.s_mode == GraphMode.Preview)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN)
 			{
 				this.panel1.Enabled = false;
 			}

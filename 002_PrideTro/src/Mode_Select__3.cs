@@ -721,7 +721,7 @@ namespace PrideTro
 		{
 			// panel1 holds every control, including OK and Cancel, so in single view the whole
 			// dialog is read-only and those buttons are disabled too.
-			if (BGGraph.s_mode == GraphMode.SingleView)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN)
 				this.panel1.Enabled = false;
 			else
 				this.panel1.Enabled = true;

@@ -1036,7 +1036,7 @@ namespace PrideTro
             // In simulate mode the whole panel is disabled. OK and Cancel sit inside panel1 too,
             // so they are disabled with it, and the dialog can then only be closed from its title
             // bar.
-            if (BGGraph.s_mode == GraphMode.simulate)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

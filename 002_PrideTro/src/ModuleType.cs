@@ -1,6 +1,5 @@
 using System.ComponentModel.Design;
 using DORROVAN;
-using DORROVAN.Information;
 
 namespace PrideTro
 {

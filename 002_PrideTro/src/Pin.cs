@@ -405,6 +405,14 @@ namespace PrideTro
          
         }
 
+        /// <summary>
+        /// No image files: noUsedImage stays null and the used image is the TestOut resource.
+        /// </summary>
+        public TestOutputPin(int id, int subId, PointF pos, SizeF size, RectangleF parentBound, PinType pinType, DIType dIType, PinSafetyType safetyType)
+            : this(id, subId, pos, size, parentBound, pinType, dIType, safetyType, null, null)
+        {
+        }
+
         public TestOutputPin(int id, int subId, PointF pos, SizeF size, RectangleF parentBound, PinType pinType, DIType dIType, PinSafetyType safetyType, string nUsedImageName, string usedImagedName)
             : base(id, subId, pos, size, parentBound, pinType, dIType, safetyType)
         {

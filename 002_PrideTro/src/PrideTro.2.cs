@@ -726,7 +726,7 @@ namespace PrideTro
             graphics.SetClip(wnd);
             graphics.Clear(BackColor);
 
-            string mc12Text = global::PrideTro.Properties.HardResource.MC12;
+            Image mc12Text = global::PrideTro.Properties.HardResource.MC12;
             // Translate is called before Scale, but in the default prepend order a drawn point is
             // scaled first and offset second: screen = physics * m_scale + m_centerPos.
             // ScreenToPhysics must stay the exact inverse, or hit tests drift away from what is
@@ -832,7 +832,7 @@ namespace PrideTro
             {
                 // Dragging is off in view mode. The main module itself never starts a drag, but an
                 // element on it does.
-                if (BGGraph.s_mode != GraphMode.SM_VIEW_HARDWARE
+                if (BGGraph.s_mode != GraphMode.MODE_RUN
                     && m_graphic.SrcModule != null
                     && (!m_graphic.SrcModule.IsMainModule
                         || (m_graphic.SrcModule.IsMainModule && m_graphic.SrcElement != null)))
@@ -975,7 +975,7 @@ namespace PrideTro
 
         private void PrideTro_MouseClick(object sender, MouseEventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.SM_VIEW_HARDWARE)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 return;
             }
@@ -1183,7 +1183,7 @@ namespace PrideTro
         {
             // Outside hardware edit mode, or during simulation, nothing is deleted. Every key is
             // marked handled, whatever the mode.
-            if (BGGraph.s_mode != GraphMode.SM_EDIT_HARDWARE || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode != GraphMode.MODE_EDIT || BGGraph.s_bSimulationMode)
             {
                 e.Handled = true;
                 return;

@@ -46,7 +46,7 @@ namespace PrideTro
         /// <param name="e"></param>
         private void Shield_1_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.MODE_PREVIEW)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -51,7 +51,7 @@ namespace PrideTro
         {
             // panel1 also holds the OK and Cancel buttons, so in this mode the whole dialog is
             // read-only and can only be left through the window frame.
-            if (BGGraph.s_mode == GraphMode.gl_need_using_fun)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -46,7 +46,7 @@ namespace PrideTro
         }
         private void Shield_3_Load(object sender, EventArgs e)
         {
-            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.eViewMode)
+            if (global::DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 // panel1 also holds the OK and Cancel buttons, so in view mode every control in
                 // the dialog is disabled.

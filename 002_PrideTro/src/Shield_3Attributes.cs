@@ -6,6 +6,49 @@ namespace PrideTro
     [System.Serializable]
     public class Shield_3Attributes : HardwareAttributes
     {
+        #region 列挙
+        /// <summary>
+        /// OFF→ON出力有効化フラグの値
+        /// </summary>
+        public enum ON_OFF
+        {
+            eDisable,
+            eEable
+        }
+        /// <summary>
+        /// ON→OFF出力有効化フラグの値
+        /// </summary>
+        public enum OFF_ON
+        {
+            eDisable,
+            eEable
+        }
+        /// <summary>
+        /// テスト出力有無の値
+        /// </summary>
+        public enum TEST
+        {
+            eDisable,
+            eEable
+        }
+        /// <summary>
+        /// 安全タイプの値
+        /// </summary>
+        public enum SAFETY
+        {
+            eDisable,
+            eEable
+        }
+        /// <summary>
+        /// モジュールタイプの値：主モジュール、IO拡張モジュール
+        /// </summary>
+        public enum MODULE
+        {
+            eRoot,
+            eNonRoot
+        }
+        #endregion
+
         #region メンバ
         /// <summary>
         /// 変更有無

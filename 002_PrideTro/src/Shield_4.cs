@@ -86,7 +86,7 @@ namespace PrideTro
 
         private void Shield_4_Load(object sender, EventArgs e)
         {
-            bool flag = BGGraph.s_mode == GraphMode.L2;
+            bool flag = BGGraph.s_mode == GraphMode.MODE_RUN;
             if (flag)
             {
                 // The OK and Cancel buttons sit inside panel1. In this mode they are disabled too,

@@ -7,7 +7,7 @@ namespace PrideTro
 {
     using DORROVAN;
     using System.Windows.Forms;
-    using PrideTro.Properties;
+    using global::PrideTro.Properties;
 
     /// <summary>
     ///  对话框 Sin/Cos编码器的属性参数设置
@@ -29,7 +29,7 @@ namespace PrideTro
 
         private void sin_cos_encoder_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.OnLineMonitor)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 // The OK and Cancel buttons sit inside this panel, so they are disabled too.
                 panel1.Enabled = false;

@@ -27,7 +27,7 @@ namespace PrideTro
         {
             // In SecondaryEdit everything inside panel1 is disabled, including the OK and Cancel
             // buttons.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.SecondaryEdit)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -614,7 +614,7 @@ namespace PrideTro
         {
             // View mode disables the whole panel, including OK and Cancel. Esc and the title bar
             // still close the dialog.
-            if (BGGraph.s_mode == GraphMode.View)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 this.panel1.Enabled = false;
             }

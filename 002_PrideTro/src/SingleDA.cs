@@ -34,7 +34,7 @@ namespace PrideTro
         private void SingleDA_Load(object sender, EventArgs e)
         {
             // 只能查看
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.ViewMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -25,7 +25,7 @@ namespace PrideTro
 
         private void singleES_Load(object sender, EventArgs e)
         {
-            if(DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.preview)
+            if(DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 // button_ok and button_cancel are inside panel1, so in preview mode they are
                 // disabled along with every editing control.

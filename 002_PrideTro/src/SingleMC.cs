@@ -79,7 +79,7 @@ namespace PrideTro
         {
             // panel1 holds every control, OK and Cancel included, so simulation mode makes the
             // whole dialog read-only.
-            if (BGGraph.s_mode == GraphMode.SIMULATION)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
                 panel1.Enabled = false;
             else
                 panel1.Enabled = true;

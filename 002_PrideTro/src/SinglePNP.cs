@@ -106,7 +106,7 @@ namespace PrideTro
         /// <param name="e"></param>
         private void SinglePNP_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.MODE_PREVIEW)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 // Panel1 holds every control including OK and Cancel, so nothing can be edited or
                 // confirmed in preview.

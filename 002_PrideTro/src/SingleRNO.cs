@@ -76,7 +76,7 @@ public class SingleRNO : Form
 
 	private void singleRNO_Load(object sender, EventArgs e)
 	{
-		if (BGGraph.s_mode == GraphMode.WIRING_MODE)
+		if (BGGraph.s_mode == GraphMode.MODE_RUN)
 		{
 			// panel1 holds every control, OK and Cancel included.
 			panel1.Enabled = false;

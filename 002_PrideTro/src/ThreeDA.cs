@@ -28,7 +28,7 @@ namespace PrideTro
         {
             // panel1 also holds the OK and Cancel buttons, so in this mode every input and both
             // buttons are disabled.
-            if (BGGraph.s_mode == GraphMode.Traffic_flow_analysis)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 panel1.Enabled = false;
             }

@@ -97,7 +97,7 @@ namespace PrideTro
 		private void DoubleBC_Load(object sender, EventArgs e)
 		{
 			// OK and Cancel sit inside panel1, so they are disabled too.
-			if (BGGraph.s_mode == GraphMode.edit_file)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN)
 			{
 				panel1.Enabled = false;
 			}

@@ -84,7 +84,7 @@ namespace PrideTro
         private void SafetyCarpet_Load(object sender, EventArgs e)
         {
             //检查编辑器状态，如果是开发模式，则禁用设置控件
-            if (GraphMode.Developing == BGGraph.s_mode)
+            if (GraphMode.MODE_RUN == BGGraph.s_mode)
             {
                 // panel1 also holds the OK and Cancel buttons, so in developing mode the dialog
                 // can only be dismissed through the window frame.
