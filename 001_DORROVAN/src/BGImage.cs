@@ -19,6 +19,10 @@ namespace DORROVAN
         /// </summary>
         protected PointF[] m_arrPoints = new PointF[4];
 
+        public BGImage()
+        {
+        }
+
         public BGImage(RectangleF rect) : base(rect)
         {
             m_img = null;

@@ -106,3 +106,17 @@ namespace DORROVAN
         UD_Center = 6
     }
 }
+
+namespace DORROVAN
+{
+    /// <summary>
+    /// The link to the controller, as the connect combo numbers it: 0 the USB/Ethernet link that
+    /// online monitoring runs on, 1 the serial link, whose baud rate limits writing.
+    /// Int constants, since the connect mode they are compared with is an int.
+    /// </summary>
+    public static class ComType
+    {
+        public const int USB = 0;
+        public const int CU = 1;
+    }
+}

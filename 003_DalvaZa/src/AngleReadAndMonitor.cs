@@ -23,7 +23,7 @@ namespace DalvaZa
         {
             // panel1 also holds the OK and Cancel buttons, so in run or simulation mode they are
             // locked along with every setting.
-            if (BGGraph.s_mode == GraphMode.runMode || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

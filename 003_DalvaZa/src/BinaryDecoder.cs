@@ -27,7 +27,7 @@ namespace DalvaZa
         {
             // panel1 also holds OK and Cancel, so in run or simulation mode they are locked with
             // the settings.
-            if (BGGraph.s_mode == GraphMode.runMode || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -64,10 +64,57 @@ namespace DalvaZa
 		GOLEFT
 	}
 
+	/// <summary>
+	/// Link operation the panel is in.
+	/// </summary>
+	public enum ACTION_TYPE
+	{
+		LINK_NONE
+	}
+
 	public enum EventType
 	{
 		GetProperties,
 		SetProperties,
 		SetForceMode
+	}
+
+	/// <summary>
+	/// Tolerance of the angle monitor: the attribute's byte 0.
+	/// </summary>
+	public enum AngleTolerSelection
+	{
+		isAbsoluteTolerance,
+		isRelativeTolerance
+	}
+
+	/// <summary>
+	/// Logic of the binary decoder's inputs; negative logic inverts the input pins.
+	/// </summary>
+	public enum NegationMode
+	{
+		isPositive,
+		isNegative
+	}
+
+	/// <summary>
+	/// Value range of the binary decoder, in the order of its combo.
+	/// </summary>
+	public enum Radix
+	{
+		isDeci_0,
+		isDeci_8,
+		isDeci_16,
+		isDeci_24
+	}
+
+	/// <summary>
+	/// Encoding of the binary decoder and encoder: absolute or incremental, in the order of
+	/// their combo.
+	/// </summary>
+	public enum encodeMode
+	{
+		isARV,
+		isIRV
 	}
 }

@@ -85,7 +85,7 @@ namespace DalvaZa
 		{
 			// Viewing and simulation modes disable the whole panel, OK and Cancel included, so the
 			// block is read-only there.
-			if (BGGraph.s_mode != GraphMode.GRAPH_VIEWING_MODE && !BGGraph.s_bSimulationMode)
+			if (BGGraph.s_mode != GraphMode.MODE_RUN && !BGGraph.s_bSimulationMode)
 			{
 				this.panel1.Enabled = true;
 			}

@@ -795,7 +795,7 @@ namespace DalvaZa
 
                     // CreateOptionalNode may refuse a pin. The layout is redone only if at least
                     // one pin was actually created.
-                    if (fb.CreateOptionalNode(name_opNode, NodeType.InputNode, nOpNodeIndex, NodeDataType.BOOL, ref dummyIsTimerTrgInArr))
+                    if (fb.CreateOptionalNode(name_opNode, NodeType.INPUT, nOpNodeIndex, NodeDataType.BOOL, ref dummyIsTimerTrgInArr))
                     {
                         isAdded = true;
                     }
@@ -822,7 +822,7 @@ namespace DalvaZa
                     bool dummy_isConnLineRoutingNeeded = false;
                     // The pins are removed by name, so a gap in the IN numbering would leave the
                     // wrong pins in place.
-                    fb.ManageNodeNotSelected(name_node, NodeType.InputNode,
+                    fb.ManageNodeNotSelected(name_node, NodeType.INPUT,
                         ref dummy_isConnLineRoutingNeeded, false); //此处的第3个参数为dummy变量，无需保存其值
                     if (dummy_isConnLineRoutingNeeded)
                     {
@@ -900,7 +900,7 @@ namespace DalvaZa
 
                     bool isInPrimaryItems = false;
                     bool isInSpecialItems = false;
-                    NodeType nodType = NodeType.InputNode;
+                    NodeType nodType = NodeType.INPUT;
 
                     if (i == 0)
                     {
@@ -910,7 +910,7 @@ namespace DalvaZa
                         nFlag = newInsEnableInfo_arr[0];//获取第一个项的使能信号值,0或1或2
                         isInPrimaryItems = true;
                         isInSpecialItems = false;
-                        nodType = NodeType.InputNode;
+                        nodType = NodeType.INPUT;
                     }
                     else if (i == 1)
                     {
@@ -918,7 +918,7 @@ namespace DalvaZa
                         nFlag = newInsEnableInfo_arr[1];//获取第二个项的使能信号值,0或1或2
                         isInPrimaryItems = false;
                         isInSpecialItems = true;
-                        nodType = NodeType.OutEnable;
+                        nodType = NodeType.OUTPUT;
                     }
                     else
                     {
@@ -1037,7 +1037,7 @@ namespace DalvaZa
             {
                 // FAULT is placed after the existing right-side pins, at index RNodeCount + 1, and
                 // only the special-item side is laid out again.
-                if (fb.CreateOptionalNode(name_node, NodeType.OutEnable, fb.RNodeCount + 1, NodeDataType.BOOL, ref isConnRoutingNeeded))
+                if (fb.CreateOptionalNode(name_node, NodeType.OUTPUT, fb.RNodeCount + 1, NodeDataType.BOOL, ref isConnRoutingNeeded))
                 {
                     RectangleF dummyRectF = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref dummyRectF);
@@ -1046,7 +1046,7 @@ namespace DalvaZa
             else if (nInputType == 0)
             {
                 bool dummy_isChangeNodesPosition = false;
-                bool isRemoveSucceeded = fb.ManageNodeNotSelected(name_node, NodeType.OutEnable, ref dummy_isChangeNodesPosition, false);
+                bool isRemoveSucceeded = fb.ManageNodeNotSelected(name_node, NodeType.OUTPUT, ref dummy_isChangeNodesPosition, false);
                 if (dummy_isChangeNodesPosition)
                 {
                     RectangleF dummyRectF = RectangleF.Empty;
@@ -1118,7 +1118,7 @@ namespace DalvaZa
                     // The names are one-based while the indices are zero-based. For example, a
                     // block with 1 output configured to 3 gets OUT2 and OUT3 at indices 1 and 2.
                     name_opNode = "OUT" + (nOpNodeIndex + 1).ToString();
-                    if (fb.CreateOptionalNode(name_opNode, NodeType.OutEnable, nOpNodeIndex, NodeDataType.BOOL, ref dummyBool))
+                    if (fb.CreateOptionalNode(name_opNode, NodeType.OUTPUT, nOpNodeIndex, NodeDataType.BOOL, ref dummyBool))
                     {
                         isAdded = true;
                     }
@@ -1144,7 +1144,7 @@ namespace DalvaZa
                 {
                     name_node = "OUT" + (start_IndexForRemovingNode + i).ToString();
                     bool dummy_isConnLineRoutingNeeded = false;
-                    fb.ManageNodeNotSelected(name_node, NodeType.OutEnable,
+                    fb.ManageNodeNotSelected(name_node, NodeType.OUTPUT,
                         ref dummy_isConnLineRoutingNeeded, false); //此处的第3个参数为dummy变量，无需保存其值
                     if (dummy_isConnLineRoutingNeeded)
                     {

@@ -2,13 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using Netron.GraphLib;
-using Netron.GraphLib.Serialization;
-using Netron.GraphLib.Interfaces;
 using DORROVAN;
 using System.CodeDom;
-using DalvaZa.Menu;
-using DalvaZa.CmpntRefresh;
 using DalvaZa.Properties;
 
 namespace DalvaZa
@@ -139,7 +134,7 @@ namespace DalvaZa
                 // OUT B goes at output slot 1 and OUT C at slot 2. These slots must stay in step
                 // with the names removed below.
                 bool bActive = fb.CreateOptionalNode(
-                    strAText, NodeType.Write, 1, NodeDataType.BOOL, ref bChanged);
+                    strAText, NodeType.OUTPUT, 1, NodeDataType.BOOL, ref bChanged);
 
                 if (bActive)
                 {
@@ -155,7 +150,7 @@ namespace DalvaZa
 
                 strAText = "OUT C";
                 bool bActive = fb.CreateOptionalNode(
-                    strAText, NodeType.Write, 2, NodeDataType.BOOL, ref bChanged);
+                    strAText, NodeType.OUTPUT, 2, NodeDataType.BOOL, ref bChanged);
 
                 if (bActive)
                 {
@@ -169,7 +164,7 @@ namespace DalvaZa
                 string strAText = string.Empty;
                 strAText = "OUT B";
                 bool bDeleted = false;
-                fb.ManageNodeNotSelected(strAText, NodeType.Write,
+                fb.ManageNodeNotSelected(strAText, NodeType.OUTPUT,
                      ref bDeleted, false);
                 if (bDeleted)
                 {
@@ -183,7 +178,7 @@ namespace DalvaZa
                 string strAText = string.Empty;
                 strAText = "OUT C";
                 bool bDeleted = false;
-                fb.ManageNodeNotSelected(strAText, NodeType.Write,
+                fb.ManageNodeNotSelected(strAText, NodeType.OUTPUT,
                      ref bDeleted, false);
                 if (bDeleted)
                 {
@@ -202,7 +197,7 @@ namespace DalvaZa
             {
                 // activeFault receives the creation state; it is not read later in this method.
                 bool bActive = fb.CreateOptionalNode(
-                    strText, NodeType.Write, 3, NodeDataType.BOOL, ref activeFault);
+                    strText, NodeType.OUTPUT, 3, NodeDataType.BOOL, ref activeFault);
 
                 if (bActive)
                 {
@@ -213,7 +208,7 @@ namespace DalvaZa
             else if (nInputType == 0)
             {
                 bool bDeleted = false;
-                bool bVisible = fb.ManageNodeNotSelected(strText, NodeType.Write,
+                bool bVisible = fb.ManageNodeNotSelected(strText, NodeType.OUTPUT,
                      ref bDeleted, false);
                 if (bDeleted)
                 {
@@ -285,7 +280,7 @@ namespace DalvaZa
                     // The return value is true when the pin was actually created; one true is
                     // enough to relayout the left side once after the loop.
                     if (fb.CreateOptionalNode(pinName,
-                        NodeType.Read, freePinNodePosition,
+                        NodeType.INPUT, freePinNodePosition,
                         NodeDataType.BOOL, ref bActive))
                     {
                         bNodePositionChanged = true;
@@ -330,7 +325,7 @@ namespace DalvaZa
                     }
 
                     bool bChanged = false;
-                    fb.ManageNodeNotSelected(theName, NodeType.Read, ref bChanged, false);
+                    fb.ManageNodeNotSelected(theName, NodeType.INPUT, ref bChanged, false);
                     if (bChanged)
                     {
                         bNodePositionChanged = true;
@@ -400,7 +395,7 @@ namespace DalvaZa
                     pinName = "OUT" + 
                         (toAddPins + 1).ToString();
 
-                    if (fb.CreateOptionalNode(pinName, NodeType.Write,
+                    if (fb.CreateOptionalNode(pinName, NodeType.OUTPUT,
                         toAddPins, NodeDataType.BOOL, ref bActive))
                     {
                         posChanged = true;
@@ -428,7 +423,7 @@ namespace DalvaZa
                     name = "OUT" + 
                         (start + i).ToString();
                     bool deleted = false;
-                    fb.ManageNodeNotSelected(name, NodeType.Write,
+                    fb.ManageNodeNotSelected(name, NodeType.OUTPUT,
                         ref deleted, false);
                     if (deleted)
                     {
@@ -480,7 +475,7 @@ namespace DalvaZa
                     pinName = "IN" + 
                         (toAddPins + 1).ToString();
 
-                    if (fb.CreateOptionalNode(pinName, NodeType.Read, 
+                    if (fb.CreateOptionalNode(pinName, NodeType.INPUT, 
                         toAddPins, NodeDataType.BOOL, ref bActive))
                     {
                         posChanged = true;
@@ -505,7 +500,7 @@ namespace DalvaZa
                     name = "IN" + 
                         (start + i).ToString();
                     bool deleted = false;
-                    fb.ManageNodeNotSelected(name, NodeType.Read,
+                    fb.ManageNodeNotSelected(name, NodeType.INPUT,
                         ref deleted, false);
                     if (deleted)
                     {
@@ -579,16 +574,16 @@ namespace DalvaZa
                     // Both calls share positionChanged as their status flag, so it reflects the
                     // later call as well as the earlier one.
                     bActive1 = fb.CreateOptionalNode(
-                        nameMonitorState, NodeType.Write, 2, NodeDataType.BOOL, ref positionChanged);
+                        nameMonitorState, NodeType.OUTPUT, 2, NodeDataType.BOOL, ref positionChanged);
                     bActive2 = fb.CreateOptionalNode(
-                        nameFBDirection, NodeType.Read, 1, NodeDataType.BOOL, ref positionChanged);
+                        nameFBDirection, NodeType.INPUT, 1, NodeDataType.BOOL, ref positionChanged);
                 }
                 else
                 {
                     bActive1 = fb.CreateOptionalNode(
-                        nameMonitorState, NodeType.Write, 3, NodeDataType.BOOL, ref positionChanged);
+                        nameMonitorState, NodeType.OUTPUT, 3, NodeDataType.BOOL, ref positionChanged);
                     bActive2 = fb.CreateOptionalNode(
-                        nameFBDirection, NodeType.Read, 2, NodeDataType.BOOL, ref positionChanged);
+                        nameFBDirection, NodeType.INPUT, 2, NodeDataType.BOOL, ref positionChanged);
                 }
                 // Only the side that actually received a pin is relaid out: bActive2 is the left
                 // (input) side and bActive1 the right (output) side.
@@ -608,10 +603,10 @@ namespace DalvaZa
                 // The names are crossed: bDel1 belongs to the output and bDel2 to the input, which
                 // is why ChangeNodesPosition gets bDel2 for the left side.
                 bool bVis2 = fb.ManageNodeNotSelected(nameMonitorState,
-                    NodeType.Write, ref bDel1, false);
+                    NodeType.OUTPUT, ref bDel1, false);
 
                 bool bVis1 = fb.ManageNodeNotSelected(nameFBDirection,
-                    NodeType.Read, ref bDel2, false);
+                    NodeType.INPUT, ref bDel2, false);
 
                 if (bDel1 || bDel2)
                 {
@@ -692,7 +687,7 @@ namespace DalvaZa
             if (nEnableDecelerationMonitor == 0)
             {
                 if (fb.CreateOptionalNode(
-                    nameOfInputForNBRTestNeeded, NodeType.Read, 1, NodeDataType.BOOL, ref positionChanged))
+                    nameOfInputForNBRTestNeeded, NodeType.INPUT, 1, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -702,7 +697,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameOfInputForNBRTestNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -767,7 +762,7 @@ namespace DalvaZa
             if (nResetMode == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 4, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 4, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -777,7 +772,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -843,7 +838,7 @@ namespace DalvaZa
             if (nErrorEnable == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameError, NodeType.Write, 1, NodeDataType.BOOL, ref positionChanged))
+                    nameError, NodeType.OUTPUT, 1, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref thePositionChanged);
@@ -853,7 +848,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameError,
-                    NodeType.Write, ref bDeleted, false);
+                    NodeType.OUTPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -920,7 +915,7 @@ namespace DalvaZa
             if (nResetMode == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 1, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 1, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -930,7 +925,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -994,7 +989,7 @@ namespace DalvaZa
             if (nResetMode == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 1, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 1, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -1004,7 +999,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1072,7 +1067,7 @@ namespace DalvaZa
             if (nResetMode1 == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSetSignalNeeded, NodeType.Read, 2, 
+                    nameResetSetSignalNeeded, NodeType.INPUT, 2, 
                     NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
@@ -1083,7 +1078,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false); ;
+                    NodeType.INPUT, ref bDeleted, false); ;
 
                 if (bDeleted)
                 {
@@ -1132,7 +1127,7 @@ namespace DalvaZa
             if (nResetMode2 == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 3, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 3, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -1142,7 +1137,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1215,7 +1210,7 @@ namespace DalvaZa
             if (nResetMode == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 2, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 2, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -1225,7 +1220,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1289,7 +1284,7 @@ namespace DalvaZa
             if (nResetMode == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 3, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 3, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -1299,7 +1294,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1396,7 +1391,7 @@ namespace DalvaZa
             if (nResetEnable == 1)
             {
                 if (fb.CreateOptionalNode(
-                    nameResetSignalNeeded, NodeType.Read, 4, NodeDataType.BOOL, ref positionChanged))
+                    nameResetSignalNeeded, NodeType.INPUT, 4, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref thePositionChanged);
@@ -1406,7 +1401,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameResetSignalNeeded,
-                    NodeType.Read, ref bDeleted, false);
+                    NodeType.INPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1486,7 +1481,7 @@ namespace DalvaZa
                     pinName = "IN" + 
                         (freePinNodePosition + 1).ToString();
 
-                    if (fb.CreateOptionalNode(pinName, NodeType.Read,
+                    if (fb.CreateOptionalNode(pinName, NodeType.INPUT,
                         freePinNodePosition, NodeDataType.BOOL, ref bChanged))
                     {
                         bNodePositionChanged1 = true;
@@ -1497,7 +1492,7 @@ namespace DalvaZa
                     pinName = "OUT" + 
                         (freePinNodePosition + 1).ToString();
 
-                    if (fb.CreateOptionalNode(pinName, NodeType.Write,
+                    if (fb.CreateOptionalNode(pinName, NodeType.OUTPUT,
                         freePinNodePosition, NodeDataType.BOOL, ref bChanged))
                     {
                         bNodePositionChanged2 = true;
@@ -1529,7 +1524,7 @@ namespace DalvaZa
                         (theStartNumber + i).ToString();
 
                     bool bChanged = false;
-                    fb.ManageNodeNotSelected(theName, NodeType.Read, ref bChanged, false);
+                    fb.ManageNodeNotSelected(theName, NodeType.INPUT, ref bChanged, false);
                     if (bChanged)
                     {
                         bNodePositionChanged1 = true;
@@ -1539,7 +1534,7 @@ namespace DalvaZa
                         (theStartNumber + i).ToString();
 
                     bChanged = false;
-                    fb.ManageNodeNotSelected(theName, NodeType.Write, ref bChanged, false);
+                    fb.ManageNodeNotSelected(theName, NodeType.OUTPUT, ref bChanged, false);
                     if (bChanged)
                     {
                         bNodePositionChanged2 = true;
@@ -1596,7 +1591,7 @@ namespace DalvaZa
                 // FAULT sits at output slot 4. It shares slot 4 with the RESET input, but on the
                 // opposite side of the block.
                 if (fb.CreateOptionalNode(
-                    nameError, NodeType.Write, 4, NodeDataType.BOOL, ref positionChanged))
+                    nameError, NodeType.OUTPUT, 4, NodeDataType.BOOL, ref positionChanged))
                 {
                     RectangleF thePositionChanged = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref thePositionChanged);
@@ -1606,7 +1601,7 @@ namespace DalvaZa
             {
                 bool bDeleted = false;
                 bool bVisible = fb.ManageNodeNotSelected(nameError,
-                    NodeType.Write, ref bDeleted, false);
+                    NodeType.OUTPUT, ref bDeleted, false);
 
                 if (bDeleted)
                 {
@@ -1721,7 +1716,7 @@ namespace DalvaZa
 
                     bool nodeStatus = false;
 
-                    var canNodeBeAdded = fb.CreateOptionalNode(inputNodeName, NodeType.Read,
+                    var canNodeBeAdded = fb.CreateOptionalNode(inputNodeName, NodeType.INPUT,
                         currentIndex, NodeDataType.BOOL, ref nodeStatus);
 
                     if (canNodeBeAdded)
@@ -1744,7 +1739,7 @@ namespace DalvaZa
 
                     bool nodeStatus = false;
                     fb.ManageNodeNotSelected(inputNodeName,
-                        NodeType.Read, ref nodeStatus, false);
+                        NodeType.INPUT, ref nodeStatus, false);
 
                     if (nodeStatus)
                     {

@@ -79,7 +79,7 @@ namespace DalvaZa
             if (nFunctionTestEnable == 1)
             {
                 // 연결 노드가 새롭게 생성되어야 하는 경우
-                if (fb.CreateOptionalNode(nodeName, NodeType.INPUT, 4, NodeDataType.discrete, ref bNeedToRedraw))
+                if (fb.CreateOptionalNode(nodeName, NodeType.INPUT, 4, NodeDataType.BOOL, ref bNeedToRedraw))
                 {
                     RectangleF newRect = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref newRect);
@@ -165,7 +165,7 @@ namespace DalvaZa
                     string nodeName = tempNodeNamesForOut[i];
                     bool bTemp = false;
 
-                    if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, i, NodeDataType.discrete, ref bTemp))
+                    if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, i, NodeDataType.BOOL, ref bTemp))
                     {
                         bNeedToRedraw = true;
                     }
@@ -215,7 +215,7 @@ namespace DalvaZa
             if (nErrorEnable == 1)
             {
                 // 연결 노드가 새롭게 생성되어야 하는 경우
-                if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, 6, NodeDataType.discrete, ref bNeedToRedraw))
+                if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, 6, NodeDataType.BOOL, ref bNeedToRedraw))
                 {
                     RectangleF newRect = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref newRect);
@@ -309,7 +309,7 @@ namespace DalvaZa
             if (nEnable == 1)
             {
                 // 연결 노드가 새롭게 생성되어야 하는 경우
-                if (fb.CreateOptionalNode(sNodeNameRelated, eNodeType, nNodeOrderNum, NodeDataType.discrete, ref bNeedToRedraw))
+                if (fb.CreateOptionalNode(sNodeNameRelated, eNodeType, nNodeOrderNum, NodeDataType.BOOL, ref bNeedToRedraw))
                 {
                     RectangleF newRect = RectangleF.Empty;
                     if (eNodeType == NodeType.INPUT) { fb.ChangeNodesPosition(true, false, ref newRect); }
@@ -460,7 +460,7 @@ namespace DalvaZa
                     sNodeName = combName_inOrder[startIndex].ToString();
                     // 입력 노드의 수가 늘어난다.
 
-                    if (fb.CreateOptionalNode(sNodeName, NodeType.INPUT, startIndex, NodeDataType.discrete, ref bNeedToRedraw_sub))
+                    if (fb.CreateOptionalNode(sNodeName, NodeType.INPUT, startIndex, NodeDataType.BOOL, ref bNeedToRedraw_sub))
                     {
                         // 연결 노드가 새롭게 생성되는 경우
                         bNeedToRedrawIns = true;
@@ -470,7 +470,7 @@ namespace DalvaZa
                     bNeedToRedraw_sub = false;
                     sNodeName = combName_outOrder[startIndex].ToString();
 
-                    if (fb.CreateOptionalNode(sNodeName, NodeType.OUTPUT, startIndex, NodeDataType.discrete, ref bNeedToRedraw_sub))
+                    if (fb.CreateOptionalNode(sNodeName, NodeType.OUTPUT, startIndex, NodeDataType.BOOL, ref bNeedToRedraw_sub))
                     {
                         // 연결 노드가 새롭게 생성되는 경우
                         bNeedToRedrawOuts = true;
@@ -587,9 +587,9 @@ namespace DalvaZa
                 bool bNeedToRedraw_in = false;
 
                 // 연결 노드가 새롭게 생성되어야 하는 경우
-                bNeedToRedraw_out = fb.CreateOptionalNode(nodeNameCasOut, NodeType.OUTPUT, 6, NodeDataType.discrete, ref bTemp);
+                bNeedToRedraw_out = fb.CreateOptionalNode(nodeNameCasOut, NodeType.OUTPUT, 6, NodeDataType.BOOL, ref bTemp);
 
-                bNeedToRedraw_in = fb.CreateOptionalNode(nodeNameCasIn, NodeType.INPUT, 6, NodeDataType.discrete, ref bTemp);
+                bNeedToRedraw_in = fb.CreateOptionalNode(nodeNameCasIn, NodeType.INPUT, 6, NodeDataType.BOOL, ref bTemp);
 
 
                 if (bNeedToRedraw_in || bNeedToRedraw_out)
@@ -658,7 +658,7 @@ namespace DalvaZa
             if (nAntiErrEnable == 1)
             {
                 // 연결 노드가 새롭게 생성되어야 하는 경우
-                if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, 7, NodeDataType.discrete, ref bTemp))
+                if (fb.CreateOptionalNode(nodeName, NodeType.OUTPUT, 7, NodeDataType.BOOL, ref bTemp))
                 {
                     RectangleF newRect = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref newRect);
@@ -744,7 +744,7 @@ namespace DalvaZa
             {
                 // The second error input sits at input order 7, above the six count-driven input
                 // slots.
-                if (fb.CreateOptionalNode(nodeName, NodeType.INPUT, 7, NodeDataType.discrete, ref bNeedToRedraw))
+                if (fb.CreateOptionalNode(nodeName, NodeType.INPUT, 7, NodeDataType.BOOL, ref bNeedToRedraw))
                 {
                     RectangleF newRect = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref newRect);
@@ -874,7 +874,7 @@ namespace DalvaZa
             if (sNodeNameRelated == string.Empty) { return false; }
 
             int nNodeOrderNum = -1;
-            NodeDataType eNodeDataType = NodeDataType.discrete;
+            NodeDataType eNodeDataType = NodeDataType.BOOL;
 
 
             // 노드 명에 대한 기초
@@ -983,7 +983,7 @@ namespace DalvaZa
             if (sNodeNameRelated == string.Empty) { return false; }
 
             int nNodeOrderNum = -1;
-            NodeDataType eNodeDataType = NodeDataType.discrete;
+            NodeDataType eNodeDataType = NodeDataType.BOOL;
 
 
             // 노드 명에 대한 기초
@@ -1094,7 +1094,7 @@ namespace DalvaZa
             if (sNodeNameRelated == string.Empty) { return false; }
 
             int nNodeOrderNum = -1;
-            NodeDataType eNodeDataType = NodeDataType.discrete;
+            NodeDataType eNodeDataType = NodeDataType.BOOL;
 
 
             // 노드 명에 대한 기초
@@ -1174,7 +1174,7 @@ namespace DalvaZa
             if (sNodeNameRelated == string.Empty) { return false; }
 
             int nNodeOrderNum = -1;
-            NodeDataType eNodeDataType = NodeDataType.discrete;
+            NodeDataType eNodeDataType = NodeDataType.BOOL;
 
 
             // 노드 명에 대한 기초

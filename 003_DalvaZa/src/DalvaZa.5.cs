@@ -72,7 +72,7 @@ namespace DalvaZa
 
                 // Outputs are re-laid out here (the second flag of ChangeNodesPosition), while the
                 // input helpers lay out the input side.
-                if (fb.CreateOptionalNode(sNodeName_rt, NodeType.LNode_Output, 1, NodeDataType.LNodeData_BOOL, ref bNodeChanged_rt))
+                if (fb.CreateOptionalNode(sNodeName_rt, NodeType.OUTPUT, 1, NodeDataType.BOOL, ref bNodeChanged_rt))
                 {
                     RectangleF rectOld = RectangleF.Empty;
                     fb.ChangeNodesPosition(false, true, ref rectOld);
@@ -108,7 +108,7 @@ namespace DalvaZa
                 bool bNodeChanged2 = false;
                 // OOTSt is removed here. A true return means the block has to be redrawn even if
                 // no layout change was reported.
-                bool flag1 = fb.ManageNodeNotSelected(sNodeName_rt, NodeType.LNode_Output, ref bNodeChanged2);
+                bool flag1 = fb.ManageNodeNotSelected(sNodeName_rt, NodeType.OUTPUT, ref bNodeChanged2, false);
                 if (bNodeChanged2)
                 {
                     RectangleF rectOld = RectangleF.Empty;
@@ -137,13 +137,13 @@ namespace DalvaZa
             }
 
             int nID = -1;
-            NodeDataType node_type = NodeDataType.LNodeData_BOOL;
+            NodeDataType node_type = NodeDataType.BOOL;
             // aEIn sits at input index 0 and is the only UINT8 pin. pSIn1 and pSIn2 are BOOL pins
             // at indices 1 and 2.
             if (sNodeNameRelated == ResourceStringDefinition.aEIn) // index: 0
             {
                 nID = 0;
-                node_type = NodeDataType.LNodeData_UINT8;
+                node_type = NodeDataType.UINT8;
             }
             else if (sNodeNameRelated == ResourceStringDefinition.pSIn1) // index: 1, inverse
             {
@@ -163,7 +163,7 @@ namespace DalvaZa
             // the opposite convention.
             if (nEnable == 1)
             {
-                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.LNode_Input, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
+                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.INPUT, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
                 {
                     RectangleF rectOld = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref rectOld);
@@ -172,7 +172,7 @@ namespace DalvaZa
             else if (nEnable == 0)
             {
                 bool bNodeChanged2 = false;
-                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.LNode_Input, ref bNodeChanged2); // destroy node
+                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.INPUT, ref bNodeChanged2, false); // destroy node
                 RectangleF rectOld = RectangleF.Empty;
                 // Inputs are re-laid out after a removal even when nothing reported a change,
                 // unlike the radar helpers, which only do it when bNodeChanged2 is set.
@@ -344,13 +344,13 @@ namespace DalvaZa
                 return false;
             }
             int nID = -1;
-            NodeDataType node_type = NodeDataType.LNodeData_BOOL;
+            NodeDataType node_type = NodeDataType.BOOL;
             // Input indices are fixed slots. Index 2 is skipped, so spRng takes 3 and the user
             // conditions take 4 to 7. Changing these numbers would reorder the pins on the block.
             if (sNodeNameRelated == ResourceStringDefinition.turnInfo) // index: 0, input start index
             {
                 nID = 0;
-                node_type = NodeDataType.LNodeData_UINT32;
+                node_type = NodeDataType.UINT32;
             }
             else if (sNodeNameRelated == ResourceStringDefinition.fB) // index: 1
             {
@@ -359,7 +359,7 @@ namespace DalvaZa
             else if (sNodeNameRelated == ResourceStringDefinition.spRng) // index: 3, 2 is reserved, acutally never used
             {
                 nID = 3;
-                node_type = NodeDataType.LNodeData_UINT32;
+                node_type = NodeDataType.UINT32;
             }
             else if (sNodeNameRelated == ResourceStringDefinition.usrCond1) // index: 4
             {
@@ -387,7 +387,7 @@ namespace DalvaZa
             // removed. This is the inverse of the helmSteeringMonitor helper.
             if (nEnable == 0)
             {
-                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.LNode_Input, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
+                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.INPUT, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
                 {
                     RectangleF rectOld = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref rectOld);
@@ -396,7 +396,7 @@ namespace DalvaZa
             else if (nEnable == 1)
             {
                 bool bNodeChanged2 = false;
-                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.LNode_Input, ref bNodeChanged2); // destroy node
+                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.INPUT, ref bNodeChanged2, false); // destroy node
                 if (bNodeChanged2)
                 {
                     RectangleF rectOld2 = RectangleF.Empty;
@@ -440,13 +440,13 @@ namespace DalvaZa
                 return false;
             }
             int nID = -1;
-            NodeDataType node_type = NodeDataType.LNodeData_BOOL;
+            NodeDataType node_type = NodeDataType.BOOL;
             // In the RadarZoneSwitch2 layout turnInfo uses index 1, not 0, because index 0 is
             // taken by the optional latch input.
             if (sNodeNameRelated == ResourceStringDefinition.turnInfo) // index: 1
             {
                 nID = 1;
-                node_type = NodeDataType.LNodeData_UINT32;
+                node_type = NodeDataType.UINT32;
             }
             else if (sNodeNameRelated == ResourceStringDefinition.usrCond1) // index: 4
             {
@@ -480,7 +480,7 @@ namespace DalvaZa
             bool bNodeChanged = false;
             if (nEnable == 0)
             {
-                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.LNode_Input, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
+                if (fb.CreateOptionalNode(sNodeNameRelated, NodeType.INPUT, nID, node_type, ref bNodeChanged)) // create node with name equals to sNodeNameRelated
                 {
                     RectangleF rectOld = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref rectOld);
@@ -489,7 +489,7 @@ namespace DalvaZa
             else if (nEnable == 1)
             {
                 bool bNodeChanged2 = false;
-                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.LNode_Input, ref bNodeChanged2); // destroy node
+                bool flag1 = fb.ManageNodeNotSelected(sNodeNameRelated, NodeType.INPUT, ref bNodeChanged2, false); // destroy node
                 if (bNodeChanged2)
                 {
                     RectangleF rectOld2 = RectangleF.Empty;
@@ -537,7 +537,7 @@ namespace DalvaZa
             {
                 // The latch input uses slot 0, ahead of turnInfo, and here 1 means create. This is
                 // the opposite convention to the RadarZoneSwitch2 condition pins.
-                if (fb.CreateOptionalNode(sNodeName_rt, NodeType.LNode_Input, 0, NodeDataType.LNodeData_BOOL, ref bNodeChanged_rt))
+                if (fb.CreateOptionalNode(sNodeName_rt, NodeType.INPUT, 0, NodeDataType.BOOL, ref bNodeChanged_rt))
                 {
                     RectangleF rectOld = RectangleF.Empty;
                     fb.ChangeNodesPosition(true, false, ref rectOld);
@@ -546,7 +546,7 @@ namespace DalvaZa
             else if (nNewLatchEnable == 0)
             {
                 bool bNodeChanged2 = false;
-                bool flag1 = fb.ManageNodeNotSelected(sNodeName_rt, NodeType.LNode_Input, ref bNodeChanged2); // destroy node
+                bool flag1 = fb.ManageNodeNotSelected(sNodeName_rt, NodeType.INPUT, ref bNodeChanged2, false); // destroy node
                 if (bNodeChanged2)
                 {
                     RectangleF rectOld2 = RectangleF.Empty;
@@ -605,7 +605,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in fb.NodeList)
             {
-                if (node.NodeType != NodeType.LNode_Output)
+                if (node.NodeType != NodeType.OUTPUT)
                 {
                     for (int i = 0; i < newInvertValArr.Length; i++)
                     {
@@ -638,7 +638,7 @@ namespace DalvaZa
             };
             foreach (BGNode node in fb.NodeList)
             {
-                if (node.NodeType != NodeType.LNode_Output)
+                if (node.NodeType != NodeType.OUTPUT)
                 {
                     int idx = Array.IndexOf<string>(sarrNodeName, ((BGGraph)node).GraphName);
                     // The index is bounds-checked, so a shorter settings array leaves the
@@ -666,7 +666,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in fb.NodeList)
             {
-                if (node.NodeType != NodeType.LNode_Output)
+                if (node.NodeType != NodeType.OUTPUT)
                 {
                     if (((BGGraph)node).GraphName == "S")
                     {
@@ -708,7 +708,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in fb.NodeList)
             {
-                if (node.NodeType != NodeType.LNode_Output)
+                if (node.NodeType != NodeType.OUTPUT)
                 {
                     if (sNodeName == ((BGGraph)node).GraphName)
                     {
@@ -729,7 +729,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in fb.NodeList)
             {
-                if (node.NodeType != NodeType.LNode_Output)
+                if (node.NodeType != NodeType.OUTPUT)
                 {
                     // Either every input is inverted or none is; the outputs are never touched.
                     if (isInvertNodes == true)
@@ -783,6 +783,8 @@ namespace DalvaZa
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+            // The panel takes the focus on a click, so that its KeyDown handler gets the keys.
+            this.SetStyle(ControlStyles.Selectable, true);
 
             // The back buffer is sized to the client rectangle at construction time. If the panel
             // is later resized, m_MemoryDC must be reallocated before painting a larger area.
@@ -929,7 +931,7 @@ namespace DalvaZa
         /// <returns></returns>
         public bool IsEditable()
         {
-            return (BGGraph.s_mode == GraphMode.DESIGNING) && !BGGraph.s_bSimulationMode;
+            return (BGGraph.s_mode == GraphMode.MODE_EDIT) && !BGGraph.s_bSimulationMode;
         }
 
         public static void InitDLLDalvaZa(List<AbstractTemplate> templateList)
@@ -1203,7 +1205,7 @@ namespace DalvaZa
 
         public void ClipCursorEx(Rectangle rect)
         {
-            ClipCursor(ref rect);
+            System.Windows.Forms.Cursor.Clip = rect;
         }
 
 
@@ -1331,19 +1333,20 @@ namespace DalvaZa
 
         public Color GetPointColor(int x, int y)
         {
-                       
-            // The device context is taken from the window that currently has keyboard focus, not
-            // from this panel, so x and y are read in that window's client coordinates.
-            IntPtr hdc = GetDC(GetFocus());
-            uint pixel = GetPixel(hdc, x, y);
-            ReleaseDC(IntPtr.Zero, hdc);
-
-            // GetPixel returns a COLORREF laid out as 0x00BBGGRR, so red is the low byte and blue
-            // is bits 16-23. For example 0x00336699 gives R=0x99, G=0x66, B=0x33. The alpha
-            // channel is left at 255 by FromArgb(r, g, b).
-            return System.Drawing.Color.FromArgb((int)pixel & 0x000000FF,
-                              ((int)pixel & 0x0000FF00) >> 8,
-                              ((int)pixel & 0x00FF0000) >> 16);
+            // The pixel is read from the panel's back buffer, which holds what the panel shows,
+            // in the panel's client coordinates.
+            using (Bitmap bmp = new Bitmap(Math.Max(ClientSize.Width, 1), Math.Max(ClientSize.Height, 1)))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    m_MemoryDC.Render(g);
+                }
+                if (x < 0 || y < 0 || x >= bmp.Width || y >= bmp.Height)
+                {
+                    return BackColor;
+                }
+                return bmp.GetPixel(x, y);
+            }
         }
 
         #endregion 公有函数

@@ -76,7 +76,7 @@ namespace DalvaZa
         {
             if (nType == 0)
             {
-                if (BGGraph.s_mode == GraphMode.SimulationMode)
+                if (BGGraph.s_mode == GraphMode.MODE_RUN)
                 {
                     return;
                 }
@@ -127,7 +127,7 @@ namespace DalvaZa
                     return;
                 }
 
-                if (BGGraph.s_mode == GraphMode.SimulationMode)
+                if (BGGraph.s_mode == GraphMode.MODE_RUN)
                 {
                     tsmi_del.Enabled = false;
                     tsmi_rename.Enabled = false;
@@ -197,7 +197,7 @@ namespace DalvaZa
             }
             else if (nType == 2)
             {
-                if (BGGraph.s_mode == GraphMode.SimulationMode)
+                if (BGGraph.s_mode == GraphMode.MODE_RUN)
                 {
                     return;
                 }
@@ -639,8 +639,8 @@ namespace DalvaZa
             Invalidate(false);
             LogicGraphic.lastEditTime = DateTime.Now;
             string addressIdStr = @"1";
-            SetPropertiesEventArgs arg = new SetPropertiesEventArgs("ChangeconfigIsConfirmed", addressIdStr, "");
-            EventHandlers(EventType.SetProperties, arg);
+            SetPropertiesEventArgs argCfg = new SetPropertiesEventArgs("ChangeconfigIsConfirmed", addressIdStr, "");
+            EventHandlers(EventType.SetProperties, argCfg);
 
             return;
         }
@@ -661,12 +661,12 @@ namespace DalvaZa
                     return;
                 }
 
+                string newName = "";
                 DlgRename dlgRename = new DlgRename();
                 {
                     dlgRename.IsElement = false;
                     dlgRename.SetContentToShow(m_activeGraph.GraphName, m_activeGraph.CustomGraphName);
 
-                    string newName = "";
 
                     if (dlgRename.ShowDialog() == DialogResult.OK)
                     {
@@ -743,12 +743,12 @@ namespace DalvaZa
                 return;
             }
 
+            string newName = "";
             DlgRename dlgRename = new DlgRename();
             {
                 dlgRename.IsElement = false;
                 dlgRename.SetContentToShow(nameSplit1[0], strDisPlayedCustomName);
 
-                string newName = "";
 
                 if (dlgRename.ShowDialog() == DialogResult.OK)
                 {
@@ -864,12 +864,12 @@ namespace DalvaZa
                     return;
                 }
 
+                string newName = "";
                 DlgRename dlgRename = new DlgRename();
                 {
                     dlgRename.IsElement = false;
                     dlgRename.SetContentToShow(m_activeGraph.GraphName, m_activeGraph.CustomGraphName);
 
-                    string newName = "";
 
                     if (dlgRename.ShowDialog() == DialogResult.OK)
                     {
@@ -940,12 +940,12 @@ namespace DalvaZa
                 return;
             }
 
+            string newName = "";
             DlgRename dlgRename = new DlgRename();
             {
                 dlgRename.IsElement = false;
                 dlgRename.SetContentToShow(m_activeGraph.GraphName, m_activeGraph.CustomGraphName);
 
-                string newName = "";
 
                 if (dlgRename.ShowDialog() == DialogResult.OK)
                 {
@@ -1015,12 +1015,12 @@ namespace DalvaZa
                 return;
             }
 
+            string newName = "";
             DlgRename dlgRename = new DlgRename();
             {
                 dlgRename.IsElement = false;
                 dlgRename.SetContentToShow(nameSplit1[0], strDisPlayedCustomName);
 
-                string newName = "";
 
                 if (dlgRename.ShowDialog() == DialogResult.OK)
                 {

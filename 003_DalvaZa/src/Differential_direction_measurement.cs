@@ -8,7 +8,6 @@ using System.Linq;
 using DalvaZa.Properties;
 using System.Text;
 using System.Windows.Forms;
-using DalvaZa.LogicGraph;
 
 namespace DalvaZa
 {
@@ -34,7 +33,7 @@ namespace DalvaZa
         {
             // In diagnosis or simulation mode the whole panel is disabled, so the dialog only
             // shows the values.
-            if (BGGraph.s_mode == GraphMode.Diagnosis || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -26,7 +26,7 @@ namespace DalvaZa
         {
             // panel1 holds every group box, including the one with the OK and Cancel buttons, so
             // in simulation the whole dialog is disabled.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.SIM || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -57,7 +57,7 @@ namespace DalvaZa
         {
             // Either simulation flag disables the whole panel, including the OK and Cancel
             // buttons.
-            if (BGGraph.s_mode == DORROVAN.GraphMode.Simulation || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -28,7 +28,7 @@ namespace DalvaZa
 
         private void ErrorOutput_Load(object sender, EventArgs e)
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.EMode || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 // bt_ok and bt_cancel sit inside panel1, so they are disabled too. The dialog can
                 // then only be closed from the window frame.

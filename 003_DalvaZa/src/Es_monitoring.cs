@@ -21,7 +21,7 @@ namespace DalvaZa
 
         private void es_monitoring_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.select || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 // panel1 also holds OK and Cancel, so those are disabled too.
                 panel1.Enabled = false;

@@ -166,7 +166,7 @@ namespace DalvaZa
         {
             // This condition must mirror GetObjectData. Reading a name that was not written throws
             // SerializationException.
-            if (BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.FilePurpose_Save_To_File)
+            if (BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.Project)
             {
                 this.validity = info.GetBoolean("Validity");
             }
@@ -174,7 +174,7 @@ namespace DalvaZa
         //序列化方法：序列化保存数据到流中
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            if (BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.FilePurpose_Save_To_File)
+            if (BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.Project)
             {
                 info.AddValue("Validity", this.validity);
             }

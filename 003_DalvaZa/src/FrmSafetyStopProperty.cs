@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DORROVAN;
-using DalvaZa.Class;
 
 namespace DalvaZa
 {
@@ -302,7 +301,7 @@ namespace DalvaZa
         {
             // panel1 also holds the OK and Cancel buttons, so they are disabled along with the
             // fields.
-            if (BGGraph.s_mode == GraphMode.Circuit || BGGraph.s_bSimulationMode == true)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode == true)
                 panel1.Enabled = false;
             else
                 panel1.Enabled = true;

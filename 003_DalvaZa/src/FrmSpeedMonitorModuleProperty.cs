@@ -41,7 +41,7 @@ namespace DalvaZa
         private void FrmSpeedMonitorModuleProperty_Load(object sender, EventArgs e)
         {
             //在仿真时，属性表不可用
-            if (BGGraph.s_mode == GraphMode.SimulationMode || BGGraph.s_bSimulationMode == true)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode == true)
             {
                 // OK and Cancel both sit in panel1, so they are disabled together with it.
                 this.panel1.Enabled = false;
@@ -979,7 +979,7 @@ namespace DalvaZa
                 if (change != m_currSpeedMonitorAttributes.Change)
                 {
 
-                    if (MessageBox.Show((DalvaZa.Properties.ResourceStringDefinition.abandonChange), (DalvaZa.Properties.ResourceStringDefinition.cancel), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
+                    if (MessageBox.Show((Properties.ResourceStringDefinition.abandonChange), (Properties.ResourceStringDefinition.cancel), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
                     {
                         e.Cancel = true;    //为true 窗体将不会被关闭       
                     }

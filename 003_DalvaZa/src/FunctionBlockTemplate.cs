@@ -47,6 +47,13 @@ namespace DalvaZa
         {
         }
         /// <summary>
+        /// Same as the constructor above, with status 0.
+        /// </summary>
+        public FunctionBlockTemplate(int nid, string templateName, string templateNameShort, string sClassName, string groupName, string imgName)
+           : base(nid, templateName, templateNameShort, sClassName, groupName, imgName)
+        {
+        }
+        /// <summary>
         /// 左节点描述
         /// </summary>
         public TemplateDefaultNode[] LeftNodeDescriotions
@@ -992,7 +999,7 @@ namespace DalvaZa
         /// </summary>
         public override void ChangeTemplateLang(LangType eLang)
         {
-            if (eLang == LangType.en)
+            if (eLang == LangType.ENGLISH)
             {
                 string sRes = "";
                 // The English branch looks the current name up by value and takes the key, so the
@@ -1111,7 +1118,7 @@ namespace DalvaZa
             // name, and the language change still completes for the name.
             try
             {
-                if (eLang == LangType.en)
+                if (eLang == LangType.ENGLISH)
                 {
                     string sRes = "";
                     for (int i = 0; i < m_arrDefaultLNodeDescriotions.Length; i++)

@@ -32,7 +32,7 @@ namespace DalvaZa
 		private void IIIA_monitoring_Load(System.Object sender, System.EventArgs e)
 		{
 			// The OK and Cancel buttons sit inside panel1, so they are locked as well.
-			if (BGGraph.s_mode == GraphMode.MONITORING_MODE || BGGraph.s_bSimulationMode == true)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode == true)
 			{
 				this.panel1.Enabled = false;
 			}
@@ -77,8 +77,8 @@ namespace DalvaZa
 				// the dialog open.
 				if (change != m_currIIIA_monitoringAttributes.Change)
 				{
-					if (MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange,
-						DalvaZa.Properties.ResourceStringDefinition.cancel,
+					if (MessageBox.Show(Properties.ResourceStringDefinition.abandonChange,
+						Properties.ResourceStringDefinition.cancel,
 						MessageBoxButtons.YesNo,
 						MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
 						e.Cancel = true;

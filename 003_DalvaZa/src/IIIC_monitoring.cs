@@ -42,7 +42,7 @@ namespace DalvaZa
 		private void IIIC_monitoring_Load(object sender, System.EventArgs e)
 		{
 			// Disabling panel1 also disables the OK and Cancel buttons inside it.
-			if (BGGraph.s_mode == GraphMode.MONITORING_MODE || BGGraph.s_bSimulationMode==true)
+			if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode==true)
 			{
 				this.panel1.Enabled = false;
 			}
@@ -119,8 +119,8 @@ namespace DalvaZa
 				// Answering No keeps the dialog open.
 				if (change != m_currIIIC_monitoringAttributes.Change)
 				{
-					if (MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange, 
-						DalvaZa.Properties.ResourceStringDefinition.cancel, 
+					if (MessageBox.Show(Properties.ResourceStringDefinition.abandonChange, 
+						Properties.ResourceStringDefinition.cancel, 
 						MessageBoxButtons.YesNo, 
 						MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
 						e.Cancel = true;

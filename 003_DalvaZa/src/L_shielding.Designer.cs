@@ -52,7 +52,7 @@ namespace DalvaZa
         private void L_shielding_Load(object sender, EventArgs e)
         {
             //判断是否在运行状态
-            if (BGGraph.s_mode == GraphMode.running || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }
@@ -209,7 +209,7 @@ namespace DalvaZa
         {
             if (DialogResult == DialogResult.Cancel && change != m_currL_shieldingAttributes.Change)
             {
-                if (MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange, DalvaZa.Properties.ResourceStringDefinition.cancel, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                if (MessageBox.Show(Properties.ResourceStringDefinition.abandonChange, Properties.ResourceStringDefinition.cancel, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     e.Cancel = true;
                 }

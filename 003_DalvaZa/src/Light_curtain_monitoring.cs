@@ -66,7 +66,7 @@ namespace DalvaZa
         {
             // The panel holds every control, OK and Cancel included, so in simulation nothing in
             // the dialog can be edited or confirmed.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Simulation || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

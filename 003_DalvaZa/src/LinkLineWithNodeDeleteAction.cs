@@ -51,7 +51,7 @@ namespace DalvaZa
 					Boolean bFlg = false;
 					fuB.ManageNodeNotSelected( node.GraphName, node.NodeType, ref bFlg, true );
 					RectangleF rectToRefresh = RectangleF.Empty;
-					if( node.NodeType == NodeType.PgNODE_INPUT )
+					if( node.NodeType == NodeType.INPUT )
 					{
 						// Blocks named multiple_memory rearrange their nodes with
 						// ChangeSameNodesPosition; all other blocks use ChangeNodesPosition. The
@@ -99,8 +99,8 @@ namespace DalvaZa
 					{
 						// Unused input nodes qualify. Output nodes qualify only when unused and
 						// holding exactly one link, which is presumably the line being deleted.
-						if( ( !node.IsInUse && node.NodeType == NodeType.PgNODE_INPUT )
-							|| ( !node.IsInUse && node.NodeType == NodeType.PgNODE_OUTPUT && node.NodeLinksInfo.Count == 1 ) )
+						if( ( !node.IsInUse && node.NodeType == NodeType.INPUT )
+							|| ( !node.IsInUse && node.NodeType == NodeType.OUTPUT && node.NodeLinksInfo.Count == 1 ) )
 						{
 							this.m_nodeList.Add( node );
 							if( node.GraphOwner.GetType().IsSubclassOf( typeof( PGCmpntFuncBlock ) ) )

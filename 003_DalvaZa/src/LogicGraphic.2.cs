@@ -839,7 +839,7 @@ namespace DalvaZa
             PointF[] ptsOut1 = new PointF[2];
 
             //如果当前选中的节点为输出节点(注意：图连输出节点只有一个，输入节点可以有多个)
-            if (nodeStart.NodeType == NodeType.enumNtFunctionOutput)
+            if (nodeStart.NodeType == NodeType.OUTPUT)
             {
                 ptStart = BGCommonDef.RightCenter(nodeStart.GetBound());
 

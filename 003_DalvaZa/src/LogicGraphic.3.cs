@@ -180,7 +180,7 @@ namespace DalvaZa
 
                 return true;
             }
-            else if (PGCommonDef.IsEVBERORadarSeriesFb(sgnlCmpntBaseOwner.TemplateName) && node.GraphName == ResourceStringDefinition.spRng)
+            else if (PGCommonDef.IsDZSRadarSeriesFb(sgnlCmpntBaseOwner.TemplateName) && node.GraphName == ResourceStringDefinition.spRng)
             {
                 PGCmpntFBNodesUnfixed l_fbCmpntFloat = sgnlCmpntBaseOwner as PGCmpntFBNodesUnfixed;
                 l_fbCmpntFloat.SetSpecialAttribute_lidar(2, node.GraphName, false);  //当雷达启用时此节点又从未使用置为使用，因此这里要做特殊的处理

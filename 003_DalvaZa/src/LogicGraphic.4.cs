@@ -121,7 +121,7 @@ namespace DalvaZa
                 {
                     // Only right-side nodes lead forward, so left-side nodes are skipped; the
                     // backward walks mirror this by skipping left nodes instead.
-                    if (node.NodeType == NodeType.Right)
+                    if (node.NodeType == NodeType.OUTPUT)
                     {
                         if (i < nListSize - 1)
                         {
@@ -251,7 +251,7 @@ namespace DalvaZa
                 BGNode node = fb.NodeList[i];
                 while (node != null)
                 {
-                    if (node.NodeType == NodeType.Left)
+                    if (node.NodeType == NodeType.INPUT)
                     {
                         if (i < nListSize - 1)
                         {
@@ -590,7 +590,7 @@ namespace DalvaZa
                     {
                         // The forward walk must start from the side whose right node feeds the
                         // line, so the line's source end is chosen.
-                        if (node0.NodeType == NodeType.Right && node1.NodeType == NodeType.Left)
+                        if (node0.NodeType == NodeType.OUTPUT && node1.NodeType == NodeType.INPUT)
                         {
                             FindForward_LoopUntie(node0.GraphOwner as BGGraph,
                                 ref lst_dstJmpWithLoopInfo);
@@ -869,7 +869,7 @@ namespace DalvaZa
                 BGNode node = fb.NodeList[i];
                 while (node != null)
                 {
-                    if (node.NodeType == NodeType.Left)
+                    if (node.NodeType == NodeType.INPUT)
                     {
                         if (i < nListSize - 1)
                         {

@@ -540,7 +540,7 @@ namespace DalvaZa
                 // Output pins are passed over. Only input pins are followed, through every link.
                 while (node != null)
                 {
-                    if (node.NodeType == NodeType.Output)
+                    if (node.NodeType == NodeType.OUTPUT)
                     {
                         if (nodeIndex < nNodeCountOfOld - 1)
                         {
@@ -1014,7 +1014,7 @@ namespace DalvaZa
                     PGCmpntFuncBlock fb = item as PGCmpntFuncBlock;
                     foreach (BGNode node in fb.NodeList)
                     {
-                        if (node.NodeType != NodeType.Input)
+                        if (node.NodeType != NodeType.INPUT)
                         {
                             int nodeVal_1 = 0;
                             if (outputAddrToValDict.TryGetValue(node.AddrInDataStack, out nodeVal_1))
@@ -1039,7 +1039,7 @@ namespace DalvaZa
                     {
                         foreach (BGNode node in fb.NodeList)
                         {
-                            if (node.NodeType != NodeType.Output && node.NodeLinksInfo.Count > 0)
+                            if (node.NodeType != NodeType.OUTPUT && node.NodeLinksInfo.Count > 0)
                             {
                                 foreach (var link in node.NodeLinksInfo)
                                 {
@@ -1071,7 +1071,7 @@ namespace DalvaZa
                     {
                         foreach (BGNode node in fb.NodeList)
                         {
-                            if (node.NodeType != NodeType.Output && node.NodeLinksInfo.Count > 0)
+                            if (node.NodeType != NodeType.OUTPUT && node.NodeLinksInfo.Count > 0)
                             {
                                 foreach (var link in node.NodeLinksInfo)
                                 {

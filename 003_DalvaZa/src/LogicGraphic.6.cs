@@ -320,7 +320,7 @@ namespace DalvaZa
                     {
                         // On function blocks only non-input pins are refreshed from the output
                         // dictionary. Input pins get their values through their connections.
-                        if (node.NodeType != NodeType.NT_INPUT)
+                        if (node.NodeType != NodeType.INPUT)
                         {
                             int nNodeVal = 0;
                             if (outputAddrToValDict.TryGetValue(node.AddrInDataStack, out nNodeVal))
@@ -517,7 +517,7 @@ namespace DalvaZa
         /// <param name="nLangChgType">语言切换类型</param>
         public void ChangeAllGraphItemLang(LangType eLang, int nLangChgType)
         {
-            if (eLang == LangType.LT_CHINESE)
+            if (eLang == LangType.CHINESE)
             {
                 if (BGCommonDef.IsPageNameDefault_zh(m_strName))
                 {

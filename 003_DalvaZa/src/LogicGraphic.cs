@@ -6,7 +6,6 @@ using DORROVAN;
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
-using BGEx;
 using System.Xml.Serialization;
 
 namespace DalvaZa

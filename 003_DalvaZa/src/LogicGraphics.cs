@@ -104,7 +104,7 @@ namespace DalvaZa
         #region
         public void UpdateSelfFBOrderId(string sTemplateName, int nOrderIdInAllFB, int nOrderIdInSameFB)
         {
-            m_FunctionBlockLayer.UpdateSelfFBOrderId(sTemplateName, nOrderIdInAllFB, nOrderIdInSameFB, true);
+            m_FunctionBlockLayer.UpdateSelfFBOrderId(sTemplateName, nOrderIdInAllFB, nOrderIdInSameFB, true, true);
         }
         #endregion 
         //get first output node by name

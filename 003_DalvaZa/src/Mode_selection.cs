@@ -53,7 +53,7 @@ namespace DalvaZa
 
         private void mode_selection_Load(object sender, EventArgs e)
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Simulation || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 // Disables everything, OK and Cancel included, while simulating.
                 panel1.Enabled = false;

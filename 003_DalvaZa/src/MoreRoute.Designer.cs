@@ -52,7 +52,7 @@ namespace DalvaZa
             {
                 CheckBox c = new CheckBox();
                 c.Name = "checkBox_input" + Convert.ToString(i + 1);
-                c.Text = DalvaZa.Properties.ResourceStringDefinition.input + Convert.ToString(i + 1);
+                c.Text = Properties.ResourceStringDefinition.input + Convert.ToString(i + 1);
                 c.Location = new Point(x, y * (i + 1));
                 c.Visible = true;
                 c.AutoSize = true;
@@ -149,7 +149,7 @@ namespace DalvaZa
             {
                 CheckBox c = new CheckBox();
                 c.Name = "checkBox_input" + Convert.ToString(i + 1);
-                c.Text = DalvaZa.Properties.ResourceStringDefinition.input + Convert.ToString(i + 1);
+                c.Text = Properties.ResourceStringDefinition.input + Convert.ToString(i + 1);
                 c.Location = new Point(x, y * (i + 1));
                 c.Visible = true;
                 c.AutoSize = true;
@@ -183,7 +183,7 @@ namespace DalvaZa
 
 
             //判断是否在运行状态
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.running || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }
@@ -197,7 +197,7 @@ namespace DalvaZa
         {
             if (DialogResult == DialogResult.Cancel && change != m_currMoreRouteAttributes.Change)
             {
-                if (MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange, DalvaZa.Properties.ResourceStringDefinition.cancel, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                if (MessageBox.Show(Properties.ResourceStringDefinition.abandonChange, Properties.ResourceStringDefinition.cancel, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
                     e.Cancel = true;
                 }

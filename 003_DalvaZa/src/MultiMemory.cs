@@ -1,6 +1,4 @@
 using DORROVAN;
-using DORROVAN.Configuration;
-using DORROVAN.EventSystem;
 using DalvaZa.Properties;
 using System;
 using System.Collections.Generic;
@@ -294,7 +292,7 @@ namespace DalvaZa
         {
             // panel1 also holds the OK and Cancel buttons, so they are disabled along with the
             // checkboxes.
-            if (BGGraph.s_mode == DORROVAN.GraphMode.RDF || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -20,7 +20,7 @@ namespace DalvaZa
 		private bool _bAllowed;
 
 
-		public PGBoxSelectTool() : base( BGToolType.BoxSelectTool )
+		public PGBoxSelectTool() : base( BGToolType.TOOL_BOXSELECT )
 		{
 			_boxSelectionRect = RectangleF.Empty;
 		}

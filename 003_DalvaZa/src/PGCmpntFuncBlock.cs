@@ -146,7 +146,7 @@ namespace DalvaZa
 
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.INPUT_NODE)
+                if (node.NodeType == NodeType.INPUT)
                     nCnt++;
             }
 
@@ -161,7 +161,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.INPUT_NODE)
+                if (node.NodeType == NodeType.INPUT)
                     return node.GraphName;
             }
             return "";
@@ -173,7 +173,7 @@ namespace DalvaZa
 
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.OUTPUT_NODE)
+                if (node.NodeType == NodeType.OUTPUT)
                     nCnt++;
             }
 
@@ -260,7 +260,7 @@ namespace DalvaZa
                     rect.X = m_rectBound.X - 10;
                     rect.Y = yy + i * (fInterval + 10);
                     BGNode node = new BGNode(rect);
-                    node.NodeType = NodeType.INPUT_NODE;
+                    node.NodeType = NodeType.INPUT;
                     // The pin id comes from the layer counter and must be unique, because
                     // IDToNodeDict.Add throws on a duplicate key.
                     node.GraphID = ++layer.NodeIdCounter;
@@ -311,7 +311,7 @@ namespace DalvaZa
                     rect.X = lefttop.X;
                     rect.Y = yy + i * (fInterval + 10);
                     BGNode node = new BGNode(rect);
-                    node.NodeType = NodeType.OUTPUT_NODE;
+                    node.NodeType = NodeType.OUTPUT;
                     node.GraphID = ++layer.NodeIdCounter;
                     node.GraphOwner = this;
                     node.NodeOrderNum = RNodes[i]._nOrderNum;
@@ -413,7 +413,7 @@ namespace DalvaZa
 
             // The execution order is shown in simulation or link mode and cleared otherwise, so it
             // never lingers in plain editing.
-            if (BGGraph.s_bSimulationMode || BGGraph.s_mode == GraphMode.Link)
+            if (BGGraph.s_bSimulationMode || BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 SetDynamicFbRunNum(m_nExcutionOrder);
                 DrawFbRunNum(g, rect);
@@ -538,12 +538,12 @@ namespace DalvaZa
             {
                 // Input pins never get an address here. Only outputs, and any non-input type, are
                 // numbered, in list order.
-                if (node.NodeType != NodeType.INPUT_NODE)
+                if (node.NodeType != NodeType.INPUT)
                 {
                     // An output with exactly one link to a plain output element reuses that
                     // element's address and consumes nothing from the range. A jump-from output
                     // does not qualify, so its pin gets its own address.
-                    if (node.NodeLinksInfo.Count == 1 && node.NodeType == NodeType.OUTPUT_NODE)
+                    if (node.NodeLinksInfo.Count == 1 && node.NodeType == NodeType.OUTPUT)
                     {
                         BGGraph linkedGraph = (BGGraph)node.NodeLinksInfo.First().m_NodeConnected.m_Owner;
                         //p->pComJmpF->p2MemSRt
@@ -587,9 +587,9 @@ namespace DalvaZa
             nCount_addrAssigned_4Byts = 0;
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType != NodeType.INPUT_NODE)
+                if (node.NodeType != NodeType.INPUT)
                 {
-                    if (node.NodeLinksInfo.Count == 1 && node.NodeType == NodeType.OUTPUT_NODE)
+                    if (node.NodeLinksInfo.Count == 1 && node.NodeType == NodeType.OUTPUT)
                     {
                         BGGraph linkedGraph = (BGGraph)node.NodeLinksInfo.First().m_NodeConnected.m_Owner;
                         //p->pComJmpF->p2MemSRt
@@ -604,7 +604,7 @@ namespace DalvaZa
                     // data type takes four slots from the four-node range, and its count grows by
                     // 4 per pin. For example, with a four-node start of 100, two such outputs get
                     // 100 and 104, and the count becomes 8.
-                    if (node.NodeDataType == NodeDataType.BOOLEAN || node.NodeDataType == NodeDataType.FLOAT)
+                    if (node.NodeDataType == NodeDataType.BOOL || node.NodeDataType == NodeDataType.FLOAT)
                     {
                         if (addrVal_sngl > addrMax_sngl)
                         {
@@ -650,7 +650,7 @@ namespace DalvaZa
 
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.INPUT_NODE && node.NodeLinksInfo.Count <= 0)
+                if (node.NodeType == NodeType.INPUT && node.NodeLinksInfo.Count <= 0)
                 {
                     bCorrectTurnable = false;
                     break;
@@ -678,7 +678,7 @@ namespace DalvaZa
                 tList.Add(m_text);
             }
 
-            m_TextList.Clear();
+            m_TextList = new List<BGText>(new BGText[tList.Count]);
 
             // Labels are matched to pins only by label text equal to the pin's graph name. Two
             // pins with the same name map to the first one. An unmatched label logs and leaves the
@@ -718,13 +718,13 @@ namespace DalvaZa
                 int nCntIdx = 0;
                 for (int i = 0; i < m_nodeList.Count; ++i)
                 {
-                    if (m_nodeList[i].NodeType == NodeType.INPUT_NODE)
+                    if (m_nodeList[i].NodeType == NodeType.INPUT)
                     {
                         // The first input pin stays where it is, except for the templates named
                         // here, where it is re-placed too. The n-th pin lands at Y + 5 +
                         // (n-1)*(interval+10).
                         ++nCntIdx; //不调整第一个组态项的位置
-                        if (nCntIdx > 1 || nCntIdx == 1 && (TemplateName == ResourceStringDefinition.helmSteeringMonitor || PGCommonDef.IsEVBERORadarSeriesFb(TemplateName)))
+                        if (nCntIdx > 1 || nCntIdx == 1 && (TemplateName == ResourceStringDefinition.helmSteeringMonitor || PGCommonDef.IsDZSRadarSeriesFb(TemplateName)))
                         {
                             m_nodeList[i].m_rectBound.X = m_rectBound.X - 10;
                             m_nodeList[i].m_rectBound.Y = yy + (nCntIdx - 1) * (fInterval + 10);
@@ -740,7 +740,7 @@ namespace DalvaZa
                     nCntIdx = 0;
                     for (int i = 0; i < m_nodeList.Count; ++i)
                     {
-                        if (m_nodeList[i].NodeType == NodeType.INPUT_NODE)
+                        if (m_nodeList[i].NodeType == NodeType.INPUT)
                         {
                             // Only pins with an order number above 0 get their link paths rebuilt.
                             // fRectUpt is grown by those calls for the caller's repaint.
@@ -763,7 +763,7 @@ namespace DalvaZa
                 int nCntIdx = 0;
                 for (int i = 0; i < m_nodeList.Count; ++i)
                 {
-                    if (m_nodeList[i].NodeType == NodeType.OUTPUT_NODE)
+                    if (m_nodeList[i].NodeType == NodeType.OUTPUT)
                     {
                         // The first output pin is never moved. The k-th output (0-based) goes to
                         // Top + 5 + k*(interval+10), and its label starts 10 units right of the
@@ -784,7 +784,7 @@ namespace DalvaZa
                 {
                     for (int i = 0; i < m_nodeList.Count; ++i)
                     {
-                        if (m_nodeList[i].NodeType == NodeType.OUTPUT_NODE && m_nodeList[i].NodeOrderNum > 0)
+                        if (m_nodeList[i].NodeType == NodeType.OUTPUT && m_nodeList[i].NodeOrderNum > 0)
                             logicGrh.RebuildAllLinkLinePathFromNode(m_nodeList[i], ref fRectUpt);
                     }
                     return;
@@ -821,7 +821,7 @@ namespace DalvaZa
             int nReleaseUsdTxtCheckFlag = 0;
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.INPUT_NODE)
+                if (node.NodeType == NodeType.INPUT)
                     lNodes.Add(node);
                 else
                     rNodes.Add(node);
@@ -919,7 +919,7 @@ namespace DalvaZa
                 int nCntIdx = 0;
                 for (int i = 0; i < m_nodeList.Count; ++i)
                 {
-                    if (m_nodeList[i].NodeType == NodeType.INPUT_NODE)
+                    if (m_nodeList[i].NodeType == NodeType.INPUT)
                     {
                         ++nCntIdx; //不调整第一个组态项的位置
                         // The template exception list here differs from the one in
@@ -940,7 +940,7 @@ namespace DalvaZa
                     nCntIdx = 0;
                     for (int i = 0; i < m_nodeList.Count; ++i)
                     {
-                        if (m_nodeList[i].NodeType == NodeType.INPUT_NODE)
+                        if (m_nodeList[i].NodeType == NodeType.INPUT)
                         {
                             if (m_nodeList[i].NodeOrderNum > 0)
                                 logicGrh.RebuildAllLinkLinePathFromNode(m_nodeList[i], ref fRectUpt);
@@ -961,7 +961,7 @@ namespace DalvaZa
                 int nCntIdx = 0;
                 for (int i = 0; i < m_nodeList.Count; ++i)
                 {
-                    if (m_nodeList[i].NodeType == NodeType.OUTPUT_NODE)
+                    if (m_nodeList[i].NodeType == NodeType.OUTPUT)
                     {
                         if (nCntIdx > 0)
                         {
@@ -979,7 +979,7 @@ namespace DalvaZa
                 {
                     for (int i = 0; i < m_nodeList.Count; ++i)
                     {
-                        if (m_nodeList[i].NodeType == NodeType.OUTPUT_NODE && m_nodeList[i].NodeOrderNum > 0)
+                        if (m_nodeList[i].NodeType == NodeType.OUTPUT && m_nodeList[i].NodeOrderNum > 0)
                             logicGrh.RebuildAllLinkLinePathFromNode(m_nodeList[i], ref fRectUpt);
                     }
                     return;
@@ -1004,7 +1004,7 @@ namespace DalvaZa
         {
             foreach (BGNode node in m_nodeList)
             {
-                if (node.NodeType == NodeType.INPUT_NODE)
+                if (node.NodeType == NodeType.INPUT)
                 {
                     if (node.NodeLinksInfo == null || node.NodeLinksInfo.Count <= 0)
                         return false;
@@ -1089,7 +1089,7 @@ namespace DalvaZa
 
             // The counts rise both when a pin is revived and when one is created. Only a new pin
             // returns true.
-            if (eNodeType == NodeType.INPUT_NODE)
+            if (eNodeType == NodeType.INPUT)
                 m_nLNodeCount++;
             else
                 m_nRNodeCount++;
@@ -1156,7 +1156,7 @@ namespace DalvaZa
             // in use. Keep this test in step with CreateOptionalNode so the counts stay balanced.
             if (foundNode.IsInUse || !foundNode.IsDeleted)
             {
-                if (eNodeType == NodeType.INPUT_NODE)
+                if (eNodeType == NodeType.INPUT)
                     m_nLNodeCount--;
                 else
                     m_nRNodeCount--;
@@ -1196,17 +1196,17 @@ namespace DalvaZa
         {
             // Only the two speed-acquire templates have encoder pins. For any other template the
             // ref values are left untouched and false is returned.
-            if (m_sTemplateName != ResourceStringDefinition.speedAcquire1 && m_sTemplateName != ResourceStringDefinition.speedAcquire2)
+            if (m_strTemplateName != ResourceStringDefinition.speedAcquire1 && m_strTemplateName != ResourceStringDefinition.speedAcquire2)
                 return false;
 
             BGNode nodeEnIn = null;
             BGNode nodeEnIn2 = null;
-            if (m_sTemplateName == ResourceStringDefinition.speedAcquire1)
-                nodeEnIn = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn, NodeType.INPUT_NODE);
-            else if (m_sTemplateName == ResourceStringDefinition.speedAcquire2)
+            if (m_strTemplateName == ResourceStringDefinition.speedAcquire1)
+                nodeEnIn = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn, NodeType.INPUT);
+            else if (m_strTemplateName == ResourceStringDefinition.speedAcquire2)
             {
-                nodeEnIn = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn1, NodeType.INPUT_NODE);
-                nodeEnIn2 = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn2, NodeType.INPUT_NODE);
+                nodeEnIn = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn1, NodeType.INPUT);
+                nodeEnIn2 = this.GetNodeByGraphNameAndNodeType(ResourceStringDefinition.enIn2, NodeType.INPUT);
                 if (nodeEnIn2 == null)
                     return false;
             }
@@ -1248,7 +1248,7 @@ namespace DalvaZa
                 }
             }
 
-            if (m_sTemplateName == ResourceStringDefinition.speedAcquire1)
+            if (m_strTemplateName == ResourceStringDefinition.speedAcquire1)
                 return true;
 
             foreach (LinkInfo link in nodeEnIn2.NodeLinksInfo)
@@ -1286,12 +1286,12 @@ namespace DalvaZa
         public bool SetDynamicString(long dynData)
         {
             // Blocks without runtime data are left without a dynamic label, and false is returned.
-            if (!PGCommonDef.IsFbWithDynamicData(m_sTemplateName))
+            if (!PGCommonDef.IsFbWithDynamicData(m_strTemplateName))
                 return false;
             string conText = "";
             // Event counters show the raw count. Every other dynamic block shows the value
             // converted from milliseconds to seconds with an "s" suffix.
-            if (PGCommonDef.IsFbEventCounterType(m_sTemplateName))
+            if (PGCommonDef.IsFbEventCounterType(m_strTemplateName))
             {
                 conText = dynData.ToString(); //EventCounter
             }
@@ -1372,7 +1372,7 @@ namespace DalvaZa
         {
             base.ChangeLang(eLang, nLangChgType);
 
-            m_strName = m_sTemplateName;
+            m_strName = m_strTemplateName;
 
             // These templates keep their pin labels in one form across languages. Only the name is
             // reset, through the base call.
@@ -1418,7 +1418,7 @@ namespace DalvaZa
             foreach (BGNode node in m_nodeList)
             {
                 string disStr = "";
-                if (eLang == LangType.LANG_CN)
+                if (eLang == LangType.CHINESE)
                 {
                     // Chinese looks up the key for the current name, and the other language looks
                     // up the value. The dictionary must therefore hold every label in both
@@ -1433,7 +1433,7 @@ namespace DalvaZa
                         {
                             text.TextContent = disStr;
                             text.FitContent();
-                            if (node.NodeType == NodeType.INPUT_NODE)
+                            if (node.NodeType == NodeType.INPUT)
                             {
                                 // The label is re-anchored because its width changes with the
                                 // language. Input labels stay flush left of the pin, and output
@@ -1459,7 +1459,7 @@ namespace DalvaZa
                         {
                             text.TextContent = disStr;
                             text.FitContent();
-                            if (node.NodeType == NodeType.INPUT_NODE)
+                            if (node.NodeType == NodeType.INPUT)
                             {
                                 text.m_rectBound.X = node.m_rectBound.X - text.m_rectBound.Width;
                                 text.m_rectBound.Y = node.m_rectBound.Y - text.m_rectBound.Height / 2;
@@ -1494,18 +1494,18 @@ namespace DalvaZa
 
             // Attributes are read only for external files, or for imported radar blocks from
             // config version 30 on. Otherwise m_attributes stays null after loading.
-            if (BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_External)
+            if (BGCommonDef.s_filePurpose == FilePurpose.Project)
             {
                 m_attributes = (FbAttributes)info.GetValue("functionBlockAttributes", typeof(FbAttributes));
             }
-            else if (BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_Importing 
-                && PGCommonDef.IsEVBERORadarSeriesFb(TemplateName) && BGCommonDef.s_projectConfigVersion >= 30)
+            else if (BGCommonDef.s_filePurpose == FilePurpose.LowerComputer 
+                && PGCommonDef.IsDZSRadarSeriesFb(TemplateName) && BGCommonDef.s_projectConfigVersion >= 30)
             {
                 m_attributes = (FbAttributes)info.GetValue("functionBlockAttributes", typeof(FbAttributes));
             }
             
             m_nFbKeyCode = info.GetInt32("fbKeyCode");
-            if (BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_Importing)
+            if (BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
                 m_nExcutionOrder = info.GetInt32("excutionOrder");
         }
 
@@ -1523,18 +1523,18 @@ namespace DalvaZa
 
             // Import saves attributes for radar blocks without a version check, while loading
             // requires version 30 or later.
-            if (BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_External)//导出用单独的方法保存【导出的SerFbAttrbts已经不做删减】
+            if (BGCommonDef.s_filePurpose == FilePurpose.Project)//导出用单独的方法保存【导出的SerFbAttrbts已经不做删减】
             {
                 info.AddValue("functionBlockAttributes", m_attributes, m_attributes.GetType());
             }
-            else if(BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_Importing && PGCommonDef.IsEVBERORadarSeriesFb(TemplateName))
+            else if(BGCommonDef.s_filePurpose == FilePurpose.LowerComputer && PGCommonDef.IsDZSRadarSeriesFb(TemplateName))
             {
                 info.AddValue("functionBlockAttributes", m_attributes, m_attributes.GetType());
             }
             info.AddValue("fbKeyCode", m_nFbKeyCode, typeof(int));
             // The execution order is written and read only under the importing purpose. For other
             // purposes it stays -1 after loading.
-            if (BGCommonDef.s_filePurpose == FilePurpose.FilePurpose_Importing)
+            if (BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
                 info.AddValue("excutionOrder", m_nExcutionOrder, typeof(int));
 		}
         #endregion

@@ -300,7 +300,7 @@ namespace DalvaZa
     public  class PGCompoundTool : BGTool
     {
         public PGCompoundTool()
-            : base(BGToolType.DRAG)
+            : base(BGToolType.TOOL_COMPOUND)
         {
         }
 

@@ -26,7 +26,7 @@ namespace DalvaZa
         /// 构造函数。
         /// </summary>
         public PGLinkLineTool()
-            : base(BGToolType.Line)
+            : base(BGToolType.TOOL_LINKLINE)
         {
         }
 
@@ -361,7 +361,7 @@ namespace DalvaZa
                                 // non-IO here, so their links are searched.
                                 if (bLinkValue && !IsIOAndFbLink(startNodeGraph, endNodeGraph))
                                 {
-                                    if (s_StartNodeFromFB.NodeType == NodeType.Output && s_EndNodeFromFB.NodeType == NodeType.Input)
+                                    if (s_StartNodeFromFB.NodeType == NodeType.INPUT && s_EndNodeFromFB.NodeType == NodeType.OUTPUT)
                                     {
                                         //检查正向连接是否构成功能块的环路。
                                         bLinkValue = !(logicGraphic.SearchFbLoop_tie(endNodeGraph, startNodeGraph, szNodeNameList));
@@ -444,7 +444,7 @@ namespace DalvaZa
                         PointF endPtCanvas = PointF.Empty;
                         bool bCanLink = false;
                         //判断连接线是否可以画,并计算线段的两个端点。
-                        if (s_StartNodeFromFB.NodeType == NodeType.Input)
+                        if (s_StartNodeFromFB.NodeType == NodeType.OUTPUT)
                         {
                             // When dragging from an input terminal, the route runs from the right
                             // center of the start terminal to the left center of the end terminal.
@@ -646,10 +646,12 @@ namespace DalvaZa
 
             if (bOneIsFb)
             {
-                // A function block loses its error when it is linked through an output terminal,
-                // or, for a radar series block, also through an input terminal.
-                if (s_StartNodeFromFB.NodeType == NodeType.Output ||
-                    (PGCommonDef.IsDZSRadarSeriesFb(graphS.TemplateName) && s_StartNodeFromFB.NodeType == NodeType.Input))
+                // A function block loses its error when it is linked through an input terminal
+                // (for a radar series block also through an output terminal) and no input
+                // terminal is left open.
+                if ((s_StartNodeFromFB.NodeType == NodeType.INPUT ||
+                    (PGCommonDef.IsDZSRadarSeriesFb(graphS.TemplateName) && s_StartNodeFromFB.NodeType == NodeType.OUTPUT))
+                    && ((PGCmpntFuncBlock)graphS).AreAllLNodesConnected())
                 {
                     graphS.NotErrorItself(pLogic);
                 }
@@ -657,8 +659,9 @@ namespace DalvaZa
 
             if (bTwoIsFb)
             {
-                if (s_EndNodeFromFB.NodeType == NodeType.Output ||
-                    (PGCommonDef.IsDZSRadarSeriesFb(graphE.TemplateName) && s_EndNodeFromFB.NodeType == NodeType.Input))
+                if ((s_EndNodeFromFB.NodeType == NodeType.INPUT ||
+                    (PGCommonDef.IsDZSRadarSeriesFb(graphE.TemplateName) && s_EndNodeFromFB.NodeType == NodeType.OUTPUT))
+                    && ((PGCmpntFuncBlock)graphE).AreAllLNodesConnected())
                 {
                     graphE.NotErrorItself(pLogic);
                 }

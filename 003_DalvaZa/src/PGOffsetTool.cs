@@ -17,7 +17,7 @@ namespace DalvaZa
 	public class PGOffsetTool : BGTool
 	{
 		public PGOffsetTool()
-			: base(BGToolType.kOffset)
+			: base(BGToolType.TOOL_OFFSET)
 		{
 		}
 		
@@ -120,7 +120,7 @@ namespace DalvaZa
 
 				m_rectangularArea.SetAsRectangle();	// 矩形
 				m_rectangularArea.ClrLine = DORROVANGraphic.s_clrVirtualBox;
-				m_rectangularArea.HatchStyle = System.Drawing.Drawing2D.HatchStyle.Vertical;
+				m_rectangularArea.HatchStyle = (int)System.Drawing.Drawing2D.HatchStyle.Vertical;
 
 				// The base point is snapped the same way as the current point, so the first offset
 				// is a whole number of grid steps when snapping is on.

@@ -14,7 +14,7 @@ namespace DalvaZa
 		/// Ctor
 		/// </summary>
 		public PGSelectTool()
-			:base(BGToolType.kSelect)
+			:base(BGToolType.TOOL_SELECT)
 		{
 			BGTool.DefaultTool();
 		}

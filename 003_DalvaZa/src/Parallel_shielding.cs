@@ -46,7 +46,7 @@ namespace DalvaZa
         private void Parallel_shielding_Load(object sender, EventArgs e)
         {
             //设置窗口组件的可用或不可用 、Set window components available or unavailable
-            if (BGGraph.s_mode == DORROVAN.GraphMode.RUN_MODE || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 // OK and Cancel also sit inside panel1, so in run or simulation mode they are
                 // disabled too, and only the title bar close remains.

@@ -25,7 +25,7 @@ namespace DalvaZa
 
         private void Position_detection_shielding_Load(object sender, System.EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.ReadOnly || BGGraph.s_bSimulationMode == true)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode == true)
             {
                 // panel1 also holds the OK and Cancel buttons, so they are disabled too in
                 // read-only or simulation mode.

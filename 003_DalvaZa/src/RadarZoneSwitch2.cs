@@ -317,7 +317,7 @@ namespace DalvaZa
         /// </summary>
         private void Radar_zone_switch_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.Preview || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -275,7 +275,7 @@ namespace DalvaZa
         {
             // panel1 holds every control, including OK and Cancel. In run or simulation mode the
             // whole window is view-only.
-            if (BGGraph.s_mode == GraphMode.run || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 this.panel1.Enabled = false;
             }
@@ -315,7 +315,7 @@ namespace DalvaZa
                 // The click handlers keep the same mapping when they cycle a cell.
                 for (int j = 5; j < 12; j++)
                 {
-                    string value = dataGridView_forward.Rows[i].Cells[j].Value.ToString();
+                    string value = Convert.ToString(dataGridView_forward.Rows[i].Cells[j].Value);
                     if (value == "/")
                     {
                         dataGridView_forward.Rows[i].Cells[j].Style.BackColor = Color.Blue;
@@ -340,7 +340,7 @@ namespace DalvaZa
                 // Columns 1–6 are A–F. Column 0 is the row label and is never coloured.
                 for (int j = 1; j < 7; j++)
                 {
-                    string value = dataGridView_AGV1.Rows[i].Cells[j].Value.ToString();
+                    string value = Convert.ToString(dataGridView_AGV1.Rows[i].Cells[j].Value);
                     if (value == "/")
                     {
                         dataGridView_AGV1.Rows[i].Cells[j].Style.BackColor = Color.Blue;

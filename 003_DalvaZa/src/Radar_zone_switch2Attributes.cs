@@ -1376,7 +1376,7 @@ namespace DalvaZa
             {
                 return;
             }
-            if (eLang == LangType.SimpChinese)//转为中文
+            if (eLang == LangType.CHINESE)//转为中文
             {
                 // Each line row is 9 entries: column 0 is the steering label and columns 1 to 8
                 // are codes. Only column 0 holds a label, so only every ninth entry is matched
@@ -1590,7 +1590,7 @@ namespace DalvaZa
             // Production files carry only the temp list, so every other field keeps its default.
             // Because this constructor does not run the parameterless one, the lists start empty
             // and the radar modes start at zero rather than -1.
-            if (BGCommonDef.s_filePurpose == FilePurpose.eProduction)
+            if (BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
             {
                 temp = (List<string>)info.GetValue("temp", typeof(List<string>));
                 return;
@@ -1657,7 +1657,7 @@ namespace DalvaZa
         /// <param name="context"></param>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            if (BGCommonDef.s_filePurpose == FilePurpose.eProduction)
+            if (BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
             {
                 // temp is static, so it is shared by every instance. It is cleared and refilled on
                 // every production save, so only the most recently saved object's column-15 values

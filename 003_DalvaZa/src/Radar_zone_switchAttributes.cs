@@ -1066,7 +1066,7 @@ namespace DalvaZa
         {
             // A zip file stores only the GP column into the static temp list. The instance fields
             // keep their constructor defaults.
-            if (DORROVAN.BGCommonDef.s_filePurpose == FilePurpose.PnmlZip)
+            if (DORROVAN.BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
             {
                 temp = (List<string>)info.GetValue("temp", typeof(List<string>));
             }
@@ -1093,7 +1093,7 @@ namespace DalvaZa
                 this.ChangeLang(DAHelper.s_languageType);
 
                 //与老版本兼容
-                if(DORROVAN.BGCommonDef.s_projectConfigVersion < VD.ProjectConfigVersion.VER_PRJ_CFG_30)
+                if(DORROVAN.BGCommonDef.s_projectConfigVersion < 30)
                 {
                     // Older files have 12-cell forward rows with no GP cell. An empty cell is
                     // inserted at position 11 of each row. After each insert the row is 13 cells
@@ -1116,7 +1116,7 @@ namespace DalvaZa
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             //保存GP	
-            if (DORROVAN.BGCommonDef.s_filePurpose == FilePurpose.PnmlZip)
+            if (DORROVAN.BGCommonDef.s_filePurpose == FilePurpose.LowerComputer)
             {
                 // Collects cell 11 of each forward row in row order. This is the order in which
                 // Setlineforward_list reads it back.
@@ -1481,7 +1481,7 @@ namespace DalvaZa
 
 
                     //老版本兼容
-                    if(DORROVAN.BGCommonDef.s_projectConfigVersion < VD.ProjectConfigVersion.VER_PRJ_CFG_30)
+                    if(DORROVAN.BGCommonDef.s_projectConfigVersion < 30)
                     {
                         forward_list.Add("");
                     }
@@ -1742,7 +1742,7 @@ namespace DalvaZa
             // Saved labels can be in either language. Labels of the language named by eLang are
             // mapped to the current resource strings. Only row labels (every 7th cell) and zone
             // cells are touched; "1", "0" and "/" have no language form.
-            if (eLang == LangType.eCHINESE)
+            if (eLang == LangType.CHINESE)
             {
                 for (int i = 0; i < this.line.Count; i++)
                 {

@@ -101,7 +101,7 @@ namespace DalvaZa
 
 		private void DoCommonRemove( LogicGraphic lgcGraphicDoc )
 		{
-			BGLayer layer = m_graph.GraphOwner;
+			BGLayer layer = (BGLayer)m_graph.GraphOwner;
 			// The layer index is read before Remove, since the graph leaves the list afterwards.
 			m_nIndex = layer.GetIndexInList( m_graph );//得到被删除图元的位置
 

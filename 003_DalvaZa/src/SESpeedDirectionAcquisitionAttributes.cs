@@ -1,4 +1,3 @@
-using LogicFB;
 using System;
 using System.Runtime.Serialization;
 

@@ -83,7 +83,7 @@ namespace DalvaZa
         {
             // Disabling panel1 also disables OK and Cancel, since every control, both buttons
             // included, sits inside it.
-            if (BGGraph.s_mode == GraphMode.SEQUENCE || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 this.panel1.Enabled = false;
             }

@@ -102,7 +102,7 @@ namespace DalvaZa
         /// </summary>
         private void shield_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.SimulationRun || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

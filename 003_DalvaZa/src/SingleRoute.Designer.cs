@@ -50,7 +50,7 @@ namespace DalvaZa
         /// </summary>
         private void SingleRoute_Load(object sender, EventArgs e)
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.debugging || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }
@@ -74,8 +74,8 @@ namespace DalvaZa
             {
                 if (this.change != m_currOrAttributes.Change)
                 {
-                    DialogResult result = MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange,
-                        DalvaZa.Properties.ResourceStringDefinition.cancel,
+                    DialogResult result = MessageBox.Show(Properties.ResourceStringDefinition.abandonChange,
+                        Properties.ResourceStringDefinition.cancel,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (result == DialogResult.No)
                     {

@@ -49,7 +49,7 @@ namespace DalvaZa
         {
             // panel1 also holds OK and Cancel, so in defect-program or simulation mode the dialog
             // can only be closed from the title bar.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.e_defect_program || DORROVAN.BGGraph.s_bSimulationMode == true)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode == true)
             {
                 panel1.Enabled = false;
             }

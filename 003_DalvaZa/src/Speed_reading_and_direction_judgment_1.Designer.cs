@@ -51,7 +51,7 @@ namespace DalvaZa
         /// </summary>
         private void speed_reading_and_direction_judgment_1_Load(object sender, System.EventArgs e)
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.debugging || DORROVAN.BGGraph.s_bSimulationMode)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }
@@ -278,8 +278,8 @@ namespace DalvaZa
             {
                 if (this.change != m_currSESpeedDirectionAcquisitionAttributes.Change)
                 {
-                    DialogResult result = MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.abandonChange,
-                        DalvaZa.Properties.ResourceStringDefinition.cancel,
+                    DialogResult result = MessageBox.Show(Properties.ResourceStringDefinition.abandonChange,
+                        Properties.ResourceStringDefinition.cancel,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (result == DialogResult.No)
                     {
@@ -300,7 +300,7 @@ namespace DalvaZa
             if ((radioButton_rotational_motion.Checked && this.comboBox_velocity_resolution_unit1.SelectedItem == null)
                 || (radioButton_linear_motion.Checked && this.comboBox_velocity_resolution_unit2.SelectedItem == null))
             {
-                MessageBox.Show(DalvaZa.Properties.ResourceStringDefinition.unitNoEmpty);
+                MessageBox.Show(Properties.ResourceStringDefinition.unitNoEmpty);
                 return;
             }
 

@@ -23,7 +23,7 @@ namespace DalvaZa
 		{
 			// panel1 holds every input and both buttons, so disabling it makes the whole dialog
 			// read-only.
-			if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Adjust || DORROVAN.BGGraph.s_bSimulationMode)
+			if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode)
 			{
 				panel1.Enabled = false;
 				return;

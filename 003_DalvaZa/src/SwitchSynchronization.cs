@@ -68,7 +68,7 @@ namespace DalvaZa
         {
             // panel1 also holds the OK and Cancel buttons, so in run or simulation mode they are
             // disabled along with every setting.
-            if (BGGraph.s_mode == GraphMode.RunMode || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

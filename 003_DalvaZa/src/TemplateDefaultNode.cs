@@ -13,8 +13,12 @@ namespace DalvaZa
         public int _nDataType;
         public int _nBusinessType;
         /// <summary>
-        /// Business type defaults to 0 when it is not given.
+        /// Data type (BOOL) and business type default to 0 when they are not given.
         /// </summary>
+        public TemplateDefaultNode(int odNum, string sDcptn)
+            : this(odNum, sDcptn, 0)
+        {
+        }
         public TemplateDefaultNode(int odNum, string sDcptn, int dtType)
         {
             _nOrderNum = odNum;

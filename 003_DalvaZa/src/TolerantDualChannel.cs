@@ -65,7 +65,7 @@ namespace DalvaZa
         //process load event
         private void TolerantDualChannel_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.SIMULATION || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 // The OK and Cancel buttons sit inside this panel, so in simulation they are
                 // disabled too.

@@ -68,7 +68,7 @@ namespace DalvaZa
         private void UI8ToBool_Load(object sender, EventArgs e)
         {
             // Disabling panel1 also disables OK and Cancel, leaving only the title-bar close.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.e_defect_program || DORROVAN.BGGraph.s_bSimulationMode == true)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || DORROVAN.BGGraph.s_bSimulationMode == true)
             {
                 panel1.Enabled = false;
             }

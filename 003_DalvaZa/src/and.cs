@@ -22,7 +22,7 @@ namespace DalvaZa
         {
             // Disabling the panel locks every child, including checkboxes added later, while
             // either simulation flag is set.
-            if ((BGGraph.s_mode == GraphMode.kSimuratemode) || BGGraph.s_bSimulationMode)
+            if ((BGGraph.s_mode == GraphMode.MODE_RUN) || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

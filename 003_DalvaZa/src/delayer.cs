@@ -22,7 +22,7 @@ namespace DalvaZa
         private void delayer_Load(object sender, EventArgs e)
         {
             // Disabling the panel locks all inputs while either simulation flag is set.
-            if ((BGGraph.s_mode == GraphMode.kSimuratemode) || BGGraph.s_bSimulationMode)
+            if ((BGGraph.s_mode == GraphMode.MODE_RUN) || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

@@ -69,7 +69,7 @@ namespace DalvaZa
 
         private void eventCounterDown_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == DORROVAN.GraphMode.Simulation || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 panel1.Enabled = false;
             }

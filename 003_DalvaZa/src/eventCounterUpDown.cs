@@ -228,7 +228,7 @@ namespace DalvaZa
         /// <param name="e"></param>
         private void eventCounterUpDown_Load(object sender, EventArgs e)
         {
-            if (BGGraph.s_mode == GraphMode.RUN || BGGraph.s_bSimulationMode)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN || BGGraph.s_bSimulationMode)
             {
                 // The OK and Cancel buttons sit inside this panel, so they are disabled as well.
                 this.panel1.Enabled = false;
