@@ -82,14 +82,14 @@ namespace GarroLix
             set { s_MPUOutputPath = value; }
         }
 
-        private static string s_modulePath = Environment.CurrentDirectory + @"\images\module\";
-        private static string s_elementPath = Environment.CurrentDirectory + @"\images\element\";
+        private static string s_modulePath = Environment.CurrentDirectory + @"/images/module/";
+        private static string s_elementPath = Environment.CurrentDirectory + @"/images/element/";
 
-        private static string s_MPUFBPath = Environment.CurrentDirectory + @"\images\fb\mpu\";             //for auto fb
-        private static string s_EPUFBPath = Environment.CurrentDirectory + @"\images\fb\epu\";             //for auto fb
+        private static string s_MPUFBPath = Environment.CurrentDirectory + @"/images/fb/mpu/";             //for auto fb
+        private static string s_EPUFBPath = Environment.CurrentDirectory + @"/images/fb/epu/";             //for auto fb
 
-        private static string s_MPUInputPath = Environment.CurrentDirectory + @"\images\inputBuildIn\";       //for non-selec buildin input
-        private static string s_MPUOutputPath = Environment.CurrentDirectory + @"\images\outputBuildIn\";     //for non-selec buildin output
+        private static string s_MPUInputPath = Environment.CurrentDirectory + @"/images/inputBuildIn/";       //for non-selec buildin input
+        private static string s_MPUOutputPath = Environment.CurrentDirectory + @"/images/outputBuildIn/";     //for non-selec buildin output
 
         //不能以此种方式来保证线程对文件的访问没有问题
         public static volatile   bool s_bUpdatingNameData = false;       //使用文件名更新

@@ -74,7 +74,7 @@ namespace GarroLix
             _segmentState.Initialize(0);
 
             _interfaceParas = new InterfacePars();
-            _interfaceParas.Initialize(JALRATOInterfaceType.NONE, "");
+            _interfaceParas.Initialize(0, "");
 
             moduleOtherAttris.Initialize();
 
@@ -623,7 +623,7 @@ namespace GarroLix
             _segmentState.Initialize(0);
 
             _interfaceParas = new InterfacePars();
-            _interfaceParas.Initialize(JALRATOInterfaceType.NONE, "");
+            _interfaceParas.Initialize(0, "");
 
             _USBInterfaceParas = new InterfacePars();
             _USBInterfaceParas.Initialize(JALRATOInterfaceType.USB, "");
@@ -676,7 +676,7 @@ namespace GarroLix
                 // effect on the next module.
                 nModuleLinkId = i;
 
-                if (module.ModuleType == ModuleType.IOModule || module.ModuleType == ModuleType.ENModule)
+                if (module.ModuleType == ModuleType.TYPE_EX_IO || module.ModuleType == ModuleType.TYPE_EX_EN)
                 {
 
                     ModuleInfo moduleInfo = new ModuleInfo();
@@ -731,8 +731,8 @@ namespace GarroLix
             {
                 // CPU and MPU modules each add two libraries, a CPU one and an EPU one. Every
                 // non-I/O module that is not a CPU or MPU is treated as EN.
-                if (hardwareGraphic[i].ModuleType == ModuleType.CpuModule
-                    || hardwareGraphic[i].ModuleType == ModuleType.MpuModule)
+                if (hardwareGraphic[i].ModuleType == ModuleType.TYPE_MC12
+                    || hardwareGraphic[i].ModuleType == ModuleType.TYPE_MC20)
                 {
                     CpuElementLiabrary library = new CpuElementLiabrary();
                     library.GenerateCpuElementLibrary(hardwareGraphic[i], 7680);
@@ -742,7 +742,7 @@ namespace GarroLix
                     library.GenerateEpuElementLibrary(hardwareGraphic[i], 7936);
                     elementLibList.Add(library);
                 }
-                else if (hardwareGraphic[i].ModuleType == ModuleType.IOModule)
+                else if (hardwareGraphic[i].ModuleType == ModuleType.TYPE_EX_IO)
                 {
                     // Here the sub-order number picks the address slot, not the module's position
                     // in the list.
@@ -2896,7 +2896,7 @@ namespace GarroLix
                 {
                     // CPU main modules configure CAN and other main modules configure RS485. The
                     // read-back at step 30 branches the same way.
-                    if (systemInfo.ModuleType == ModuleType.CpuModule)
+                    if (systemInfo.ModuleType == ModuleType.TYPE_MC12)
                     {
                         masterCmdSerialNumber = 26;
                         WriteInterfaceConfig_allConfig(JALRATOInterfaceType.CAN);
@@ -3121,7 +3121,7 @@ namespace GarroLix
                 if (IsResponseToRTCPInterfaceParasConfig)
                 {
                     ParseInterfaceParasConfig_allConfig(JALRATOInterfaceType.TCP);
-                    if (systemInfo.ModuleType == ModuleType.CpuModule)
+                    if (systemInfo.ModuleType == ModuleType.TYPE_MC12)
                     {
                         MasterCmdSerialNumber = 31;
 
@@ -3440,7 +3440,7 @@ namespace GarroLix
                 if (IsResponseToRTCPInterfaceParasConfig)
                 {
                     ParseInterfaceParasConfig_allConfig(JALRATOInterfaceType.TCP);
-                    if (systemInfo.ModuleType == ModuleType.CpuModule)
+                    if (systemInfo.ModuleType == ModuleType.TYPE_MC12)
                     {
                         MasterCmdSerialNumber = 26;
                         ReadInterfaceParasConfig_allConfig(JALRATOInterfaceType.CAN);
@@ -3773,12 +3773,12 @@ namespace GarroLix
 
             // Only the interface that the main module type actually uses is compared: CAN for a
             // CPU and RS485 for an MPU.
-            if (systemInfo.ModuleType == ModuleType.CpuModule)
+            if (systemInfo.ModuleType == ModuleType.TYPE_MC12)
             {
                 if (!_CANInterfaceParas.EqualsTo(_iCANInterfaceParas))
                     return false;
             }
-            else if (systemInfo.ModuleType == ModuleType.MpuModule && !_RS485InterfaceParas.EqualsTo(_iRS485InterfaceParas))
+            else if (systemInfo.ModuleType == ModuleType.TYPE_MC20 && !_RS485InterfaceParas.EqualsTo(_iRS485InterfaceParas))
             {
                 return false;
             }
@@ -5933,7 +5933,7 @@ namespace GarroLix
             moduleOtherAttris.Rs485RaudIdx = sysIndpntCfg.MultiMasterCfg.Rs485BRateCfgd;
 
             // An MPU is written as 0x01. Every other main module type is written as 0x02.
-            if (eMainModuleType == ModuleType.MpuModule)
+            if (eMainModuleType == ModuleType.TYPE_MC20)
                 moduleOtherAttris.MainModuleType = 0x01;
             else
                 moduleOtherAttris.MainModuleType = 0x02;

@@ -123,7 +123,7 @@ namespace GarroLix
             // An Output pin type fills the input list and leaves the output list null; every other
             // pin type does the reverse. ToJson labels the element by its input list whenever that
             // list has entries.
-            if (devElement.PinType == PinType.Output)
+            if (devElement.PinType == PinType.TYPE_OUTPUT)
             {
                 // The cast keeps only the low 8 bits of PinCountAlloc, and ArrPinAddr must have at
                 // least that many entries. Each address keeps its low 16 bits, low byte first.
@@ -205,7 +205,7 @@ namespace GarroLix
             FuncCode = devElement.FuncCode;
             length = new byte[2];
 
-            if (devElement.PinType == PinType.Output)
+            if (devElement.PinType == PinType.TYPE_OUTPUT)
             {
                 inputParsCout = (byte)devElement.PinCountAlloc;
                 outputParsCount = 0;
@@ -2045,7 +2045,7 @@ namespace GarroLix
                                     // IIIA text is fixed here and chosen by
                                     // DORROVAN.DAHelper.s_languageType rather than taken from
                                     // resources.
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Left ON-OFF: Disables the function</div>";
                                     }
@@ -2056,7 +2056,7 @@ namespace GarroLix
                                 }
                                 else if (config[0] == 1)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Left ON-OFF: Enables the function</div>";
                                     }
@@ -2068,7 +2068,7 @@ namespace GarroLix
 
                                 if (config[1] == 0)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Left OFF-ON: Disables the function</div>";
                                     }
@@ -2079,7 +2079,7 @@ namespace GarroLix
                                 }
                                 else if (config[1] == 1)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Left OFF-ON: Enables the function</div>";
                                     }
@@ -2091,7 +2091,7 @@ namespace GarroLix
                                 byte[] testOutPara = new byte[2];
                                 testOutPara[0] = config[2];
                                 testOutPara[1] = config[3];
-                                if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                 {
                                     sPro += GetTestOutputString("Left test output",mainFrm, testOutPara);
                                 }
@@ -2103,7 +2103,7 @@ namespace GarroLix
 
                                 if (config[4] == 0)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Right ON-OFF: Disables the function</div>";
                                     }
@@ -2114,7 +2114,7 @@ namespace GarroLix
                                 }
                                 else if (config[4] == 1)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Right ON-OFF: Enables the function</div>";
                                     }
@@ -2126,7 +2126,7 @@ namespace GarroLix
 
                                 if (config[5] == 0)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Right OFF-ON: Disables the function</div>";
                                     }
@@ -2137,7 +2137,7 @@ namespace GarroLix
                                 }
                                 else if (config[5] == 1)
                                 {
-                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                    if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                     {
                                         sPro += "<div>Right OFF-ON: Enables the function</div>";
                                     }
@@ -2149,7 +2149,7 @@ namespace GarroLix
                                 Array.Clear(testOutPara,0, testOutPara.Length);
                                 testOutPara[0] = config[6];
                                 testOutPara[1] = config[7];
-                                if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.English)
+                                if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.ENGLISH)
                                 {
                                     sPro += GetTestOutputString("Right test output", mainFrm, testOutPara);
                                 }

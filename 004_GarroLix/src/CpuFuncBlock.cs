@@ -1310,7 +1310,7 @@ namespace GarroLix
                                         else
                                         {
                                             string writesapce;
-                                            if (DAHelper.s_languageType == LangType.cn)
+                                            if (DAHelper.s_languageType == LangType.CHINESE)
                                             {
                                                 writesapce = new string(' ', 18).Replace(" ", "&nbsp;") + "&emsp;";
                                             }
@@ -3256,12 +3256,12 @@ namespace GarroLix
             string strText = "";
             switch (cfgType)
             {
-                case DZSCfgWayType.CFGWAY_I1_I4_ALLOUT: strText = Properties.Resources.i1_i4_allO + "</div>"; break;
-                case DZSCfgWayType.CFGWAY_I1A1_I2I3OUT: strText = Properties.Resources.i1A1_i2i3O + "</div>"; break;
-                case DZSCfgWayType.CFGWAY_I4A2_I2I3OUT: strText = Properties.Resources.i4A2_i2i3O + "</div>"; break;
-                case DZSCfgWayType.CFGWAY_I1A1_I4A2:    strText = Properties.Resources.i1A1_i4A2 + "</div>"; break;
-                case DZSCfgWayType.CFGWAY_I1O_I4O:      strText = Properties.Resources.i1O_i4O + "</div>"; break;
-                case DZSCfgWayType.CFGWAY_I1A1_I4A2_I2F: strText = Properties.Resources.i1A1_i4A2_i2f + "</div>"; break;
+                case DZSCfgWayType.allOut: strText = Properties.Resources.i1_i4_allO + "</div>"; break;
+                case DZSCfgWayType.io1Alarm: strText = Properties.Resources.i1A1_i2i3O + "</div>"; break;
+                case DZSCfgWayType.io4Alarm: strText = Properties.Resources.i4A2_i2i3O + "</div>"; break;
+                case DZSCfgWayType.io1io4Alarm:    strText = Properties.Resources.i1A1_i4A2 + "</div>"; break;
+                case DZSCfgWayType.io2io3Ossd:      strText = Properties.Resources.i1O_i4O + "</div>"; break;
+                case DZSCfgWayType.io2Fault: strText = Properties.Resources.i1A1_i4A2_i2f + "</div>"; break;
             }
 
             return strText;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using DORROVAN;
-using DORROVAN.LGP;
 using PrideTro;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -299,7 +298,7 @@ namespace GarroLix
 						// The logic graphics are renamed from the child's old Name, so this call
 						// must run before the Name is overwritten on the next line. If the two
 						// lines were swapped, the call would get the new name as both old and new.
-						this.ChangeNameOfInOutOnLgcGraphic(prefix, "input", ModuleType.TYPE_MC, -1, this.treeView_MPU_input.Nodes[j].Nodes[k].Name, childName);
+						this.ChangeNameOfInOutOnLgcGraphic(prefix, "input", ModuleType.TYPE_MC12, -1, this.treeView_MPU_input.Nodes[j].Nodes[k].Name, childName);
 						this.treeView_MPU_input.Nodes[j].Nodes[k].Name = childName;
 						string childText = this.treeView_MPU_input.Nodes[j].Nodes[k].Text;
 						childText = childText.Replace(oriName, e.OrderNumChangedModules[i].ModuleName);
@@ -321,7 +320,7 @@ namespace GarroLix
 						string childName = this.tv_MPU_output.Nodes[l].Nodes[m].Name;
 						string prefix = childName.Split(new char[]{ '.' }).First<string>();
 						childName = childName.Replace(oriName, e.OrderNumChangedModules[i].ModuleName);
-						this.ChangeNameOfInOutOnLgcGraphic(prefix, "output", ModuleType.TYPE_MC, -1, this.tv_MPU_output.Nodes[l].Nodes[m].Name, childName);
+						this.ChangeNameOfInOutOnLgcGraphic(prefix, "output", ModuleType.TYPE_MC12, -1, this.tv_MPU_output.Nodes[l].Nodes[m].Name, childName);
 						this.tv_MPU_output.Nodes[l].Nodes[m].Name = childName;
 						string childText = this.tv_MPU_output.Nodes[l].Nodes[m].Text;
 						childText = childText.Replace(oriName, e.OrderNumChangedModules[i].ModuleName);
@@ -343,7 +342,7 @@ namespace GarroLix
 						string childName = this.treeViewdiagmpu.Nodes[n].Nodes[childIndex].Name;
 						string prefix = childName.Split(new char[]{ '.' }).First<string>();
 						childName = childName.Replace(oriName, e.OrderNumChangedModules[i].ModuleName);
-						this.ChangeNameOfInOutOnLgcGraphic(prefix, "input", ModuleType.TYPE_MC, -1, this.treeViewdiagmpu.Nodes[n].Nodes[childIndex].Name, childName);
+						this.ChangeNameOfInOutOnLgcGraphic(prefix, "input", ModuleType.TYPE_MC12, -1, this.treeViewdiagmpu.Nodes[n].Nodes[childIndex].Name, childName);
 						this.treeViewdiagmpu.Nodes[n].Nodes[childIndex].Name = childName;
 						string childText = this.treeViewdiagmpu.Nodes[n].Nodes[childIndex].Text;
 						childText = childText.Replace(oriName, e.OrderNumChangedModules[i].ModuleName);

@@ -1,11 +1,5 @@
 using DORROVAN;
-using DORROVAN.OEMInfo;
 using PrideTro;
-using DalvaZa.CnvtrGrph;
-using DalvaZa.LogicData;
-using GarroLix.Forms;
-using GarroLix.Manager;
-using GarroLix.Model;
 using GarroLix.Properties;
 using StateShowGP;
 using System;
@@ -240,7 +234,7 @@ namespace GarroLix
                                             // pin would be "010". These names must stay identical
                                             // to the ones rebuilt in the delete and move branches,
                                             // which look symbols up by them.
-                                            if (DAHelper.s_languageType == LangType.English)
+                                            if (DAHelper.s_languageType == LangType.ENGLISH)
                                             {
                                                 pinText = Resources.modeUppercase + "0" + (k + 1);
                                             }
@@ -270,7 +264,7 @@ namespace GarroLix
                                 {
                                     TreeNode pinNode = new TreeNode();
                                     string pinText;
-                                    if (DAHelper.s_languageType == LangType.English)
+                                    if (DAHelper.s_languageType == LangType.ENGLISH)
                                     {
                                         pinText = Resources.modeUppercase + "0" + (k + 1);
                                     }
@@ -674,7 +668,7 @@ namespace GarroLix
                                     for (int k = 0; k < e.srcModulePins.Count; k++)
                                     {
                                         string symbolName;
-                                        if (DAHelper.s_languageType == LangType.English)
+                                        if (DAHelper.s_languageType == LangType.ENGLISH)
                                         {
                                             symbolName = Resources.modeUppercase + "0" + (k + 1);
                                         }
@@ -928,7 +922,7 @@ namespace GarroLix
                                             for (int k = 0; k < e.tarModulePins.Count; k++)
                                             {
                                                 string oldSymbol;
-                                                if (DAHelper.s_languageType == LangType.English)
+                                                if (DAHelper.s_languageType == LangType.ENGLISH)
                                                 {
                                                     oldSymbol = Resources.modeUppercase + "0" + (k + 1);
                                                 }

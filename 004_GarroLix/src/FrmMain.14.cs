@@ -313,9 +313,9 @@ namespace GarroLix
                       m_dalvaZaMngr.RefreshLeafNodeTextClrOfAllLgcUnits(true);
 
 
-                      if (GraphMode.Online != BGGraph.s_mode)
+                      if (GraphMode.MODE_RUN != BGGraph.s_mode)
                       {
-                        ResetSetupToDefault(GraphMode.Online);		//——>这个情况下要确保界面一致
+                        ResetSetupToDefault(GraphMode.MODE_RUN);		//——>这个情况下要确保界面一致
                       }
 
                       // 校验
@@ -1171,9 +1171,9 @@ namespace GarroLix
                     {
                       SwitchLogStatus(false);
                     }
-                    if (GraphMode.Offline != BGGraph.s_mode)
+                    if (GraphMode.MODE_EDIT != BGGraph.s_mode)
                     {
-                      ResetSetupToDefault(GraphMode.Offline);		//——>这个情况下要确保界面一致
+                      ResetSetupToDefault(GraphMode.MODE_EDIT);		//——>这个情况下要确保界面一致
                     }
 
                     RefreshCurrentNavDataSource("", true);
@@ -1297,9 +1297,9 @@ namespace GarroLix
         {
           InitToolBarButtons();
           // 尝试恢复默认
-          if (GraphMode.Offline != BGGraph.s_mode)
+          if (GraphMode.MODE_EDIT != BGGraph.s_mode)
           {
-            ResetSetupToDefault(GraphMode.Offline);		//——>这个情况下要确保界面一致
+            ResetSetupToDefault(GraphMode.MODE_EDIT);		//——>这个情况下要确保界面一致
           }
           SwitchLogStatus(false);//因为有可能还正登录，错误引起线程安全结束就需要恢复退出登录状态
           MessageBox.Show(ex.Message);

@@ -77,7 +77,7 @@ namespace GarroLix
 
             if (selectedTab != this.tbCtrl_Main.TabPages["tbPg_stateQuery"])
             {
-                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.ConfigMode)
+                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                 {
                     // 优先切换StateQuery线程到空闲态
                     this.SwitchStateQueryThreadToIdleForOutter();
@@ -96,7 +96,7 @@ namespace GarroLix
             }
             else
             {
-                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.ConfigMode)
+                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                 {
                     // On a serial link with the heartbeat on, the heartbeat is paused instead of
                     // idling the online thread.
@@ -543,7 +543,7 @@ namespace GarroLix
             }
 
             this.RebuildData();
-            ResetSetupToDefault(DORROVAN.GraphMode.ConfigMode);
+            ResetSetupToDefault(DORROVAN.GraphMode.MODE_EDIT);
             this.DoCompatibleForLogicGraphics();
             EndDeserialize();
 
@@ -593,11 +593,15 @@ namespace GarroLix
                     // Despite the names, nDstIP holds the local adapter address and nHostIP the
                     // device address; SendARP gets the device first and the local one second. Its
                     // return value and dstMacAddr are not read afterwards.
-                    int nDstIP = inet_addr(m_netInfoSelectedDev.LocalIPAddr.ToString());
-                    int nHostIP = inet_addr(m_strDstIP);
-                    long dstMacAddr = 0L;
-                    int addrLen = 6;
-                    SendARP(nHostIP, nDstIP, ref dstMacAddr, ref addrLen);
+                    // Ws2_32 and Iphlpapi exist on Windows only, so elsewhere no ARP request is sent.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        int nDstIP = inet_addr(m_netInfoSelectedDev.LocalIPAddr.ToString());
+                        int nHostIP = inet_addr(m_strDstIP);
+                        long dstMacAddr = 0L;
+                        int addrLen = 6;
+                        SendARP(nHostIP, nDstIP, ref dstMacAddr, ref addrLen);
+                    }
 
                     cpuConfig.ConnectMode = 0;
                     // This is a background thread and does not keep the process alive, unlike the

@@ -1,12 +1,9 @@
 namespace GarroLix
 {
     using DORROVAN;
-    using DORROVAN.Log;
-    using DORROVAN.PropertyGrid;
     using PrideTro;
     using DalvaZa;
     using Microsoft.CSharp;
-    using Microsoft.CSharp.RuntimeBinder;
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;
@@ -242,7 +239,7 @@ namespace GarroLix
                     for (int row = 0; row < 60; row++)
                     {
                         TreeNode tnrow = new TreeNode();
-                        if (DAHelper.s_languageType == LangType.ChineseLang)
+                        if (DAHelper.s_languageType == LangType.CHINESE)
                         {
                             tnrow.Name = GarroLix.Properties.Resources.result + Convert.ToString(row);
                             tnrow.Text = GarroLix.Properties.Resources.result + Convert.ToString(row);
@@ -260,7 +257,7 @@ namespace GarroLix
                         for (int col = 0; col < 8; col++)
                         {
                             TreeNode tncol = new TreeNode();
-                            if (DAHelper.s_languageType == LangType.ChineseLang)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 tncol.Text = GarroLix.Properties.Resources.result + Convert.ToString(row) + "." + Convert.ToString(col);
                                 tncol.Name = GarroLix.Properties.Resources.result + Convert.ToString(row) + "." + Convert.ToString(col);

@@ -425,70 +425,13 @@ namespace GarroLix
 
 		private FrmProgress m_frmProgress = null;
 
-		public volatile bool m_bEnd_oneTask = false;
-
-		public volatile int m_nErrorCode_oneTask = 0;
-
 		private int m_bandrate = 2304000;
 
-		private TabControl tbCtrl_Main;
-
-		private TabPage tbPg_logicEditor;
-
-		private Panel panelCenter;
-
-		private Panel panelRight_MPU;
-
-		private Panel panelRight_EPU0;
-
-		private TabControl tabepu0;
-
-		private TabControl tabmpu;
-
-		private TreeView treeView_Page;
-
-		private TreeView treeView_MPU_input;
-
-		private TreeView treeView_EPU0_input;
-
-		private TreeView tv_MPU_output;
-
-		private TreeView tv_EPU0_output;
-
-		private ListView listView_error_logicEditor;
-
-		private PrideTro.PrideTro pnlhc_hwc_center;
-
-		private HScrollBar hScrollBar1;
-
 		private bool m_bConsistencyPhysWithCfg = false;
-
-		private BackgroundWorker bgWorker_config;
-
-		private TabPage tbPg_stateQuery;
-
-		private ListView listView_innerquery;
-
-		private TreeView treeViewdiagmpu;
-
-		private TreeView treeViewdiagepu0;
-
-		public volatile int _commandModeOnlineThread = 0;
 
 		private CancellationTokenSource _cts_onlineMonitor = null;
 
 		private CancellationTokenSource _cts_stateQuery = null;
 
-		private LogicEditGraphicManager m_dalvaZaMngr;
-
-		private ProjectConfig m_prjctCnfg;
-
-		private ProjectFile m_prjctFile;
-
-		private int m_currOperationType;
-
-		private CpuConfig cpuConfig;
-
-		private bool _bCfgReadSucc = false;
 	}
 }

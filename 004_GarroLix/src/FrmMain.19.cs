@@ -166,7 +166,7 @@ namespace GarroLix
                         // groups added so far.
                         if (BGCommonDef.s_projectConfigVersion < 37)
                         {
-                            if ((temp == "来自系统" || temp == "From system") && m_prjctCnfg.HardwareGraphic.MainModule.ModuleType == ModuleType.TYPE_COREHW_12)
+                            if ((temp == "来自系统" || temp == "From system") && m_prjctCnfg.HardwareGraphic.MainModule.ModuleType == ModuleType.TYPE_MC12)
                             {
                                 TreeNode tn5 = new TreeNode();
                                 tn5.Name = "From Radar";
@@ -285,7 +285,7 @@ namespace GarroLix
                         // Chinese table and every other language uses the English one. The table
                         // maps old first name parts to new ones.
                         Dictionary<string, string> tempDict = null;
-                        if (m_prjctCnfg.LangType==LanguageType.TYPE_LANG_CN)
+                        if (m_prjctCnfg.LangType == (int)LangType.CHINESE)
                         {
                             tempDict = DAHelper.s_DiagIOZhDescOldToNewDict;
                         }
@@ -726,7 +726,7 @@ namespace GarroLix
         /// <param name="eMode"></param>
         private void ResetSetupToDefault(GraphMode eMode)
         {
-            if (eMode==GraphMode.E_GMODE_CONFIG)
+            if (eMode==GraphMode.MODE_EDIT)
             {
                 tlspmenuitem_onlineStatus.Text = GarroLix.Properties.Resources.editMode1;
                 tlspmenuitem_onlineStatus.Image = GarroLix.Properties.Resources.editMode;
@@ -755,7 +755,7 @@ namespace GarroLix
                 
                 pnlhc_hwc_center.BackColor = bgC;
             }
-            else if(eMode == GraphMode.E_GMODE_RUNNING)
+            else if(eMode == GraphMode.MODE_RUN)
             {
                 tlspmenuitem_onlineStatus.Text = GarroLix.Properties.Resources.operatingState;
                 tlspmenuitem_onlineStatus.Image = GarroLix.Properties.Resources.runMode;

@@ -1,4 +1,3 @@
-using GraphicTool;
 using DalvaZa;
 using System;
 using System.Collections.Concurrent;
@@ -9,12 +8,9 @@ using System.Drawing.Printing;
 using System.Drawing.Text;
 using System.Threading;
 using System.Windows.Forms;
-using WeeTabs;
 
 namespace GarroLix
 {
-    using ConfigDlg;
-    using FormLgcDelayPar;
     using PrideTro;
     using Newtonsoft.Json;
 
@@ -205,14 +201,14 @@ namespace GarroLix
                 foreach (DevModule devModule3 in this.pnlhc_hwc_center.GetHardWareGraphic().ModuleList)
                 {
                     string text = "";
-                    // Only MPU0 and EPU modules carry exchange data. MPU0 maps to "EPU0", and an
-                    // EPU maps to its SubOrderNum + 1, so SubOrderNum 2 gives "EPU3" and the trees
+                    // Only MC12 and EN modules carry exchange data. The MC12 maps to "EPU0", and an
+                    // EN module maps to its SubOrderNum + 1, so SubOrderNum 2 gives "EPU3" and the trees
                     // "EPU3InputTree" and "EPU3OutputTree". Modules of any other type add no rows.
-                    if (devModule3.ModuleType == ModuleType.MPU0)
+                    if (devModule3.ModuleType == ModuleType.TYPE_MC12)
                     {
                         text = "EPU0";
                     }
-                    else if (devModule3.ModuleType == ModuleType.EPU)
+                    else if (devModule3.ModuleType == ModuleType.TYPE_EX_EN)
                     {
                         text = "EPU" + (devModule3.SubOrderNum + 1).ToString();
                     }
@@ -250,13 +246,13 @@ namespace GarroLix
                 foreach (DevModule devModule4 in this.pnlhc_hwc_center.GetHardWareGraphic().ModuleList)
                 {
                     string text3 = "";
-                    // Uses the same module-to-tag mapping as the exchange data. Only MPU0 and EPU
+                    // Uses the same module-to-tag mapping as the exchange data. Only MC12 and EN
                     // modules get a diagnostic tree.
-                    if (devModule4.ModuleType == ModuleType.MPU0)
+                    if (devModule4.ModuleType == ModuleType.TYPE_MC12)
                     {
                         text3 = "EPU0";
                     }
-                    else if (devModule4.ModuleType == ModuleType.EPU)
+                    else if (devModule4.ModuleType == ModuleType.TYPE_EX_EN)
                     {
                         text3 = "EPU" + (devModule4.SubOrderNum + 1).ToString();
                     }
@@ -305,14 +301,14 @@ namespace GarroLix
         private void GenerateBindData_topExCommuni(ref int count, List<MarkerEdtBindData> dataList, string navKey, string l1NodeText)
         {
             DevModule devModule = this.pnlhc_hwc_center.GetHardWareGraphic().ModuleList[0];
-            // Modbus RTU rows exist only when the first module is MPU1, and CANopen rows only when
-            // it is MPU0. Otherwise nothing is added, not even the module row. Modbus TCP has no
+            // Modbus RTU rows exist only when the first module is an MC20, and CANopen rows only when
+            // it is an MC12. Otherwise nothing is added, not even the module row. Modbus TCP has no
             // such check.
-            if (navKey == "navModbusRTU" && devModule.ModuleType != ModuleType.MPU1)
+            if (navKey == "navModbusRTU" && devModule.ModuleType != ModuleType.TYPE_MC20)
             {
                 return;
             }
-            if (navKey == "navCANOpen" && devModule.ModuleType != ModuleType.MPU0)
+            if (navKey == "navCANOpen" && devModule.ModuleType != ModuleType.TYPE_MC12)
             {
                 return;
             }
@@ -522,7 +518,7 @@ namespace GarroLix
                             // The name is switched to the spelling of the language that is not
                             // active. With Chinese active, "结果" becomes "Result ", and the other
                             // way round otherwise. KeyName below reuses the switched name.
-                            if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.Chinese)
+                            if (DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.CHINESE)
                             {
                                 item3.Name = nodes2[k].Name.Replace("结果", "Result ");
                             }
@@ -663,9 +659,9 @@ namespace GarroLix
             // bRefreshForce only bypasses the name check above. The control is always refreshed
             // without forceRefresh.
             this.RefreshData(moduleIOUC, selectedNode.Name, false);
-            // The marker editor accepts input only in ModuleIO graph mode and is disabled in every
+            // The marker editor accepts input only in edit mode and is disabled in every
             // other mode.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.ModuleIO)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_EDIT)
             {
                 moduleIOUC.Enabled = true;
                 return;
@@ -915,7 +911,6 @@ namespace GarroLix
         private string m_sNameOfTemplateDragged = "";
         private long m_lMaxPaperID_MPU = -1L;
         private long m_lMaxPaperID_EPU = -1L;
-        private float m_fZoomFactorSet_lgcEditor = 1f;
 
         /// <summary>
         /// Starting capacities are hints only. All three dictionaries grow as entries are added.

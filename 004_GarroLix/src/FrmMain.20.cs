@@ -15,7 +15,6 @@ using System.Text.RegularExpressions;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Threading;
-using GarroLix.UserControlGP;
 using System.Linq;
 
 namespace GarroLix
@@ -29,9 +28,9 @@ namespace GarroLix
         /// </summary>
         public void RebulitHardGraphicData()
         {
-            // Runs only while loading in engineer-editor mode. Any other file purpose returns
+            // Runs only while loading a project file. Any other file purpose returns
             // without touching the hardware graphic.
-            if (DORROVAN.BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.EngineerEditor)
+            if (DORROVAN.BGCommonDef.s_filePurpose != DORROVAN.FilePurpose.Project)
                 return;
 
             HardwareGraphic hardGraphic = pnlhc_hwc_center.GetHardWareGraphic();
@@ -524,7 +523,7 @@ namespace GarroLix
                     }
                 }
 
-                if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Online)
+                if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     EnableToolBarButtons_online(true);
                 else
                     EnableToolBarButtons_online(false);
@@ -674,7 +673,7 @@ namespace GarroLix
             int count = 0;
             for (int i = 0; i < orderNumChangedModuleList.Count; i++)
             {
-                if (orderNumChangedModuleList[i].ModuleType == ModuleType.ENModule)
+                if (orderNumChangedModuleList[i].ModuleType == ModuleType.TYPE_EX_EN)
                 {
                     count++;
                 }
@@ -692,7 +691,7 @@ namespace GarroLix
             // Returns -1 when the list holds no ENModule.
             for (int i = 0; i < orderNumChangedModuleList.Count; i++)
             {
-                if (orderNumChangedModuleList[i].ModuleType == ModuleType.ENModule)
+                if (orderNumChangedModuleList[i].ModuleType == ModuleType.TYPE_EX_EN)
                 {
                     return i;
                 }
@@ -712,7 +711,7 @@ namespace GarroLix
             // Scans from the end, and returns -1 when there is no ENModule.
             for (int i = orderNumChangedModuleList.Count - 1; i >= 0; i--)
             {
-                if (orderNumChangedModuleList[i].ModuleType == ModuleType.ENModule)
+                if (orderNumChangedModuleList[i].ModuleType == ModuleType.TYPE_EX_EN)
                 {
                     return i;
                 }
@@ -730,7 +729,7 @@ namespace GarroLix
             // Returns -1 when the list holds no IOModule.
             for (int i = 0; i < orderNumChangedModuleList.Count; i++)
             {
-                if (orderNumChangedModuleList[i].ModuleType == ModuleType.IOModule)
+                if (orderNumChangedModuleList[i].ModuleType == ModuleType.TYPE_EX_IO)
                 {
                     return i;
                 }
@@ -748,7 +747,7 @@ namespace GarroLix
             // Scans from the end, and returns -1 when there is no IOModule.
             for (int i = orderNumChangedModuleList.Count - 1; i >= 0; i--)
             {
-                if (orderNumChangedModuleList[i].ModuleType == ModuleType.IOModule)
+                if (orderNumChangedModuleList[i].ModuleType == ModuleType.TYPE_EX_IO)
                 {
                     return i;
                 }
@@ -1005,9 +1004,9 @@ namespace GarroLix
                 if (_bSyncAPPState)
                 {
                     m_dalvaZaMngr.RefreshLeafNodeTextClrOfAllLgcUnits(true);
-                    if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.Online)
+                    if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_RUN)
                     {
-                        ResetSetupToDefault(DORROVAN.GraphMode.Online);
+                        ResetSetupToDefault(DORROVAN.GraphMode.MODE_RUN);
                     }
                     this.HarSofCheckSum = cpuConfig.SysCheck.HarSofCheckSum;
                     this.SofCheckSum = cpuConfig.SysCheck.SofCheckSum;
@@ -1040,7 +1039,7 @@ namespace GarroLix
                     }
 
                     // Over CU, the device is not told to run; only the heartbeat flag is raised,
-                    // and not while the mode is Start. Over USB, an EPU page selection moves back
+                    // and not while the mode is edit. Over USB, an EPU page selection moves back
                     // to the first node, then the app is started.
                     if (cpuConfig.ConnectMode == DORROVAN.ComType.CU)
                     {
@@ -1051,7 +1050,7 @@ namespace GarroLix
                         }
                         else
                         {
-                            if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.Start)
+                            if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                             {
                                 if (!heartingFlag)
                                 {
@@ -1078,7 +1077,7 @@ namespace GarroLix
                 }
                 else
                 {
-                    if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Online)
+                    if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     {
                         InitializeStateQueryUI();
                         if (this.tbCtrl_Main.SelectedTab == this.tbCtrl_Main.TabPages["tbPg_stateQuery"])

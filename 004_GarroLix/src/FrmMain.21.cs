@@ -752,7 +752,7 @@ namespace GarroLix
                     DevModule mdl = moduleList[i];
                     StateShowGP.StateShowGP stateShowModule = new StateShowGP.StateShowGP();
 
-                    if (mdl.ModuleType == ModuleType.DIGITALQUANTITY) //数字量：未指定具体子类型
+                    if (mdl.ModuleType == ModuleType.TYPE_MC12) //数字量：未指定具体子类型
                     {
                         int DOCounter;
                         bool EnUsed = false;
@@ -829,7 +829,7 @@ namespace GarroLix
                             }
                         }
                     }
-                    else if (mdl.ModuleType == ModuleType.ANALOGQUANTITY)
+                    else if (mdl.ModuleType == ModuleType.TYPE_EX_EN)
                     {
                         for (int j = 0; j < 4; j++)
                         {
@@ -881,7 +881,7 @@ namespace GarroLix
 
                     StateShowGP.StateShowGP stateShowModule = new StateShowGP.StateShowGP();
 
-                    if (currMdlType == ModuleType.DIGITALQUANTITY)
+                    if (currMdlType == ModuleType.TYPE_MC12)
                     {
                         bool EnUsed = false;
                         for (int j = 0; j < 4; j++)
@@ -935,7 +935,7 @@ namespace GarroLix
                             }
                         }
                     }
-                    else if (currMdlType == ModuleType.ANALOGQUANTITY)
+                    else if (currMdlType == ModuleType.TYPE_EX_EN)
                     {
                         for (int j = 0; j < 4; j++)
                         {
@@ -975,14 +975,14 @@ namespace GarroLix
         public void RecoverInformation()
         {
             //算出主控扫描周期
-            if (this.pnlhc_hwc_center.GetHardWareGraphic().MainModule.ModuleType == ModuleType.DIGITALQUANTITY)
+            if (this.pnlhc_hwc_center.GetHardWareGraphic().MainModule.ModuleType == ModuleType.TYPE_MC12)
             {
                 // Scan cycle in ms: a base of 5 for a digital main module or 4 for a mixed one,
                 // plus one per module beyond the first, plus one per SSI encoder on EN modules.
                 // Example: digital main, 3 modules, two SSI encoders gives 5 + 2 + 2 = 9 ms.
                 this.m_sysScanCycle = 5;
             }
-            else if (this.pnlhc_hwc_center.GetHardWareGraphic().MainModule.ModuleType == ModuleType.MIXEDQUANTITY)
+            else if (this.pnlhc_hwc_center.GetHardWareGraphic().MainModule.ModuleType == ModuleType.TYPE_MC20)
             {
                 this.m_sysScanCycle = 4;
             }
@@ -1027,8 +1027,8 @@ namespace GarroLix
 
                 if (mdl != null)
                 {
-                    if (mdl.ModuleType == ModuleType.DIGITALQUANTITY
-                        || mdl.ModuleType == ModuleType.ANALOGQUANTITY)
+                    if (mdl.ModuleType == ModuleType.TYPE_MC12
+                        || mdl.ModuleType == ModuleType.TYPE_EX_EN)
                     {
                         for (int devElementIndex = 0; devElementIndex < mdl.ElementCount; devElementIndex++)
                         {

@@ -905,7 +905,7 @@ namespace GarroLix
                                         pnlhc_hwc_center.SrcElement.ReName = ReName;
                                     }
 
-                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.MainModule)
+                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.TYPE_MC12)
                                     {
                                         int service_voltage = (pnlhc_hwc_center.SrcElement.HardwareAttributes as ABIEncdrAttributes).Service_voltage;
                                         change_service_voltage(service_voltage, pnlhc_hwc_center.SrcModule);
@@ -939,7 +939,7 @@ namespace GarroLix
                                         pnlhc_hwc_center.SrcElement.ReName = ReName;
                                     }
 
-                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.MainModule)
+                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.TYPE_MC12)
                                     {
                                         int service_voltage = (pnlhc_hwc_center.SrcElement.HardwareAttributes as SCEncdrAttributes).Service_voltage;
                                         change_service_voltage(service_voltage, pnlhc_hwc_center.SrcModule);
@@ -980,7 +980,7 @@ namespace GarroLix
                                         (pnlhc_hwc_center.SrcElement.HardwareAttributes as SSIEncdrAttributes).one_error = oldSSIEncdrAttributes.one_error;
                                     }
 
-                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.MainModule)
+                                    if (pnlhc_hwc_center.SrcModule.ModuleType == ModuleType.TYPE_MC12)
                                     {
                                         int service_voltage = (pnlhc_hwc_center.SrcElement.HardwareAttributes as SSIEncdrAttributes).Service_voltage;
                                         change_service_voltage(service_voltage, pnlhc_hwc_center.SrcModule);
@@ -1001,7 +1001,7 @@ namespace GarroLix
                         }
                         HardWareGraphic.UpdatTestOutPins();
                         pnlhc_hwc_center.Invalidate();
-                        if (pnlhc_hwc_center.SrcElement.DIType == DIType._CIO_)
+                        if (pnlhc_hwc_center.SrcElement.DIType == DIType.TYPE_NOTDT)
                         {
                             // 应用到逻辑编辑界面
                             int newSafetyType = pnlhc_hwc_center.SrcElement.HardwareAttributes.SafetyType;
@@ -1016,7 +1016,7 @@ namespace GarroLix
                                     }
                                     else
                                     {
-                                        if (DAHelper.s_languageType == LangType.Chinese || pnlhc_hwc_center.SrcElement.IsElementLgcIOSplit())
+                                        if (DAHelper.s_languageType == LangType.CHINESE || pnlhc_hwc_center.SrcElement.IsElementLgcIOSplit())
                                         {
                                             var strArray = str.Split(' ');
                                             str = strArray[0] + "." + pnlhc_hwc_center.SrcModule.ModuleName + "." + pnlhc_hwc_center.SrcElement.PinInfo;
@@ -1045,7 +1045,7 @@ namespace GarroLix
                                 {
                                     ReNamePartialElement(ReName, newReName);
                                 }
-                                else if (CommonDef.IsEVBERORadarElement(pnlhc_hwc_center.SrcElement.Name))
+                                else if (CommonDef.IsDZSRadarElement(pnlhc_hwc_center.SrcElement.Name))
                                 {
                                     ReNameLidar(ReName, newReName);
                                 }

@@ -16,7 +16,6 @@ using UIControls;
 
 using DORROVAN;
 using System.Linq.Expressions;
-using static DalvaZa.CtrlDragDropOperation;
 using static GarroLix.FrmMain;
 using System.Management;
 using System.Security.Cryptography;
@@ -231,7 +230,7 @@ namespace GarroLix
                 // The instruction folder under the startup path must exist, or the exception
                 // message is shown. Only the first file whose name contains the key and whose
                 // extension is exactly ".pdf" (case-sensitive) is opened.
-                string[] fileNames = Directory.GetFiles(Application.StartupPath + @"\instruction");
+                string[] fileNames = Directory.GetFiles(Application.StartupPath + "/instruction");
                 foreach (string s in fileNames)
                 {
                     string filenamewithout = Path.GetFileNameWithoutExtension(s);
@@ -276,7 +275,7 @@ namespace GarroLix
                 {
                     path = "dratavex_jalrato_configure_software_manual_en";
                 }
-                string[] fileNames = Directory.GetFiles(Application.StartupPath + @"\instruction");
+                string[] fileNames = Directory.GetFiles(Application.StartupPath + "/instruction");
                 foreach (string s in fileNames)
                 {
                     string filenamewithout = Path.GetFileNameWithoutExtension(s);
@@ -861,7 +860,7 @@ namespace GarroLix
                     eventArgs.srcModulePinIDs = new int[hardGraphic.SrcElement.ArrPinId.Length];
                     eventArgs.srcModulePins = hardGraphic.SrcModule.GetRelatedPins(hardGraphic.SrcElement.ArrPinId);
                     Array.Copy(hardGraphic.SrcElement.ArrPinId, eventArgs.srcModulePinIDs, hardGraphic.SrcElement.ArrPinId.Length);
-                    eventArgs.hardChangeType = HardChangeType.DeleteElement;
+                    eventArgs.hardChangeType = HardChangeType.DelElement;
                     hardGraphic.RemoveElement();
 
                     pnlhc_hwc_center_HardChangeEvent(this, eventArgs);
@@ -876,7 +875,7 @@ namespace GarroLix
 
                     HardChangeEventArgs eventArgs = new HardChangeEventArgs();
                     eventArgs.srcModule = removeModule;
-                    eventArgs.hardChangeType = HardChangeType.DeleteModule;
+                    eventArgs.hardChangeType = HardChangeType.DelModule;
                     eventArgs.OrderNumChangedModules = hardGraphic.GetModulesAfter(removeModule.TotalOrderNum);
                     pnlhc_hwc_center_HardChangeEvent(this, eventArgs);
 
@@ -988,9 +987,9 @@ namespace GarroLix
                 {
 
                     InitToolBarButtons(-1);
-                    if (BGGraph.s_mode != GraphMode.Edit)
+                    if (BGGraph.s_mode != GraphMode.MODE_EDIT)
                     {
-                        ResetSetupToDefault(GraphMode.Edit);
+                        ResetSetupToDefault(GraphMode.MODE_EDIT);
                     }
 
                     //更新右侧 用户部分             
@@ -1096,14 +1095,14 @@ namespace GarroLix
         {
             // Names must match exactly. Any unknown name falls back to MC1284ALEC.
             if (sName == "JALRATO-MC1284ALEC")
-                return ModuleType.MC1284ALEC;
+                return ModuleType.TYPE_MC12;
             else if (sName == "JALRATO-MC208400E4")
-                return ModuleType.MC208400E4;
+                return ModuleType.TYPE_MC20;
             else if (sName == "JALRATO-IO08420000")
-                return ModuleType.IO0842H00;
+                return ModuleType.TYPE_EX_IO;
             else if (sName == "JALRATO-EN0000S000")
-                return ModuleType.EN0000S00;
-            return ModuleType.MC1284ALEC;
+                return ModuleType.TYPE_EX_EN;
+            return ModuleType.TYPE_MC12;
         }
         #endregion
 
@@ -1155,7 +1154,7 @@ namespace GarroLix
             ToolStripMenuItem_chinese.Checked = false;
 
   
-            DORROVAN.DAHelper.s_languageType = DORROVAN.LangType.English;
+            DORROVAN.DAHelper.s_languageType = DORROVAN.LangType.ENGLISH;
 
             ChangeLang(0);
 

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO.Ports;						
 using DORROVAN;
-using FuncLibraryMng;
-using DORROVANBlockDia;
 using static DORROVAN.DAHelper;
 using static DORROVAN.BGCommonDef;
 using System.Net;
@@ -24,8 +22,6 @@ using Newtonsoft.Json;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Security.Policy;
-using PrideTro.DrawPage;
-using PrideTro.DragDrop;
 
 namespace GarroLix
 {    
@@ -258,11 +254,11 @@ namespace GarroLix
                 tlspmenuitem_configIsConfirmed.Text = Resources.configNo;
             }
 
-            if (BGGraph.s_mode == GraphMode.EditMode)
+            if (BGGraph.s_mode == GraphMode.MODE_EDIT)
             {
                 this.tlspmenuitem_onlineStatus.Text = Resources.editMode1;
             }
-            else if (BGGraph.s_mode == GraphMode.RunMode)
+            else if (BGGraph.s_mode == GraphMode.MODE_RUN)
             {
                 tlspmenuitem_onlineStatus.Text = Resources.operatingState;
             }
@@ -334,9 +330,9 @@ namespace GarroLix
                     {
                         this.SwitchLogStatus(false);
                     }
-                    if (BGGraph.s_mode != GraphMode.EditMode)
+                    if (BGGraph.s_mode != GraphMode.MODE_EDIT)
                     {
-                        this.ResetSetupToDefault(GraphMode.EditMode);
+                        this.ResetSetupToDefault(GraphMode.MODE_EDIT);
                     }
                 };
                 this.Invoke(myDelegateWithoutParameter);
@@ -362,9 +358,9 @@ namespace GarroLix
                     {
                         this.SwitchLogStatus(false);
                     }
-                    if (BGGraph.s_mode != GraphMode.EditMode)
+                    if (BGGraph.s_mode != GraphMode.MODE_EDIT)
                     {
-                        this.ResetSetupToDefault(GraphMode.EditMode);
+                        this.ResetSetupToDefault(GraphMode.MODE_EDIT);
                     }
                 };
                 this.Invoke(myDelegateWithoutParameter);
@@ -386,8 +382,8 @@ namespace GarroLix
             m_prjctCnfg.SysIndpndntConfig.SetInterfaceParsCfg(cpuConfig.USBInterfaceParas.ParaData, JALRATOInterfaceType.USB);
             m_prjctCnfg.SysIndpndntConfig.SetInterfaceParsCfg(cpuConfig.TCPInterfacePars.ParaData, JALRATOInterfaceType.TCP);
 
-            // A Main module takes the CAN parameters. Any other module takes RS485.
-            if (GetCurrentMainModuleType() == ModuleType.Main)
+            // An MC12 main module takes the CAN parameters. Any other module takes RS485.
+            if (GetCurrentMainModuleType() == ModuleType.TYPE_MC12)
             {
                 m_prjctCnfg.SysIndpndntConfig.SetInterfaceParsCfg(cpuConfig.CANInterfaceParas.ParaData, JALRATOInterfaceType.CAN);
             }
@@ -584,7 +580,7 @@ namespace GarroLix
             // The state query thread is put to idle before running, and resumed only when the
             // state query tab is showing.
             SwitchStateQueryThreadToIdleForOutter();
-            DoRunAPP(bRtnByUpdate: false,bCompileAndUpdate:false);
+            DoRunAPP(bAuto: false,bRunAPPAfterCfgRead:false);
             
             if (this.tbCtrl_Main.SelectedTab == this.tbCtrl_Main.TabPages["tbPg_stateQuery"])
             {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 
 using DalvaZa;
-using DalvaZa.Util;
 using UIControls;
 using DORROVAN;
 using PrideTro;
-using DalvaZa.ServiceTools;
 using StateShowGP;
 
 namespace GarroLix

@@ -182,15 +182,15 @@ namespace GarroLix
             for (int mn = 0; mn < hw.ModuleCount; mn++)
             {
                 ModuleType mt = hw[mn].ModuleType;
-                if (mt == ModuleType.CPU && hw[mn].ModelNumber == "JALRATO-MC1244ALEC")
+                if (mt == ModuleType.TYPE_MC12 && hw[mn].ModelNumber == "JALRATO-MC1244ALEC")
                 {
                     hw[mn].ModelNumber = "JALRATO-MC1284ALEC";
                 }
-                else if (mt == ModuleType.MDLWithHighBandWidth && hw[mn].ModelNumber == "JALRATO-MC204400E4")
+                else if (mt == ModuleType.TYPE_MC20 && hw[mn].ModelNumber == "JALRATO-MC204400E4")
                 { 
                     hw[mn].ModelNumber = "JALRATO-MC208400E4"; 
                 }
-                else if (mt == ModuleType.IRC && hw[mn].ModelNumber == "JALRATO-IO08400000")
+                else if (mt == ModuleType.TYPE_EX_IO && hw[mn].ModelNumber == "JALRATO-IO08400000")
                 { 
                     hw[mn].ModelNumber = "JALRATO-IO08420000"; 
                 }
@@ -292,7 +292,7 @@ namespace GarroLix
             }
             // Used when the private digital font is not loaded. It falls back to a 9 pt system
             // font chosen by UI language and ignores p_size.
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 ft = new Font("宋体", 9);
             }
@@ -801,6 +801,8 @@ namespace GarroLix
 
         public bool IsActiveWindow()
         {
+            // user32 exists on Windows only; elsewhere the active form stands for the foreground window.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return Form.ActiveForm == this;
             IntPtr hWnd = GetForegroundWindow();
             StringBuilder sbTitle = new StringBuilder(256);
             GetWindowText(hWnd, sbTitle, 256);

@@ -1,10 +1,6 @@
 using DORROVAN;
 using PrideTro;
-using PrideTro.Configuration;
-using PrideTro.JALRATOParam;
-using PrideTro.JALRATOParam.Binding;
 using DalvaZa;
-using DalvaZa.JALRATOLogic;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Drawing;

@@ -21,52 +21,17 @@ namespace GarroLix
         /// </summary>
         private DalvaZa.DalvaZa m_activeGraphicView;
         
-        //this variable defines the relations between tree node and tabpage
-        private Dictionary<string, string[]> m_treetabtree;
-        
         #region //the controls declared in designer
-        private System.Windows.Forms.TabPage tbPg_logicEditor;
-        private System.Windows.Forms.Panel panelCenter;
-        private System.Windows.Forms.ToolStripButton tlspButton_addPage;
-        private System.Windows.Forms.ToolStripButton tlspButton_delPage;
-        private System.Windows.Forms.ToolStripButton tlspButton_showGrid;
-        private System.Windows.Forms.ToolStripComboBox tlspCbox_zoomfactor;
-        private System.Windows.Forms.ToolStripButton tlspButton_errorCheck;
-        private System.Windows.Forms.ToolStripButton tlspButton_simulation;
-        private System.Windows.Forms.TabControl tabepu0;
-        private System.Windows.Forms.TabControl tabmpu;
-        private System.Windows.Forms.TreeView treeView_Page;
-        private System.Windows.Forms.TreeView treeView_EPU0_input;
-        private System.Windows.Forms.TreeView tv_MPU_output;
-        private System.Windows.Forms.TreeView tv_EPU0_output;
-        private System.Windows.Forms.ListView listView_error_logicEditor;
-        private System.Windows.Forms.TreeView treeViewdiagmpu;
-        private System.Windows.Forms.TreeView treeViewdiagepu0;
-        private System.Windows.Forms.ToolStripButton tlsp_reName;
-        private System.Windows.Forms.ToolStripButton tlsp_record;
         #endregion
         
         #region //these text nodes, need be added to left tree
-        private List<List<ElementInfo>> m_lstlstElementInfo;		//mpu/epu element info list
-        private List<List<FunctionBlockInfo>> m_lstlstMPUFBInfo;
-        private List<List<FunctionBlockInfo>> m_lstlstEPUFBInfo;
-        private List<List<FunctionBlockInfo>> m_lstlstMPUInputInfo;	//mpu input tree list
-        private List<List<FunctionBlockInfo>> m_lstlstMPUOutputInfo;	//mpu output tree list
-        private List<List<FunctionBlockInfo>> m_lstlstMPUDiagInputInfo;	//mpu diagnotics input tree list
-        private List<List<FunctionBlockInfo>> m_lstlstEPUDiagOutputInfo;	//epu diagnotics output tree list
         #endregion
-        
-        private LogicEditGraphicManager m_dalvaZaMngr;
-        private ProjectConfig m_prjctCnfg;
-
-
-        private TemplateManager m_templateMngr;
         
         /// <summary>
         /// 1 means 100%. This is reset by ResetSetupToDefault_logicEditor and applied to a view
         /// when it becomes active.
         /// </summary>
-        private float m_fZoomFactorSet_lgcEditor;
+        private float m_fZoomFactorSet_lgcEditor = 1f;
 
         
         #region //functions relate to tree tab
@@ -276,11 +241,11 @@ namespace GarroLix
             }
 
             page.Controls.Add(dalvaza);
-            // For SRC_CODING_RST_CUR a new graphic is created with a paper ID from the manager and
+            // For None (no load running) a new graphic is created with a paper ID from the manager and
             // registered under its unit. Otherwise an existing graphic is bound by unit type and
             // paper name, so sPaperName must equal the name of a graphic the manager already
             // holds.
-            if (BGC.s_filePurpose == FilePurpose.SRC_CODING_RST_CUR)
+            if (BGC.s_filePurpose == FilePurpose.None)
             {
                 // The enum's integer value is used directly as the index into LogicUnitArray, so
                 // the LogicUnitType values must match the array positions.
@@ -726,9 +691,9 @@ namespace GarroLix
             // other changes.
             m_fZoomFactorSet_lgcEditor = 1;
             this.tlspCbox_zoomfactor.Text = "100%";
-            if (eMode == GraphMode.FUNCTION_DSGN)
+            if (eMode == GraphMode.MODE_EDIT)
             {
-                BGGraph.s_mode = GraphMode.FUNCTION_DSGN;
+                BGGraph.s_mode = GraphMode.MODE_EDIT;
                 DORROVANGraphic.s_bShowGrid = true;
                 DORROVANGraphic.s_clrPaperBackground = Color.AliceBlue;
                 
@@ -743,9 +708,9 @@ namespace GarroLix
                 tlsp_record.Enabled = true;
                 this.m_dalvaZaMngr.ChangeGraphicForStatusTransition(true, -1);
             }
-            else if (eMode == GraphMode.FUNCTION_RUN)
+            else if (eMode == GraphMode.MODE_RUN)
             {
-                BGGraph.s_mode = GraphMode.FUNCTION_RUN;
+                BGGraph.s_mode = GraphMode.MODE_RUN;
                 DORROVANGraphic.s_bShowGrid = false;
                 // Run mode uses a pale yellow paper, ARGB 255,255,255,224, with the grid off and
                 // the editing buttons disabled.
@@ -772,7 +737,7 @@ namespace GarroLix
             {
                 // History is cleared only for the two handled modes; any other mode returned above
                 // and kept it.
-                actMgr.ClearItself();
+                actMgr.ClearUndo();
             }
         }
 
@@ -887,16 +852,16 @@ namespace GarroLix
                         nLogicId = 1;
                         lgcUnitType = LogicUnitType.MPU;
                         break;
-                    // An encoder on an EPU maps to FSTEPU. On GIGASTAREX, sub order 0 maps to
+                    // An encoder on the MC12 maps to FSTEPU. On an EN module, sub order 0 maps to
                     // SNDEPU and 1 maps to THRDEPU. Any other type or sub order stays on MPU with
                     // id 0.
                     case "encoder":
                         nLogicId = 0;
-                        if (tarModuleType == PrideTro.ModuleType.TYPE_EPU)
+                        if (tarModuleType == PrideTro.ModuleType.TYPE_MC12)
                         {
                             lgcUnitType = LogicUnitType.FSTEPU;
                         }
-                        else if (tarModuleType == PrideTro.ModuleType.TYPE_GIGASTAREX)
+                        else if (tarModuleType == PrideTro.ModuleType.TYPE_EX_EN)
                         {
                             if (nTarMouleSubOrderNum == 0)
                             {
@@ -941,11 +906,11 @@ namespace GarroLix
                         break;
                     case "encoder":
                         nLogicId = 0;
-                        if (tarModuleType == PrideTro.ModuleType.TYPE_EPU)
+                        if (tarModuleType == PrideTro.ModuleType.TYPE_MC12)
                         {
                             lgcUnitType = LogicUnitType.FSTEPU;
                         }
-                        else if (tarModuleType == PrideTro.ModuleType.TYPE_GIGASTAREX)
+                        else if (tarModuleType == PrideTro.ModuleType.TYPE_EX_EN)
                         {
                             if (nTarMouleSubOrderNum == 0)
                             {

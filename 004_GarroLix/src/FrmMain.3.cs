@@ -28,7 +28,6 @@ using Newtonsoft.Json;
 using System.Reflection.Emit;
 using System.Collections.Concurrent;
 using System.IO.Ports;
-using Buffer = GarroLix.Diagnose.Buffer;
 namespace GarroLix
 {
     public partial class FrmMain : Form
@@ -36,7 +35,7 @@ namespace GarroLix
         public FrmMain(string sFileFullPathOpened) 
         {
             string orgInfo = (string)Registry.CurrentUser.OpenSubKey("SoftWare", true).CreateSubKey("JALRATO").GetValue("StartPage", null);
-            m_sConfigIniPath = Environment.CurrentDirectory + @"\config.ini";
+            m_sConfigIniPath = Environment.CurrentDirectory + "/config.ini";
             // The UI culture is set before InitializeComponent so that the designer's localized
             // resources load in that culture. config.ini picks the language only when the start
             // page is switched off ("False"). Otherwise the current UI culture is left as it is.
@@ -226,7 +225,7 @@ namespace GarroLix
         private void OnTreeViewItemDrag(object sender, ItemDragEventArgs e)
         {
             // Dragging from the trees is blocked in running mode and in simulation.
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.running)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 return;
             }
@@ -322,7 +321,7 @@ namespace GarroLix
 
                         if (null != m_activeGraphicView)
                         {
-                            DORROVAN.BGTool.SelectTool(DORROVAN.BGToolType.Compound, m_activeGraphicView);
+                            DORROVAN.BGTool.SelectTool(DORROVAN.BGToolType.TOOL_COMPOUND, m_activeGraphicView);
                         }
 
                         ((TreeView)sender).DoDragDrop(dataObject, DragDropEffects.Copy);
@@ -452,13 +451,13 @@ namespace GarroLix
                 // buttons keep their current state.
                 if (GetLgcGPParentName(m_activeGraphicView).StartsWith("M"))
                 {
-                    if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.design)
+                    if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_EDIT)
                     {
                         tlspButton_simulation.Enabled = true;
                         tlspButton_diagnose.Enabled = false;
                         tlspButton_runAPP.Enabled = false;
                     }
-                    else if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.running)
+                    else if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     {
                         tlspButton_simulation.Enabled = false;
                         tlspButton_diagnose.Enabled = true;
@@ -834,7 +833,7 @@ namespace GarroLix
                             DlgRecord recordDlg = new DlgRecord();
                             // In Chinese the page name sits between the two words. In English it
                             // follows them.
-                            if(DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.zh_CHN)
+                            if(DORROVAN.DAHelper.s_languageType == DORROVAN.LangType.CHINESE)
                             {
                                 recordDlg.Text = Properties.Resources.edit + name + Properties.Resources.precord;
                             }

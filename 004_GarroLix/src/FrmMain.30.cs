@@ -295,38 +295,38 @@ public partial class FrmMain : Form
 				}
 				ChangeRightLogicTreeNodeInfo(array[0], "", keyName, customName);
 				ChangeRightLogicTreeNodeInfo(array[1], "", keyName, customName);
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: true, keyName, null, null, customName);
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: false, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: true, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: false, keyName, null, null, customName);
 				int currEnModuleCount = GetCurrEnModuleCount();
 				// The EPU1 and EPU2 output trees and their diagnostics are updated only when that
 				// many EN modules exist.
 				if (currEnModuleCount >= 1)
 				{
 					ChangeRightLogicTreeNodeInfo("EPU1OutputTree", "", keyName, customName);
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(2, bInOut: true, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(2, bOfOutputLayer: true, keyName, null, null, customName);
 				}
 				if (currEnModuleCount == 2)
 				{
 					ChangeRightLogicTreeNodeInfo("EPU2OutputTree", "", keyName, customName);
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(3, bInOut: true, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(3, bOfOutputLayer: true, keyName, null, null, customName);
 				}
 			}
 			else if (CommonDef.IsGraphFromEncoder(keyName))
 			{
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: false, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: false, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo("EPU0InputTree", "", keyName, customName);
 				int num = tvTag.IndexOf("InputTree");
 				// tvTag is expected to look like "EPU<n>InputTree". The characters between the
 				// first three and "InputTree" give n, and n + 1 is the logic unit index, so
 				// "EPU1InputTree" gives 2.
 				int logicUnitIdx = Convert.ToInt32(tvTag.Substring(3, num - 3)) + 1;
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx, bInOut: false, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx, bOfOutputLayer: false, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
 			}
 			else
 			{
 				// Other hardware keys must have exactly three dot-separated parts. A third part
-				// starting with "I" is written with bInOut false, anything else with true.
+				// starting with "I" is written with bOfOutputLayer false, anything else with true.
 				string[] array2 = keyName.Split('.');
 				if (array2.Length != 3)
 				{
@@ -341,7 +341,7 @@ public partial class FrmMain : Form
 				{
 					isointree = true;
 				}
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: isointree, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: isointree, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
 			}
 		}
@@ -349,7 +349,7 @@ public partial class FrmMain : Form
 		{
 			if (keyName.StartsWith(Properties.Resources.result))
 			{
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: true, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: true, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
 			}
 			else if (keyName.Contains("MPU") && keyName.Contains("EPU"))
@@ -360,24 +360,24 @@ public partial class FrmMain : Form
 				{
 					int num2 = tvTag.IndexOf("InputTree");
 					int logicUnitIdx2 = Convert.ToInt32(tvTag.Substring(3, num2 - 3)) + 1;
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx2, bInOut: false, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx2, bOfOutputLayer: false, keyName, null, null, customName);
 					ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: true, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: true, keyName, null, null, customName);
 					ChangeRightLogicTreeNodeInfo("MPUOutputTree", "", keyName, customName);
 				}
 				else if (tvTag.Contains("OutputTree"))
 				{
 					int num3 = tvTag.IndexOf("OutputTree");
 					int logicUnitIdx3 = Convert.ToInt32(tvTag.Substring(3, num3 - 3)) + 1;
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx3, bInOut: true, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx3, bOfOutputLayer: true, keyName, null, null, customName);
 					ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
-					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: false, keyName, null, null, customName);
+					m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: false, keyName, null, null, customName);
 					ChangeRightLogicTreeNodeInfo("MPUInputTree", "", keyName, customName);
 				}
 			}
 			else if (keyName.Contains("Input") && keyName.Contains("set"))
 			{
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: false, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: false, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
 			}
 			else if (keyName.StartsWith("Usr def"))
@@ -386,9 +386,9 @@ public partial class FrmMain : Form
 				// MPUDiagTree. The unit index is parsed the same way as for input trees.
 				int num4 = tvTag.IndexOf("DiagTree");
 				int logicUnitIdx4 = Convert.ToInt32(tvTag.Substring(3, num4 - 3)) + 1;
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx4, bInOut: true, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(logicUnitIdx4, bOfOutputLayer: true, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo(tvTag, "", keyName, customName);
-				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bInOut: false, keyName, null, null, customName);
+				m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(0, bOfOutputLayer: false, keyName, null, null, customName);
 				ChangeRightLogicTreeNodeInfo("MPUDiagTree", "", keyName, customName);
 			}
 		}
@@ -425,7 +425,7 @@ public partial class FrmMain : Form
 	public void OnlyChangeLidarInTypeGraphCustomName_CausedByLgcEd(string sFstLvlNodeText, string graphName, string templateName, string sOldCustomName, string sNewCustomName)
 	{
 		ChangeRightLogicTreeNodeInfo("EPU0InputTree", sFstLvlNodeText, graphName, sNewCustomName);
-		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: false, graphName, null, null, sNewCustomName);
+		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: false, graphName, null, null, sNewCustomName);
 	}
 
 	public void OnlyChangeLidarOutTypeGraphCustomName_CausedByLgcEd(int nEnMdlCount, string sFstLvlNodeText, string graphName, string templateName, string sOldCustomName, string sNewCustomName)
@@ -441,14 +441,14 @@ public partial class FrmMain : Form
 		{
 			ChangeRightLogicTreeNodeInfo("EPU2OutputTree", sFstLvlNodeText, graphName, sNewCustomName);
 		}
-		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(2, bInOut: true, graphName, null, null, sNewCustomName);
-		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(3, bInOut: true, graphName, null, null, sNewCustomName);
-		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: true, graphName, null, null, sNewCustomName);
+		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(2, bOfOutputLayer: true, graphName, null, null, sNewCustomName);
+		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(3, bOfOutputLayer: true, graphName, null, null, sNewCustomName);
+		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: true, graphName, null, null, sNewCustomName);
 	}
 
 	public void ChangeEncoderTypeGraphCustomName_CausedByLgcEd(int idxInAllMdl, string graphName, string templateName, string sOldCustomName, string sNewCustomName)
 	{
-		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bInOut: false, graphName, templateName, sOldCustomName, sNewCustomName);
+		m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(1, bOfOutputLayer: false, graphName, templateName, sOldCustomName, sNewCustomName);
 		// Index 0 is the first-level node of the main module. Others use the encoder module name
 		// with the total index.
 		string sFstLvlNodeText = ((idxInAllMdl != 0) ? $"{BGCommonDef.s_en0000ReplacementName}[{idxInAllMdl}]" : (BGCommonDef.s_mc12ReplacementName + "[0]"));
@@ -458,7 +458,7 @@ public partial class FrmMain : Form
 			// Same-type index plus 2 gives the logic unit, and that minus 1 gives the tree tag.
 			// Same-type index 0 gives unit 2 and "EPU1InputTree".
 			int num = GetMdlIdxInSameTypeMdlsByTotalIdx(idxInAllMdl) + 2;
-			m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(num, bInOut: false, graphName, templateName, sOldCustomName, sNewCustomName);
+			m_dalvaZaMngr.ChangeDiagnsTypeCustomNameOnOneUnit(num, bOfOutputLayer: false, graphName, templateName, sOldCustomName, sNewCustomName);
 			ChangeRightLogicTreeNodeInfo($"EPU{num - 1}InputTree", sFstLvlNodeText, graphName, sNewCustomName);
 		}
 		ChangeDevElementCustomNameByLgc(graphName, sNewCustomName);
@@ -835,7 +835,7 @@ public partial class FrmMain : Form
 		m_bEnd_oneTask = false;
 		m_nErrorCode_oneTask = 0;
 		commandMode = 27;
-		SendCmd_APPRunFlag(bCheckSafeIOOut: true, num);
+		SendCmd_APPRunFlag(bWrite: true, num);
 		// Pumps messages for up to 10 s until the reply handling sets m_bEnd_oneTask or an error
 		// code. Leaving the loop with neither set counts as a timeout, reported with status 5017.
 		for (DateTime dateTime = DateTime.Now.AddMilliseconds(10000.0); DateTime.Now < dateTime && !m_bEnd_oneTask && m_nErrorCode_oneTask == 0; Application.DoEvents())

@@ -56,8 +56,6 @@ namespace GarroLix
             }
         };
 
-        public delegate void DelegateWithoutParameter();
-
         /// <summary>
         /// Copying this struct copies only the dictionary reference, so every copy reads and writes
         /// the same dictionary.
@@ -142,7 +140,7 @@ namespace GarroLix
 
                     // Main module: the 12 inputs are the 8 bits of input byte 0 plus the low 4
                     // bits of byte 1, and the 8 outputs are output byte 0.
-                    if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCMPU)
+                    if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_MC12)
                     {
                         //from bytes
                         nIn = 12;
@@ -226,7 +224,7 @@ namespace GarroLix
                             mdlData.DataLidarList.Add(strRdrPrpty);
                         }
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCEPU)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_MC20)
                     {
                         // The 20 inputs are input bytes 0 and 1 in full plus the low 4 bits of
                         // byte 2. As with the main module, the state is module-segment byte 1.
@@ -255,7 +253,7 @@ namespace GarroLix
                         }
 
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCICG)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_EX_EN)
                     {
                         nIn = 0;
                         nOut = 0;
@@ -294,7 +292,7 @@ namespace GarroLix
                         }
 
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCICE)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_EX_IO)
                     {
                         nIn = 8;
                         nOut = 4;
@@ -322,7 +320,7 @@ namespace GarroLix
             {
                 // No configured pins can be checked here, so every encoder and lidar is reported
                 // with status 1. Modules are typed from their physical name and drawn in panel i +
-                // 1. The counters number the ICG and ICE modules in physical order.
+                // 2. The counters number the ICG and ICE modules in physical order.
                 int nIn, nOut, nEncoder, nLidar = 0, nEncoderCounter = 0, nModCounter = 0;
                 for (int i = 0; i < m_physMdlList.Count; i++)
                 {
@@ -331,7 +329,7 @@ namespace GarroLix
                     _ModuleData physMdlData = new _ModuleData();
                     physMdlData.InitialModuleData((int)mdlType);
 
-                    if (mdlType == PrideTro.ModuleType.SPCMPU)
+                    if (mdlType == PrideTro.ModuleType.TYPE_MC12)
                     {
                         nIn = 12;
                         nOut = 8;
@@ -387,7 +385,7 @@ namespace GarroLix
                             physMdlData.DataLidarList.Add(strRdrPrpty);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCEPU)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_MC20)
                     {
                         nIn = 20;
                         nOut = 8;
@@ -412,7 +410,7 @@ namespace GarroLix
                             physMdlData.DataOutList.Add(lidarByte[0] >> i1 & 1);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCICG)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_EX_EN)
                     {
                         // The first ICG found reads encoder offsets 16–28; every later one reads
                         // 32–44.
@@ -439,7 +437,7 @@ namespace GarroLix
                             physMdlData.DataEncoderList.Add(strEcdPrpty);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCICE)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_EX_IO)
                     {
                         // The nth ICE reads input byte n + 3 and output byte n + 1. The first
                         // therefore uses bytes 4 and 2, the same bytes as SubOrderNum 0 in the
@@ -461,7 +459,7 @@ namespace GarroLix
                             physMdlData.DataOutList.Add(lidarByte[nModCounter + 1] >> i2 & 1);
                         }
                     }
-                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 1])).ChangeModuleState((int)mdlType, physMdlData);
+                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 2])).ChangeModuleState((int)mdlType, physMdlData);
 
                 }
             }
@@ -511,13 +509,13 @@ namespace GarroLix
                 List<PrideTro.DevModule> btes_mdlList = pnlhc_hwc_center.GetHardWareGraphic().ModuleList;
                 int nIn, nOut, nEncoder, nLidar;
 
-                // In both branches of this method module i is drawn in panel i + 1.
+                // In both branches of this method module i is drawn in panel i + 2.
                 for (int i = 0; i < btes_mdlList.Count; i++)
                 {
                     _ModuleData mdlData = new _ModuleData();
                     mdlData.InitialModuleData((int)btes_mdlList[i].ModuleType);
 
-                    if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCMPU)
+                    if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_MC12)
                     {
                         //from bytes
                         nIn = 12;
@@ -595,7 +593,7 @@ namespace GarroLix
                             mdlData.DataLidarList.Add(strRdrPrpty);
                         }
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCEPU)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_MC20)
                     {
                         nIn = 20;
                         nOut = 8;
@@ -621,7 +619,7 @@ namespace GarroLix
                             mdlData.DataOutList.Add(m_segStateDataList[(int)StateSegId.LOGICVALUESSEG][0] >> i1 & 1);
                         }
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCICG)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_EX_EN)
                     {
                         nIn = 0;
                         nOut = 0;
@@ -656,7 +654,7 @@ namespace GarroLix
                         }
 
                     }
-                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.SPCICE)
+                    else if (btes_mdlList[i].ModuleType == PrideTro.ModuleType.TYPE_EX_IO)
                     {
                         nIn = 8;
                         nOut = 4;
@@ -674,7 +672,7 @@ namespace GarroLix
                         }
                     }
 
-                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 1])).ChangeModuleState((int)btes_mdlList[i].ModuleType, mdlData);
+                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 2])).ChangeModuleState((int)btes_mdlList[i].ModuleType, mdlData);
                 }
             }
             else   //若cfg 与 current不一致,其主控还是根据physArray.Count
@@ -692,7 +690,7 @@ namespace GarroLix
                     _ModuleData physMdlData = new _ModuleData();
                     physMdlData.InitialModuleData((int)mdlType);
 
-                    if (mdlType == PrideTro.ModuleType.SPCMPU)
+                    if (mdlType == PrideTro.ModuleType.TYPE_MC12)
                     {
                         nIn = 12;
                         nOut = 8;
@@ -748,7 +746,7 @@ namespace GarroLix
                             physMdlData.DataLidarList.Add(strRdrPrpty);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCEPU)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_MC20)
                     {
                         nIn = 20;
                         nOut = 8;
@@ -773,7 +771,7 @@ namespace GarroLix
                             physMdlData.DataOutList.Add(m_segStateDataList[(int)StateSegId.LOGICVALUESSEG][0] >> i1 & 1);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCICG)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_EX_EN)
                     {
                         nEncoderCounter++;
                         nIn = 0;
@@ -799,7 +797,7 @@ namespace GarroLix
                             physMdlData.DataEncoderList.Add(strEcdPrpty);
                         }
                     }
-                    else if (mdlType == PrideTro.ModuleType.SPCICE)
+                    else if (mdlType == PrideTro.ModuleType.TYPE_EX_IO)
                     {
                         nModCounter++;
                         nIn = 8;
@@ -818,7 +816,7 @@ namespace GarroLix
                             physMdlData.DataOutList.Add(m_segStateDataList[(int)StateSegId.LOGICVALUESSEG][nModCounter + 1] >> i2 & 1);
                         }
                     }
-                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 1])).ChangeModuleState((int)mdlType, physMdlData);
+                    ((StateShowGP.StateShowGP)(flowLP_stateShow.Controls[i + 2])).ChangeModuleState((int)mdlType, physMdlData);
 
                 }
             }
@@ -849,8 +847,8 @@ namespace GarroLix
                     return; 
                 }
 
-                string sProtocolFilePath = strSelectedPath + @"\prtclData.mbin";
-                string sCheckLogicFilePath = strSelectedPath + @"\mdlData.mbin";
+                string sProtocolFilePath = strSelectedPath + "/prtclData.mbin";
+                string sCheckLogicFilePath = strSelectedPath + "/mdlData.mbin";
 
                 // Addresses, element addresses and function codes are set on the graph, in that
                 // order, before any file data is generated.

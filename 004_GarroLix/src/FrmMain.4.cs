@@ -69,7 +69,7 @@ namespace GarroLix
             // Under the Chinese setting, a variant image key is the name and channel text joined
             // directly; otherwise they are joined with one space. Any lookup by key must build the
             // string the same way for the active language.
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                     Resources.eStop + Resources.single_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -85,7 +85,7 @@ namespace GarroLix
                 Resources.eStop, "doubleES.png");
             listEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                     Resources.eStop + Resources.double_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -116,7 +116,7 @@ namespace GarroLix
                 Resources.sw, "singleCSNO.png");
             listSWEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.sw + Resources.noSingle, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -132,7 +132,7 @@ namespace GarroLix
                 Resources.sw, "singleCSNC.png");
             listSWEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.sw + Resources.ncSingle, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -148,7 +148,7 @@ namespace GarroLix
                 Resources.sw, "doubleCSNO.png");
             listSWEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.sw + Resources.noDouble, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -165,7 +165,7 @@ namespace GarroLix
                 Resources.sw, "doubleCSNC.png");
             listSWEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.sw + Resources.ncDouble, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -181,7 +181,7 @@ namespace GarroLix
                 Resources.sw, "doubleCSCN.png");
             listSWEle.Add(element);
 
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.sw + Resources.comDouble, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -373,7 +373,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.mc, Resources.single_channel,
                 Resources.mc, "singleMC.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.mc + Resources.single_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -387,7 +387,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.mc, Resources.double_channel,
                 Resources.mc, "doubleMC.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.mc + Resources.double_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -401,7 +401,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.bc, Resources.single_channel,
                 Resources.bc, "singleBC.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.bc + Resources.single_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -415,7 +415,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.bc, Resources.double_channel,
                 Resources.bc, "doubleBC.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.bc + Resources.double_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -429,7 +429,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.pnp_out, Resources.single_channel,
                 Resources.pnp_out, "PNP_single.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.pnp_out + Resources.single_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));
@@ -443,7 +443,7 @@ namespace GarroLix
             element.SetElementInfo(Resources.eleSymobol, Resources.pnp_out, Resources.double_channel,
                 Resources.pnp_out, "PNP_dual.png");
             listSSrOutputEle.Add(element);
-            if (DAHelper.s_languageType == LangType.Chinese)
+            if (DAHelper.s_languageType == LangType.CHINESE)
             {
                 imageList_element.Images.Add(
                 Resources.pnp_out + Resources.double_channel, Image.FromFile(CommonDef.ElementPath + element._sImgName));

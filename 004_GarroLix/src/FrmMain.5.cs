@@ -11,7 +11,7 @@ namespace GarroLix
         {
             // Dragging is blocked while the graph is running, so the layout cannot change under a
             // live session.
-            if (BGGraph.s_mode == GraphMode.Running)
+            if (BGGraph.s_mode == GraphMode.MODE_RUN)
                 return;
 
             HardwareGraphic activeHardwareDalvaZa = pnlhc_hwc_center.GetHardWareGraphic();
@@ -245,7 +245,7 @@ namespace GarroLix
                     for (int j = 0; j < 60; j++)
                     {
                         TreeNode node = new TreeNode();
-                        if (DAHelper.s_languageType == LangType.SIMPLIFIEDCHINESE)
+                        if (DAHelper.s_languageType == LangType.CHINESE)
                         {
                             // The Chinese text has no space between the label and the number. The
                             // node name matches the text in both languages.
@@ -265,7 +265,7 @@ namespace GarroLix
                         for (int h = 0; h < 8; h++)
                         {
                             TreeNode node2 = new TreeNode();
-                            if (DAHelper.s_languageType == LangType.SIMPLIFIEDCHINESE)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 node2.Text = Properties.Resources.result + System.Convert.ToString(j) + "." + System.Convert.ToString(h);
                                 node2.Name = Properties.Resources.result + System.Convert.ToString(j) + "." + System.Convert.ToString(h);

@@ -83,7 +83,7 @@ namespace GarroLix
             // anything else output), so each direction has its own icon key.
             if (CommonDef.IsDZSRadarElement(e.element.Name))
             {
-                if (DAHelper.s_languageType == LangType.Chinese)
+                if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     if (nIOType == 0)
                     {
@@ -113,7 +113,7 @@ namespace GarroLix
             }
             else
             {
-                if (DAHelper.s_languageType == LangType.Chinese)
+                if (DAHelper.s_languageType == LangType.CHINESE)
                 {
                     // IndexOf > 0 removes only the first space, and only when it is not at index
                     // 0. A name starting with a space falls through to the branches below.
@@ -332,7 +332,7 @@ namespace GarroLix
                             {
                                 nodeText_s = nOldElementCustomName[k] + "." + pnlhc_hwc_center.SrcModule.ModuleName + "." + pinArr[k];
                                 nodeText_t = nNewElementCustomName[k] + "." + pnlhc_hwc_center.SrcModule.ModuleName + "." + pinArr[k];
-                                if (DAHelper.s_languageType == LangType.Chinese)
+                                if (DAHelper.s_languageType == LangType.CHINESE)
                                 {
                                     // The default channel label is the mode resource plus a
                                     // zero-padded one-based number, e.g. k = 1 gives "02". Chinese

@@ -144,9 +144,9 @@ namespace GarroLix
 
                                             // The rebuilt project is shown in project
                                             // configuration mode.
-                                            if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.PRJCTCFG_MODE)
+                                            if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                                             {
-                                                ResetSetupToDefault(DORROVAN.GraphMode.PRJCTCFG_MODE);
+                                                ResetSetupToDefault(DORROVAN.GraphMode.MODE_EDIT);
                                             }
 
                                             
@@ -442,9 +442,9 @@ namespace GarroLix
                                                     SwitchLogStatus(false);
                                                 }
 
-                                                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.STATEMONITOR_MODE)
+                                                if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                                                 {
-                                                    ResetSetupToDefault(DORROVAN.GraphMode.STATEMONITOR_MODE);
+                                                    ResetSetupToDefault(DORROVAN.GraphMode.MODE_EDIT);
                                                 }
                                             };
                                             this.Invoke(myDelegateWithoutParameter);
@@ -880,9 +880,9 @@ namespace GarroLix
                                             SwitchLogStatus(false);
                                         }
 
-                                        if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.STATEMONITOR_MODE)
+                                        if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                                         {
-                                            ResetSetupToDefault(DORROVAN.GraphMode.STATEMONITOR_MODE);
+                                            ResetSetupToDefault(DORROVAN.GraphMode.MODE_EDIT);
                                         }
                                         RefreshCurrentNavDataSource();
                                         MessageBox.Show(Properties.Resources.connectDown);
@@ -999,9 +999,9 @@ namespace GarroLix
                 myDelegateWithoutParameter = () =>
                 {
                     InitToolBarButtons();
-                    if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.STATEMONITOR_MODE)
+                    if (DORROVAN.BGGraph.s_mode != DORROVAN.GraphMode.MODE_EDIT)
                     {
-                        ResetSetupToDefault(DORROVAN.GraphMode.STATEMONITOR_MODE);
+                        ResetSetupToDefault(DORROVAN.GraphMode.MODE_EDIT);
                     }
                     // This path calls SwitchLogStatus(false) without checking m_bLogon, unlike the
                     // abort and disconnect paths.
@@ -1148,7 +1148,7 @@ namespace GarroLix
                     {
                         if (i == 0)
                         {
-                            if (hardWareGraphic[i][j].DIType == DIType.STANDARD_DI_MODULE)
+                            if (hardWareGraphic[i][j].DIType == DIType.TYPE_NOTDT)
                             {
                                 cntPrevJALRATOModul = 0;
                                 as2_j++;

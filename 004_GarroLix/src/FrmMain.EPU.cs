@@ -72,7 +72,7 @@ namespace GarroLix
                 // which TryGetKey finds nothing keeps its stored text.
                 if(ToolStripMenuItem_english.Checked && ToolStripMenuItem_chinese.Checked == false)
                 {
-                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, ref strName))
+                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, out strName))
                     {
                         tn.Text = strName;
                     }
@@ -88,7 +88,7 @@ namespace GarroLix
                 tn.Text = m_lstlstEPUFBInfo[1][i]._sFBName;
                 if (ToolStripMenuItem_english.Checked && ToolStripMenuItem_chinese.Checked == false)
                 {
-                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, ref strName))
+                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, out strName))
                     {
                         tn.Text = strName;
                     }
@@ -104,7 +104,7 @@ namespace GarroLix
                 tn.Text = m_lstlstEPUFBInfo[2][i]._sFBName;
                 if (ToolStripMenuItem_english.Checked && ToolStripMenuItem_chinese.Checked == false)
                 {
-                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, ref strName))
+                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, out strName))
                     {
                         tn.Text = strName;
                     }
@@ -120,7 +120,7 @@ namespace GarroLix
                 tn.Text = m_lstlstEPUFBInfo[3][i]._sFBName;
                 if (ToolStripMenuItem_english.Checked && ToolStripMenuItem_chinese.Checked == false)
                 {
-                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, ref strName))
+                    if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, out strName))
                     {
                         tn.Text = strName;
                     }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Factory = StateShow.Factory;
 
 namespace GarroLix
 {
@@ -28,7 +27,7 @@ namespace GarroLix
             switch (e.hardChangeType.ToString())
             {
                 case "AddModule":
-                    if (e.tarMoule.ModuleType == ModuleType.IO)
+                    if (e.tarMoule.ModuleType == ModuleType.TYPE_EX_IO)
                     {
                         // Index 0 is never visited. The loop runs from the last entry down, so
                         // each entry's new number is already free before the next entry moves into
@@ -38,7 +37,7 @@ namespace GarroLix
                             #region IO模组的添加
                             // IO entries are renumbered by ChangeIO alone and skip the EPU tab
                             // dictionary and the EPU update below.
-                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                             {
                                 ChangeIO(e, i);
                                 continue;
@@ -68,7 +67,7 @@ namespace GarroLix
                         for (int i = e.OrderNumChangedModules.Count - 1; i >= 1; i--)
                         {
                             #region IO模组的添加
-                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                             {
                                 ChangeIO(e, i);
                                 continue;
@@ -100,14 +99,14 @@ namespace GarroLix
                     break;
 
                 case "DelModule":
-                    if (e.srcModule.ModuleType == ModuleType.IO)
+                    if (e.srcModule.ModuleType == ModuleType.TYPE_EX_IO)
                     {
                         // Deletion shifts numbers down, so the loop runs upward from index 0. Each
                         // lower number has then already been vacated by the entry before it.
                         for (int i = 0; i < e.OrderNumChangedModules.Count; i++)
                         {
                             #region IO模组的添加
-                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                             {
                                 ChangeIO(e, i);
                                 continue;
@@ -132,7 +131,7 @@ namespace GarroLix
                         for (int i = 0; i < e.OrderNumChangedModules.Count; i++)
                         {
                             #region IO模组的添加
-                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                            if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                             {
                                 ChangeIO(e, i);
                                 continue;
@@ -178,7 +177,7 @@ namespace GarroLix
 
                     if (e.srcModule.OriTotalOrderNum > e.srcModule.TotalOrderNum)//选择的模组向前移动
                     {
-                        if (e.srcModule.ModuleType == ModuleType.IO)
+                        if (e.srcModule.ModuleType == ModuleType.TYPE_EX_IO)
                         {
                             #region 被移动模组是IO模组
                             List<string> SrcTotalOrdewitheq100Modulenamelistptgin = new List<string>();//左上窗口树形图源模组的连接线的名字容器
@@ -313,12 +312,12 @@ namespace GarroLix
                                     // Shared wiring on the graphic is moved from entry 0's old
                                     // number to [100] before any renumbering. This keeps it from
                                     // being caught by the shift loop.
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumoriginal + "." + strarrayptgin[1], strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1]);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumoriginal + "." + strarrayptgin[1], strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1]);
                                 }
 
                                 else if (strarrayptgin.Length == 1)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumoriginal, strarrayptgin[0] + "." + modulenametargettotalordernumhandred);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumoriginal, strarrayptgin[0] + "." + modulenametargettotalordernumhandred);
                                 }
                             }
 
@@ -326,7 +325,7 @@ namespace GarroLix
                             {
                                 string[] strarrayptgout = strptgout.Split('.');
 
-                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumoriginal + "." + strarrayptgout[1], strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1]);
+                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.TYPE_EX_IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumoriginal + "." + strarrayptgout[1], strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1]);
                             }
                             #endregion
 
@@ -336,7 +335,7 @@ namespace GarroLix
                             // must already be parked at [100] before this loop runs.
                             for (int i = e.OrderNumChangedModules.Count - 1; i >= 1; i--)
                             {
-                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                                 {
                                     ChangeIO(e, i);
                                     continue;
@@ -390,7 +389,7 @@ namespace GarroLix
                                             // The graphic is renamed using the child's current
                                             // Name. This call must stay before the Name is
                                             // overwritten.
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "input", ModuleType.IO, -1, treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name, strptgin);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "input", ModuleType.TYPE_EX_IO, -1, treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name, strptgin);
                                         }
 
                                         treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name = strptgin;
@@ -429,7 +428,7 @@ namespace GarroLix
 
                                         if (!intersectptgout.Contains(strarraytempout[0] + "." + strarraytempout[2]))
                                         {
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "output", ModuleType.IO, -1, tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name, strptgout);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "output", ModuleType.TYPE_EX_IO, -1, tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name, strptgout);
                                         }
 
                                         tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name = strptgout;
@@ -468,7 +467,7 @@ namespace GarroLix
                                         // diagnostic entries in the input intersection.
                                         if (!intersectptgin.Contains(strarraytemp[0]))
                                         {
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "input", ModuleType.IO, -1, treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name, strptg);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderzero, "input", ModuleType.TYPE_EX_IO, -1, treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name, strptg);
                                         }
 
                                         treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name = strptg;
@@ -493,12 +492,12 @@ namespace GarroLix
 
                                 if (strarrayptgin.Length == 2)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1], strarrayptgin[0] + "." + storageradstrcomparetotalordernumzero + "." + strarrayptgin[1]);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1], strarrayptgin[0] + "." + storageradstrcomparetotalordernumzero + "." + strarrayptgin[1]);
                                 }
 
                                 else if (strarrayptgin.Length == 1)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred, strarrayptgin[0] + "." + storageradstrcomparetotalordernumzero);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred, strarrayptgin[0] + "." + storageradstrcomparetotalordernumzero);
                                 }
                             }
 
@@ -506,7 +505,7 @@ namespace GarroLix
                             {
                                 string[] strarrayptgout = strptgout.Split('.');
 
-                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1], strarrayptgout[0] + "." + storageradstrcomparetotalordernumzero + "." + strarrayptgout[1]);
+                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.TYPE_EX_IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1], strarrayptgout[0] + "." + storageradstrcomparetotalordernumzero + "." + strarrayptgout[1]);
                             }
                             #endregion
                         }
@@ -522,7 +521,7 @@ namespace GarroLix
                             // Entry 0 is skipped here, as in the IO branch.
                             for (int i = e.OrderNumChangedModules.Count - 1; i >= 1; i--)
                             {
-                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                                 {
                                     ChangeIO(e, i);
                                     continue;
@@ -556,7 +555,7 @@ namespace GarroLix
 
                     else//选择的模组向后移动
                     {
-                        if (e.srcModule.ModuleType == ModuleType.IO)
+                        if (e.srcModule.ModuleType == ModuleType.TYPE_EX_IO)
                         {
                             #region 被移动模组是IO模组
                             List<string> SrcTotalOrderwithouteq100ModulenamelistPtgin = new List<string>();//左上窗口树形图源模组的连接线的名字容器
@@ -675,12 +674,12 @@ namespace GarroLix
 
                                 if (strarrayptgin.Length == 2)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumfinal + "." + strarrayptgin[1], strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1]);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumfinal + "." + strarrayptgin[1], strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1]);
                                 }
 
                                 else if (strarrayptgin.Length == 1)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumfinal, strarrayptgin[0] + "." + modulenametargettotalordernumhandred);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumfinal, strarrayptgin[0] + "." + modulenametargettotalordernumhandred);
                                 }
                             }
 
@@ -690,7 +689,7 @@ namespace GarroLix
 
                                 // The output wiring is parked at [100] on the graphic from the
                                 // last entry's old number.
-                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumfinal + "." + strarrayptgout[1], strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1]);
+                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.TYPE_EX_IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumfinal + "." + strarrayptgout[1], strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1]);
                             }
                             #endregion
 
@@ -700,7 +699,7 @@ namespace GarroLix
                             // module has vacated. The last entry is excluded.
                             for (int i = 0; i < e.OrderNumChangedModules.Count - 1; i++)
                             {
-                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                                 {
                                     ChangeIO(e, i);
                                     continue;
@@ -752,7 +751,7 @@ namespace GarroLix
                                         {
                                             // This reads the old child Name, so it must run before
                                             // the Name is assigned.
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "input", ModuleType.IO, -1, treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name, strptgin);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "input", ModuleType.TYPE_EX_IO, -1, treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name, strptgin);
                                         }
 
                                         treeView_MPU_input.Nodes[idxmpuinrename].Nodes[idxmpuinup].Name = strptgin;
@@ -789,7 +788,7 @@ namespace GarroLix
 
                                         if (!intersectptgout.Contains(strarraytempout[0] + "." + strarraytempout[2]))
                                         {
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "output", ModuleType.IO, -1, tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name, strptgout);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "output", ModuleType.TYPE_EX_IO, -1, tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name, strptgout);
                                         }
 
                                         tv_MPU_output.Nodes[idxmpuoutrename].Nodes[idxmpuoutup].Name = strptgout;
@@ -827,7 +826,7 @@ namespace GarroLix
                                         // A one-part key, as in the forward branch.
                                         if (!intersectptgin.Contains(strarraytemp[0]))
                                         {
-                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "input", ModuleType.IO, -1, treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name, strptg);
+                                            ChangeNameOfInOutOnLgcGraphic(storageradstrcomparetotalorderlast, "input", ModuleType.TYPE_EX_IO, -1, treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name, strptg);
                                         }
 
                                         treeViewdiagmpu.Nodes[idxdiagmpurename].Nodes[idxdiagmpuigpuout].Name = strptg;
@@ -851,12 +850,12 @@ namespace GarroLix
 
                                 if (strarrayptgin.Length == 2)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1], strarrayptgin[0] + "." + storageradstrcomparetotalordernumlasts + "." + strarrayptgin[1]);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgin[1], strarrayptgin[0] + "." + storageradstrcomparetotalordernumlasts + "." + strarrayptgin[1]);
                                 }
 
                                 else if (strarrayptgin.Length == 1)
                                 {
-                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred, strarrayptgin[0] + "." + storageradstrcomparetotalordernumlasts);
+                                    ChangeNameOfInOutOnLgcGraphic(strarrayptgin[0], "input", ModuleType.TYPE_EX_IO, -1, strarrayptgin[0] + "." + modulenametargettotalordernumhandred, strarrayptgin[0] + "." + storageradstrcomparetotalordernumlasts);
                                 }
                             }
 
@@ -864,7 +863,7 @@ namespace GarroLix
                             {
                                 string[] strarrayptgout = strptgout.Split('.');
 
-                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1], strarrayptgout[0] + "." + storageradstrcomparetotalordernumlasts + "." + strarrayptgout[1]);
+                                ChangeNameOfInOutOnLgcGraphic(strarrayptgout[0], "output", ModuleType.TYPE_EX_IO, -1, strarrayptgout[0] + "." + modulenametargettotalordernumhandred + "." + strarrayptgout[1], strarrayptgout[0] + "." + storageradstrcomparetotalordernumlasts + "." + strarrayptgout[1]);
                             }
                             #endregion
 
@@ -881,7 +880,7 @@ namespace GarroLix
                             // lower key before it is reused. The last entry is left out.
                             for (int i = 0; i < e.OrderNumChangedModules.Count - 1; i++)
                             {
-                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.IO)
+                                if (e.OrderNumChangedModules[i].ModuleType == ModuleType.TYPE_EX_IO)
                                 {
                                     ChangeIO(e, i);
                                     continue;

@@ -77,7 +77,6 @@ namespace GarroLix
 
         private int modbusAddr_generalPurpose;
         private string m_portname = "";
-        private Int32 m_bandrate;
         private Int32 m_databits;
         private StopBits m_stopbits;
         private Parity m_parity;
@@ -86,11 +85,7 @@ namespace GarroLix
         private volatile bool sem_bEnd_Task_NetCfgOper;
         private volatile int sem_nErrCode_NetCfgOper;
 
-        DalvaZa.DalvaZa m_activeGraphicView;
-
         bool m_bLogon = false;
-
-        private FrmProgress m_frmProgress;//20160106, 之前没有Frm.
 
         private bool _bCfgReadSucc = true;//20160122,解决开启软件时设备下电发生程序错误
 
@@ -98,7 +93,6 @@ namespace GarroLix
         private Dictionary<string, string[]> m_treetabtree = null;
         private DeviceNetworkInfo m_netInfoSelectedDev = null;
         private DeviceSerialInfo m_serialInfoSelectedDev = null;
-        bool m_bConsistencyPhysWithCfg;
         private List<JALRATOMdlInfo> m_physMdlList;       // 扫描到的物理(外扩)模块list，20160424
         private bool _bSyncAPPState = false;        // 需要和物理app运行状态同步，20160426
 
@@ -111,14 +105,10 @@ namespace GarroLix
         private List<int> m_errorGroupindex;
         private bool m_isHistory;
         private Dictionary<int, string[]> m_errorDict;
-        private volatile bool heartingFlag;
-        private bool hScrollBar1Visible;
         private int m_tcpPort;
-        public volatile int commandMode;
         private System.Threading.Thread tcpThread;
         private System.Threading.Thread serialTherad;
         private bool bDone;
-        public FrmMain.DelegateWithoutParameter myDelegateWithoutParameter;
         public StreamWriter streamWriter;
         public int SaveModeType;
         private bool _bContinueAutoWrt;
@@ -146,8 +136,6 @@ namespace GarroLix
 
         /// <MetaDataID>{94f4cd12-65c4-403f-abc3-16d095047820}</MetaDataID>
         public volatile int _commandModeOnlineThread = AutoExchCmdMode.EXITCOMMUNI_CMDMODE;//通讯线程工作模式:0为工控机，1为设备，2为BOOT ;会存在一定的延迟;变化会延迟,临界资源必须使用锁
-        /// <MetaDataID>{b7302fd8-a86b-4ad9-8e9f-a37ae96dd388}</MetaDataID>
-        private System.Threading.CancellationTokenSource _cts_onlineMonitor;
 
         //20160624
         /// <MetaDataID>{300ae22d-ff2c-4093-91c3-6e9e5d1b50a8}</MetaDataID>
@@ -189,8 +177,6 @@ namespace GarroLix
         // 用于“状态查询”的线程
         /// <MetaDataID>{956da253-31bb-4c10-8c71-75eb82173fd9}</MetaDataID>
         private int _segCountFbInfo;
-        /// <MetaDataID>{7acd61b1-da0e-4ef4-a165-46996f56f79d}</MetaDataID>
-        private System.Threading.CancellationTokenSource _cts_stateQuery;
         /// <MetaDataID>{77440a69-3de6-4894-8bfb-1504dad065bb}</MetaDataID>
         private volatile bool _bNeedStopStateQueryThreadFromTcpThread;
         /// <MetaDataID>{ef7fb0ae-88aa-4cef-8fcb-39d583012b71}</MetaDataID>
@@ -664,7 +650,7 @@ namespace GarroLix
                 this._markerEditUserControls[nodeKey].Dock = DockStyle.Fill;
                 // Markers can be edited only in design mode. In any other mode the control is
                 // shown but disabled.
-                if (BGGraph.s_mode == GraphMode.design)
+                if (BGGraph.s_mode == GraphMode.MODE_EDIT)
                 {
                     this._markerEditUserControls[nodeKey].Enabled = true;
                 }

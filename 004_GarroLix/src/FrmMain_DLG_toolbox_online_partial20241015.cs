@@ -315,9 +315,9 @@ namespace GarroLix
                 //监控线程退出线程
                 this.Invoke(new Action(() =>
                 {
-                    m_dalvaZaMngr.ResetAllNodesValue(LogicUnitType.MPU);
+                    m_dalvaZaMngr.ResetAllNodesValue(LogicUnitType.MPU, 0);
                     m_dalvaZaMngr.ResetAllFbDynamicStrings(LogicUnitType.MPU);
-                    m_dalvaZaMngr.UpdateAllGraphsPatternInSim(0);
+                    m_dalvaZaMngr.UpdateAllGraphsPatternInSim(0, -1);
                     OnlineModeSwitch_UI(OnlineMode.NOTONLINE);
                 }));
 
@@ -1063,8 +1063,8 @@ namespace GarroLix
         {
             string strVersion = GetSoftwareVersionOfMainModuleConn();
             PrideTro.ModuleType mainModuleType = GetCurrentMainModuleType();
-            if ((mainModuleType == PrideTro.ModuleType.MPU && CommonDef.HigherThanVersionReferenced(strVersion, "1.0.0.9"))
-                || (mainModuleType == PrideTro.ModuleType.MPU2 && CommonDef.HigherThanVersionReferenced(strVersion, "1.0.0.7")))
+            if ((mainModuleType == PrideTro.ModuleType.TYPE_MC12 && CommonDef.HigherThanVersionReferenced(strVersion, "1.0.0.9"))
+                || (mainModuleType == PrideTro.ModuleType.TYPE_MC20 && CommonDef.HigherThanVersionReferenced(strVersion, "1.0.0.7")))
             {
                 return true;
             }
@@ -1140,9 +1140,9 @@ namespace GarroLix
         /// <returns></returns>
         public bool DoRealTimeStateQuery()
         {
-            // No state query is started in READ graph mode. An empty state panel is also refused
+            // No state query is started in edit mode. An empty state panel is also refused
             // with a message.
-            if (BGGraph.s_mode == GraphMode.READ)
+            if (BGGraph.s_mode == GraphMode.MODE_EDIT)
             {
                 return false;
             }

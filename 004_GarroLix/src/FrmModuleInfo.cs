@@ -213,7 +213,7 @@ namespace GarroLix
 
         public void UpdateCfgUI()
         {
-            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.Monitor)
+            if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
             {
                 // The OK and Cancel buttons sit on this panel, so in Monitor mode they are
                 // disabled along with the settings.

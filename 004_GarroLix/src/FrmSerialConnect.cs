@@ -344,7 +344,7 @@ namespace GarroLix
 
         public void IniRead()
         {
-            string comname = IniConfigHelper.IniFile_GetVal(Application.StartupPath + "\\setting.ini", "COM", "LastConnect");
+            string comname = IniConfigHelper.IniFile_GetVal(Application.StartupPath + "/setting.ini", "COM", "LastConnect");
             for (int i = 0; i < LvDeviceInfo.Items.Count; i++)
             {
                 if (LvDeviceInfo.Items[i].SubItems[4].Text.Contains(comname))
@@ -356,7 +356,7 @@ namespace GarroLix
 
         public void IntWrite(String comname)
         {
-            string path = Application.StartupPath + "\\setting.ini";
+            string path = Application.StartupPath + "/setting.ini";
             if (!System.IO.File.Exists(path))
             {
                 System.IO.File.Create(path).Close();

@@ -51,26 +51,26 @@ namespace GarroLix
         public static ModuleInterfaceAddrInfo GetModuleInterfaceAddrInfoOfPin(Pin pin, List<ModuleInterfaceAddrInfo> moduleIntrfcAddrSection)
         {
             ModuleInterfaceAddrInfo addrInfo = new ModuleInterfaceAddrInfo();
-            if (pin.DIType == DIType.Safe)
+            if (pin.DIType == DIType.TYPE_NOTDT)
             {
-                if (pin.PinType == PinType.Input)
+                if (pin.PinType == PinType.TYPE_INPUT)
                 {
                     addrInfo = GetModuleInterfaceAddrInfo(moduleIntrfcAddrSection, "安全输入");
                 }
-                else if (pin.PinType == PinType.Output)
+                else if (pin.PinType == PinType.TYPE_OUTPUT)
                 {
                     addrInfo = GetModuleInterfaceAddrInfo(moduleIntrfcAddrSection, "安全输出");
                 }
             }
-            else if (pin.DIType == DIType.SFTMT || pin.DIType == DIType.ReadHead || pin.DIType == DIType.ECR)
+            else if (pin.DIType == DIType.TYPE_ENCODER_AB || pin.DIType == DIType.TYPE_ENCODER_SSI || pin.DIType == DIType.TYPE_ENCODER_SinCosAB)
             {
                 addrInfo = GetModuleInterfaceAddrInfo(moduleIntrfcAddrSection, "编码器输入");
             }
-            else if (pin.DIType == DIType.Radar)
+            else if (pin.DIType == DIType.TYPE_LIDAR)
             {
                 addrInfo = GetModuleInterfaceAddrInfo(moduleIntrfcAddrSection, "雷达输入");
             }
-            else if (pin.DIType == DIType.Test)
+            else if (pin.DIType == DIType.TYPE_TEST)
             {
                 addrInfo = GetModuleInterfaceAddrInfo(moduleIntrfcAddrSection, "测试输出");
             }
@@ -99,7 +99,7 @@ namespace GarroLix
             ModuleInterfaceAddrInfo addrInfo;
             for (int i = 0; i < devModule.PinCount; i++)
             {
-                if (devModule.Pins[i].DIType == DIType.MSCtrl)
+                if (devModule.Pins[i].DIType == DIType.TYPE_POWER)
                 {
                     continue;
                 }
@@ -131,15 +131,15 @@ namespace GarroLix
         }
         public static List<ModuleInterfaceAddrInfo> GetModuleInterfaceAddrSection(DSAddressLibraryHelper addrLibHelper, ModuleType moduleType, int moduleIndex)
         {
-            if (moduleType == ModuleType.ControlModule || moduleType == ModuleType.MainModule)
+            if (moduleType == ModuleType.TYPE_MC12 || moduleType == ModuleType.TYPE_MC20)
             {
                 return addrLibHelper.ModuleIntrfcAddrSections[0];
             }
-            else if (moduleType == ModuleType.IOModule)
+            else if (moduleType == ModuleType.TYPE_EX_IO)
             {
                 return addrLibHelper.ModuleIntrfcAddrSections[1 + moduleIndex];
             }
-            else if (moduleType == ModuleType.ENModule)
+            else if (moduleType == ModuleType.TYPE_EX_EN)
             {
                 return addrLibHelper.ModuleIntrfcAddrSections[15 + moduleIndex];
             }

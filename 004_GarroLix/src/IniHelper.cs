@@ -12,11 +12,40 @@ namespace GarroLix
 {
     public static class IniHelper
     {
-        [DllImport("kernel32.dll")]
-        private extern static int GetPrivateProfileString(string section, string key, string defval, StringBuilder retval, int size, string filepath);
+        // kernel32's profile-string functions, in managed code so that they also run under Mono
+        private static int GetPrivateProfileString(string section, string key, string defval, StringBuilder retval, int size, string filepath)
+        {
+            string val = defval ?? "";
+            string[] lines = File.Exists(filepath) ? File.ReadAllLines(filepath) : new string[0];
+            int i = FindProfileKey(lines, section, key);
+            if (i >= 0) val = lines[i].Substring(lines[i].IndexOf('=') + 1).Trim();
+            retval.Clear().Append(val.Length < size ? val : val.Substring(0, size - 1));
+            return retval.Length;
+        }
 
-        [DllImport("kernel32.dll")]
-        private static extern int WritePrivateProfileString(string section, string key, string val, string filepath);
+        private static int WritePrivateProfileString(string section, string key, string val, string filepath)
+        {
+            List<string> lines = File.Exists(filepath) ? File.ReadAllLines(filepath).ToList() : new List<string>();
+            int i = FindProfileKey(lines.ToArray(), section, key);
+            int s = lines.FindIndex(l => l.Trim().Equals("[" + section + "]", StringComparison.OrdinalIgnoreCase));
+            if (i >= 0) lines[i] = key + "=" + val;
+            else if (s >= 0) lines.Insert(s + 1, key + "=" + val);
+            else lines.AddRange(new[] { "[" + section + "]", key + "=" + val });
+            File.WriteAllLines(filepath, lines);
+            return 1;
+        }
+
+        private static int FindProfileKey(string[] lines, string section, string key)
+        {
+            bool inSection = false;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string t = lines[i].Trim();
+                if (t.StartsWith("[") && t.EndsWith("]")) inSection = t.Substring(1, t.Length - 2).Trim().Equals(section, StringComparison.OrdinalIgnoreCase);
+                else if (inSection && t.IndexOf('=') > 0 && t.Substring(0, t.IndexOf('=')).Trim().Equals(key, StringComparison.OrdinalIgnoreCase)) return i;
+            }
+            return -1;
+        }
 
         private static readonly byte[] Key = Encoding.UTF8.GetBytes("YourSecretKey123");
         private static readonly byte[] IV = Encoding.UTF8.GetBytes("YourSecretKey123"); 
@@ -80,7 +109,7 @@ namespace GarroLix
             }
         }
 
-        static byte[] DecryptData(byte[] encryptedData)
+        internal static byte[] DecryptData(byte[] encryptedData)
         {
             using (Aes aes = Aes.Create())
             {
@@ -99,7 +128,7 @@ namespace GarroLix
             }
         }
 
-        static byte[] EncryptData(byte[] data)
+        internal static byte[] EncryptData(byte[] data)
         {
             using (Aes aes = Aes.Create())
             {

@@ -125,7 +125,11 @@ namespace GarroLix
         MPU=0,
         FSTEPU,
         SNDEPU,
-        THRDEPU
+        THRDEPU,
+        /// <summary>
+        /// The number of logic units above, not a unit: sizes the per-unit arrays and bounds their index.
+        /// </summary>
+        MaxCount
     }
     /// <summary>
     /// Native simulation code reads this struct, and its field order and types fix the memory

@@ -52,7 +52,7 @@ namespace GarroLix
                             {
                                 if (this.m_dictExchangeNodeToAddr_epus.TryGetValue(nodeItem.GraphName, out nNodeAddr_exchange))
                                 {
-                                    nodeItem.SetNodeAddress(nNodeAddr_exchange, -1, ref _cnt_eue);
+                                    nodeItem.SetNodeAddress(nNodeAddr_exchange, -1, out _cnt_eue);
                                     continue;
                                 }
                                 else
@@ -70,7 +70,7 @@ namespace GarroLix
                                 // This count is local, so diagnostic outputs do not advance either
                                 // shared counter.
                                 int nCnt = -1;
-                                nodeItem.SetNodeAddress(BGCommonDef.bytesToInt(data, 0), -1, ref nCnt);
+                                nodeItem.SetNodeAddress(BGCommonDef.bytesToInt(data, 0), -1, out nCnt);
                                 continue;
                             }
 
@@ -86,7 +86,7 @@ namespace GarroLix
                             // Only the first pin address is applied, even when the name yields
                             // several signals.
                             var nodeAddrArr = this.m_mainFrm.GetModulePinAddress(nameOfIOBoard, lidarId, nameOfSignals);
-                            nodeItem.SetNodeAddress(nodeAddrArr[0], -1, ref _cnt_sim);
+                            nodeItem.SetNodeAddress(nodeAddrArr[0], -1, out _cnt_sim);
                         }
                     }
                 }                
@@ -136,7 +136,7 @@ namespace GarroLix
             // nothing further is built.
             if (this.m_nMnMdlModeWhenDnLoading == 1)
             {
-                this.GenerateHeaderForEmptyFBLib(1, ref funcLibArr[(int)LogicUnitType.EPU1]);
+                this.GenerateHeaderForEmptyFBLib(1, ref funcLibArr[(int)LogicUnitType.FSTEPU]);
                 if (this.m_nENModuleCountWhenDnLoading <= 0)
                 {
                     return 1;
@@ -163,21 +163,21 @@ namespace GarroLix
 
             // epuFbAddrInfo is passed by ref, so EPU2 and EPU3 continue allocating after whatever
             // the previous EPU took.
-            if (this.m_nMnMdlModeWhenDnLoading == 0 && this.MakeFBLib_EPU(this.FstEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.EPU1],1) == -1)
+            if (this.m_nMnMdlModeWhenDnLoading == 0 && this.MakeFBLib_EPU(this.FstEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.FSTEPU],1) == -1)
             {
-                this.GenerateHeaderForEmptyFBLib(1, ref funcLibArr[(int)LogicUnitType.EPU1]);
+                this.GenerateHeaderForEmptyFBLib(1, ref funcLibArr[(int)LogicUnitType.FSTEPU]);
             }
 
             // EPU2 is built when at least one expansion module exists, and EPU3 only when the
             // count is exactly 2.
-            if (this.m_nENModuleCountWhenDnLoading >= 1 && this.MakeFBLib_EPU(this.SndEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.EPU2],2) == -1)
+            if (this.m_nENModuleCountWhenDnLoading >= 1 && this.MakeFBLib_EPU(this.SndEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.SNDEPU],2) == -1)
             {
-                this.GenerateHeaderForEmptyFBLib(2, ref funcLibArr[(int)LogicUnitType.EPU2]);
+                this.GenerateHeaderForEmptyFBLib(2, ref funcLibArr[(int)LogicUnitType.SNDEPU]);
             }
 
-            if (this.m_nENModuleCountWhenDnLoading == 2 && this.MakeFBLib_EPU(this.ThrdEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.EPU3],3) == -1)
+            if (this.m_nENModuleCountWhenDnLoading == 2 && this.MakeFBLib_EPU(this.ThrdEPUDalvaZaList, ref epuFbAddrInfo, ref funcLibArr[(int)LogicUnitType.THRDEPU],3) == -1)
             {
-                this.GenerateHeaderForEmptyFBLib(3, ref funcLibArr[(int)LogicUnitType.EPU3]);
+                this.GenerateHeaderForEmptyFBLib(3, ref funcLibArr[(int)LogicUnitType.THRDEPU]);
             }
 
             return 1;
@@ -227,7 +227,7 @@ namespace GarroLix
                 fbArray[nIndexAtAll - 1] = fb;
                 // Each block takes consecutive single-byte addresses starting where the previous
                 // block ended. Assignment stops at the first block that would pass addrMax_sngl.
-                if (!fb.SetNodeAddress(addrStarting, addrMax_sngl, ref nAddrNewAssigned))
+                if (!fb.SetNodeAddress(addrStarting, addrMax_sngl, out nAddrNewAssigned))
                 {
                     bSuccess = false;
                     break;
@@ -339,7 +339,7 @@ namespace GarroLix
                     || tempName == Properties.Resources.angleAcquire)
                 {
                     if (!fb.SetNodeAddressEx(epuFBNodeAddrInfo._startSnglNodeAddr, epuFBNodeAddrInfo._start4BytsNodeAddr,
-                        epuFBNodeAddrInfo._MaxSnglNodeAddr, epuFBNodeAddrInfo._Max4BytsNodeAddr, ref addrNewAssigned_sngl, ref addrNewAssigned_4byte))
+                        epuFBNodeAddrInfo._MaxSnglNodeAddr, epuFBNodeAddrInfo._Max4BytsNodeAddr, out addrNewAssigned_sngl, out addrNewAssigned_4byte))
                     {
                         bSuccess = false;
                         break;
@@ -350,7 +350,7 @@ namespace GarroLix
                 }
                 else
                 {
-                    if (!fb.SetNodeAddress(epuFBNodeAddrInfo._startSnglNodeAddr, epuFBNodeAddrInfo._MaxSnglNodeAddr, ref addrNewAssigned_sngl))
+                    if (!fb.SetNodeAddress(epuFBNodeAddrInfo._startSnglNodeAddr, epuFBNodeAddrInfo._MaxSnglNodeAddr, out addrNewAssigned_sngl))
                     {
                         bSuccess = false;
                         break;

@@ -58,13 +58,13 @@ namespace GarroLix
                         // The template name is swapped to its partner in the two-language
                         // dictionary before it is compared with the Resources names. A name that
                         // has no partner is left unchanged.
-                        if (DAHelper.s_languageType == LangType.Chinese)
+                        if (DAHelper.s_languageType == LangType.CHINESE)
                         {
                             string enName = "";
                             // In Chinese mode the stored name is looked up as a value and replaced
                             // with its key. Otherwise it is looked up as a key and replaced with
                             // its value.
-                            if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(pGCmpntFuncBlock.TemplateName, ref enName))
+                            if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(pGCmpntFuncBlock.TemplateName, out enName))
                             {
                                 pGCmpntFuncBlock.TemplateName = enName;
                             }
@@ -72,7 +72,7 @@ namespace GarroLix
                         else
                         {
                             string cnName = "";
-                            if (DAHelper.s_biDictTwoLangs_fb.TryGetValue(pGCmpntFuncBlock.TemplateName, ref cnName))
+                            if (DAHelper.s_biDictTwoLangs_fb.TryGetValue(pGCmpntFuncBlock.TemplateName, out cnName))
                             {
                                 pGCmpntFuncBlock.TemplateName = cnName;
                             }
@@ -206,19 +206,19 @@ namespace GarroLix
                 case "Not":
                     // Not, Xnor, Xor and the single-pulse generator take no values from the
                     // configuration. A new default attribute object is enough for them.
-                    fb.m_attributes = new NotAttributes();
+                    fb.m_attributes = new FbAttributes();
                     break;
 
                 // 同或门
                 case "同或":
                 case "Xnor":
-                    fb.m_attributes = new XnorAttributes();
+                    fb.m_attributes = new FbAttributes();
                     break;
 
                 // 异或门
                 case "异或":
                 case "Xor":
-                    fb.m_attributes = new XorAttributes();
+                    fb.m_attributes = new FbAttributes();
                     break;
 
                 // 路由1:N
@@ -254,7 +254,7 @@ namespace GarroLix
                 // 单脉冲发生器
                 case "单脉冲发生器":
                 case "Single-pulse generator":
-                    fb.m_attributes = new SinglePulseGenetateAttributes();
+                    fb.m_attributes = new FbAttributes();
                     break;
 
                 // 通道分析

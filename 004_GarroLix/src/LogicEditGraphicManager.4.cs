@@ -852,7 +852,7 @@ namespace GarroLix
             {
                 // When bOnlyThisLgcUnit is false, every expansion unit from EPU1 upward is counted
                 // and nUnitType is used only for the bounds check.
-                for (int i = (int)LogicUnitType.EPU1; i < m_logicUnitArray.Length; i++)
+                for (int i = (int)LogicUnitType.FSTEPU; i < m_logicUnitArray.Length; i++)
                 {
                     foreach (LogicGraphic singleLgcGrph in m_logicUnitArray[i])
                     {
@@ -930,7 +930,7 @@ namespace GarroLix
             }
 
             int nTotalPathCount = 0;
-            List<string> paths = graphic.GetPathsFromDstJmpGraph(lGraphitemId, lSrcJmpIdExistedList, ref nTotalPathCount);
+            List<string> paths = graphic.GetPathsFromDstJmpGraph(lGraphitemId, lSrcJmpIdExistedList, out nTotalPathCount);
             string pathsInfo = "";
             foreach (var item in paths)
             {

@@ -145,8 +145,8 @@ namespace GarroLix
                     {
                         int nMdlSameTypeIdx = m_mainFrm.GetMdlIdxInSameTypeMdlsByTotalIdx(nMdlIdx);
                         // The EPU unit index is the module's position among modules of the same
-                        // type plus the TriSegEncoder_Base offset.
-                        int nTriSegLgcIdx = nMdlSameTypeIdx + (int)LogicUnitType.TriSegEncoder_Base; // 对应的 EPU 工程 idx
+                        // type plus SNDEPU, the first expansion EN module's unit.
+                        int nTriSegLgcIdx = nMdlSameTypeIdx + (int)LogicUnitType.SNDEPU; // 对应的 EPU 工程 idx
                         if (nLgcUnitType == nTriSegLgcIdx)
                             nTriSegIbIdxForThisEncoderGrph = 1;
                         else
@@ -272,7 +272,7 @@ namespace GarroLix
         {
             int nIndex = (int)eLgcUnitType;
             // Valid unit indices are 0..Total-1. Anything outside this range is ignored silently.
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (DORROVAN.DORROVANGraphic tmp in m_logicUnitArray[nIndex])
@@ -286,7 +286,7 @@ namespace GarroLix
         public void SetConstant1NodeValue(LogicUnitType eLgcUnitType, long lNodeValue)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[nIndex])
@@ -298,7 +298,7 @@ namespace GarroLix
         public void ResetAllNodesSimValues(LogicUnitType eLgcUnitType, long lNodeValue)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[nIndex])
@@ -310,7 +310,7 @@ namespace GarroLix
         public void ResetAllNodesValue(LogicUnitType eLgcUnitType, long lNodeValue)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[nIndex])
@@ -322,7 +322,7 @@ namespace GarroLix
         public void ResetAllFbDynamicStrings(LogicUnitType eLgcUnitType)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (var tmp in m_logicUnitArray[nIndex])
@@ -335,7 +335,7 @@ namespace GarroLix
         public void UnSelectAllGraphItemInOneLgcUnitInSimMode(LogicUnitType eLgcUnitType)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (DORROVAN.DORROVANGraphic tmp in m_logicUnitArray[nIndex])
@@ -347,7 +347,7 @@ namespace GarroLix
         public void UnSelectAllGraphItemInOneLgcUnitInForceMode(LogicUnitType eLgcUnitType)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (DORROVAN.DORROVANGraphic tmp in m_logicUnitArray[nIndex])
@@ -359,7 +359,7 @@ namespace GarroLix
         public void SelectInputGraphByNameInSimMode(LogicUnitType eLgcUnitType, long lDocId, string sGraphName, bool bSelect, bool bNeedToSelectAllDocs)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (DORROVAN.DORROVANGraphic tmp in m_logicUnitArray[nIndex])
@@ -374,7 +374,7 @@ namespace GarroLix
         public void SelectInputGraphByNameInForceMode(LogicUnitType eLgcUnitType, long lDocId, string sGraphName, int forcemode, bool bNeedToSelectAllDocs)
         {
             int nIndex = (int)eLgcUnitType;
-            if (nIndex >= (int)LogicUnitType.Total || nIndex < 0)
+            if (nIndex >= (int)LogicUnitType.MaxCount || nIndex < 0)
                 return;
 
             foreach (DORROVAN.DORROVANGraphic tmp in m_logicUnitArray[nIndex])
@@ -388,7 +388,7 @@ namespace GarroLix
 
         public DicOfAddressAndValue[] GetInputNodeParasToSim(int nLgcUnitId)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return null;
 
             // Collects (address, value) pairs from every page of the unit in page order.
@@ -415,7 +415,7 @@ namespace GarroLix
 
         public void RecordCurrIOGraphClrOfEditing(int nLgcUnitId)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[nLgcUnitId])
@@ -426,7 +426,7 @@ namespace GarroLix
 
         public bool UpdateAllNodesValParaReturnedInSim(int nLgcUnitId, Dictionary<int, int> outputAddrToValDict, bool bInputChanged, bool bOutputChanged)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return false;
 
             // Every page first takes the returned output values. Only after that does the reactive
@@ -445,7 +445,7 @@ namespace GarroLix
         
         public bool UpdateAllGraphsPatternInSim(int nLgcUnitId, long lActiveDocId)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return false;
             
             foreach (LogicGraphic tmp in m_logicUnitArray[nLgcUnitId])
@@ -469,7 +469,7 @@ namespace GarroLix
 
         public bool RefreshGraphicViewOfOneLgcUnit(int nLgcUnitType)
         {
-            if (nLgcUnitType >= (int)LogicUnitType.Total || nLgcUnitType < 0)
+            if (nLgcUnitType >= (int)LogicUnitType.MaxCount || nLgcUnitType < 0)
                 return false;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[nLgcUnitType])
@@ -499,7 +499,7 @@ namespace GarroLix
 
         public string GetInputGraphUsages(int lgcUnitId, string graphName)
         {
-            if (lgcUnitId >= (int)LogicUnitType.Total || lgcUnitId < 0)
+            if (lgcUnitId >= (int)LogicUnitType.MaxCount || lgcUnitId < 0)
                 return null;
 
             string reVal = "";
@@ -526,7 +526,7 @@ namespace GarroLix
         
         public string GetGraphUsagesByCustomName(int lgcUnitId, string graphCustomName, int ioType)
         {
-            if (lgcUnitId >= (int)LogicUnitType.Total || lgcUnitId < 0)
+            if (lgcUnitId >= (int)LogicUnitType.MaxCount || lgcUnitId < 0)
                 return null;
 
             string reVal = "";
@@ -557,7 +557,7 @@ namespace GarroLix
 
         public string GetGraphUsagesByGraphName(int lgcUnitId, string graphName, int ioType)
         {
-            if (lgcUnitId >= (int)LogicUnitType.Total || lgcUnitId < 0)
+            if (lgcUnitId >= (int)LogicUnitType.MaxCount || lgcUnitId < 0)
                 return null;
 
             string reVal = "";
@@ -601,7 +601,7 @@ namespace GarroLix
 
         public string GetPageNameByConditions(int lgcUnitIdx, int lGraphicIdx)
         {
-            if (lgcUnitIdx >= (int)LogicUnitType.Total || lgcUnitIdx < 0)
+            if (lgcUnitIdx >= (int)LogicUnitType.MaxCount || lgcUnitIdx < 0)
                 return "";
 
             foreach (LogicGraphic in1 in m_logicUnitArray[lgcUnitIdx])
@@ -635,7 +635,7 @@ namespace GarroLix
         public void ChangeJmpSrcErrorState(LogicUnitType eLgcUnitType, long lDocId, long lGraphItemId, int nType, bool bHaveLink)
         {
             int nLgcUnitType = (int)eLgcUnitType;
-            if (nLgcUnitType >= (int)LogicUnitType.Total || nLgcUnitType < 0)
+            if (nLgcUnitType >= (int)LogicUnitType.MaxCount || nLgcUnitType < 0)
                 return;
 
             foreach (LogicGraphic tmp in m_logicUnitArray[(int)eLgcUnitType])
@@ -650,7 +650,7 @@ namespace GarroLix
 
         public bool AssignNodeAddressForJmpAddr(int nFuncLibIdx)
         {
-            if (nFuncLibIdx >= (int)LogicUnitType.Total || nFuncLibIdx < 0)
+            if (nFuncLibIdx >= (int)LogicUnitType.MaxCount || nFuncLibIdx < 0)
                 return false;
 
             // m_addrVal、（登入时）m_nodeVal、变量的当量值、addrValTable中的地址值，四者保持一致
@@ -838,9 +838,9 @@ namespace GarroLix
                 DORROVAN.BGGraph.s_bForcedSimMode = false;
                 
                 //【编辑态的文档背景色】设置用户控制的局部模拟模拟器界面的背景、删除和复制用的背景 255, 255, 224
-                if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.SIM)
+                if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     DORROVAN.DORROVANGraphic.s_clrPaperBackground = Color.FromArgb(255, 255, 224); // 浅黄色
-                else if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.EDIT)
+                else if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_EDIT)
                     DORROVAN.DORROVANGraphic.s_clrPaperBackground = Color.AliceBlue;
 
                 UnSelectAllGraphItemInOneLgcUnitInSimMode(LogicUnitType.MPU);
@@ -851,7 +851,7 @@ namespace GarroLix
 
         public bool UpdateAllNodesValParaReturnedInOnline(int nLgcUnitId, ConcurrentDictionary<int, int> inputAddrToValDict, ConcurrentDictionary<int, int> outputAddrToValDict, bool bInputChanged, bool bOutputChanged)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return false;
             
             // The order is: input values on all pages, then output values, then the reactive pass.
@@ -875,7 +875,7 @@ namespace GarroLix
         
         public bool UpdateAllFbDynamicDataReturnedInOnline(int nLgcUnitId, ConcurrentDictionary<int, long> execOrderToValDict)
         {
-            if (nLgcUnitId >= (int)LogicUnitType.Total || nLgcUnitId < 0)
+            if (nLgcUnitId >= (int)LogicUnitType.MaxCount || nLgcUnitId < 0)
                 return false;
 
             foreach (var input in execOrderToValDict)

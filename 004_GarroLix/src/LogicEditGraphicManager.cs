@@ -376,7 +376,7 @@ namespace GarroLix
                 LogicGraphic.s_lgcUnitJmpSrcToDstListDictArray[nLogicUnitID].Clear();
 
                 // 清理BGGraphAction管理者
-                DORROVANGraphic.s_actionManagerArray[nLogicUnitID].ClearItself();
+                DORROVANGraphic.s_actionManagerArray[nLogicUnitID].ClearUndo();
             }
 
             return true;
@@ -654,7 +654,7 @@ namespace GarroLix
                             int nAddr = BGCommonDef.bytesToInt(m_mainFrm.DSAddrLibHelper.GetNodeSectionByName(_inputs[0] + " inputs")._startAddr, 0)
                                 + setnum * 8 + nIndex;
                             int nLen = -1;
-                            cmpntInput.SetNodeAddress(nAddr, -1, ref nLen);
+                            cmpntInput.SetNodeAddress(nAddr, -1, out nLen);
                         }
                         else if( cmpntInput.TemplateName == Properties.Resources.diagnosticinput )
                         {
@@ -670,7 +670,7 @@ namespace GarroLix
                             {
                                 byte[] addr = m_mainFrm.DSAddrLibHelper.GetMainMdlDiagDataAddr(compNameInfo[0]);
                                 int nLen = -1;
-                                cmpntInput.SetNodeAddress( BGCommonDef.bytesToInt(addr, 0), -1, ref nLen);
+                                cmpntInput.SetNodeAddress( BGCommonDef.bytesToInt(addr, 0), -1, out nLen);
                             }
                             else if( sMdlTypeName.StartsWith(BGCommonDef.s_io0842ReplacementName) ||
                                       sMdlTypeName.StartsWith(BGCommonDef.s_en0000ReplacementName)
@@ -689,7 +689,7 @@ namespace GarroLix
                                     addr = m_mainFrm.DSAddrLibHelper.GetENMdlDiagDataInputAddr(nModuleIdx, compNameInfo[0]);
                                 }
                                 int nLen = -1;
-                                cmpntInput.SetNodeAddress(BGCommonDef.bytesToInt(addr, 0), -1, ref nLen);
+                                cmpntInput.SetNodeAddress(BGCommonDef.bytesToInt(addr, 0), -1, out nLen);
                             }
                         }
                         else if( cmpntInput.TemplateName == Properties.Resources.RdVirIn )
@@ -697,7 +697,7 @@ namespace GarroLix
                             string[] seg = cmpntInput.GraphName.Split('_');
                             byte[] addr = m_mainFrm.DSAddrLibHelper.GetRadarVirInAddr(cmpntInput.GraphName);
                             int nLen = -1;
-                            cmpntInput.SetNodeAddress(BGCommonDef.bytesToInt(addr, 0), -1, ref nLen);
+                            cmpntInput.SetNodeAddress(BGCommonDef.bytesToInt(addr, 0), -1, out nLen);
                         }
 
                     }
@@ -746,12 +746,12 @@ namespace GarroLix
                             if( cmpntInput.TemplateName == Properties.Resources.Constant1 )
                             {
                                 nAddr = BGCommonDef.bytesToInt(addr1Pairs, 0);
-                                cmpntInput.SetNodeAddress(nAddr, -1, ref nLen);
+                                cmpntInput.SetNodeAddress(nAddr, -1, out nLen);
                             }
                             else if( cmpntInput.TemplateName == Properties.Resources.Constant0 )
                             {
                                 nAddr = BGCommonDef.bytesToInt(addr0Pairs, 0);
-                                cmpntInput.SetNodeAddress(nAddr, -1, ref nLen);
+                                cmpntInput.SetNodeAddress(nAddr, -1, out nLen);
                             }
                             else if( cmpntInput.TemplateName.Contains( Properties.Resources.exchangeRslt ) )
                             {
@@ -760,7 +760,7 @@ namespace GarroLix
                                 // keep their old addresses.
                                 if( dictAddrForExNode.TryGetValue(cmpntInput.GraphName, out nAddr) )
                                 {
-                                    cmpntInput.SetNodeAddress(nAddr, -1, ref nLen);
+                                    cmpntInput.SetNodeAddress(nAddr, -1, out nLen);
                                     continue;
                                 }
                                 else
@@ -786,7 +786,7 @@ namespace GarroLix
                                 }
                                 int[] pinAddrArr = m_mainFrm.GetModulePinAddress(sHardwareProductName, nLocationID, sProductKeyNames);
 
-                                cmpntInput.SetNodeAddress( pinAddrArr[0], -1, ref nLen );
+                                cmpntInput.SetNodeAddress( pinAddrArr[0], -1, out nLen );
                             }
                         } // end if( !( graph is ... ) )
                     } // end foreach( BGGraph graph in inputLayer.GraphList )
@@ -817,7 +817,7 @@ namespace GarroLix
                                 {
                                     if( m_dictMultiMstrNodeToAddr_mpu.TryGetValue(cmpntInput.GraphName, out nAddr) )
                                     {
-                                        cmpntInput.SetNodeAddress(nAddr, -1, ref nLen);
+                                        cmpntInput.SetNodeAddress(nAddr, -1, out nLen);
                                     }
                                     else
                                     {
@@ -899,19 +899,19 @@ namespace GarroLix
                             if( cmpntInput.TemplateName == Properties.Resources.Constant1 )
                             {
                                 nAddr = BGCommonDef.bytesToInt(addr1Pairs, 0);
-                                cmpntInput.SetNodeAddress( nAddr, -1, ref nLen );
+                                cmpntInput.SetNodeAddress( nAddr, -1, out nLen );
                             }
                             else if( cmpntInput.TemplateName == Properties.Resources.Constant0 )
                             {
                                 nAddr = BGCommonDef.bytesToInt(addr0Pairs, 0);
-                                cmpntInput.SetNodeAddress( nAddr, -1, ref nLen );
+                                cmpntInput.SetNodeAddress( nAddr, -1, out nLen );
                             }
                             else if( cmpntInput.TemplateName.Contains( Properties.Resources.exchangeRslt ) )
                             {
                                 if( nAddrCurrent <= nAddrHigh )
                                 {
                                     nAddr = nAddrCurrent;
-                                    cmpntInput.SetNodeAddress( nAddr, -1, ref nLen );
+                                    cmpntInput.SetNodeAddress( nAddr, -1, out nLen );
                                     nAddrCurrent += nLen;
                                 }
                                 else
@@ -927,7 +927,7 @@ namespace GarroLix
                                 if( SplitNameOfIOGraphFromHdwr(cmpntInput.GraphName, out sHardwareProductName, out nLocationID, out sProductKeyNames) )
                                 {
                                     int[] pinAddrArr = m_mainFrm.GetModulePinAddress(sHardwareProductName, nLocationID, sProductKeyNames);
-                                    cmpntInput.SetNodeAddress( pinAddrArr[0], -1, ref nLen );
+                                    cmpntInput.SetNodeAddress( pinAddrArr[0], -1, out nLen );
                                 }
                             }
 
@@ -970,7 +970,7 @@ namespace GarroLix
                             {
                                 if( m_dictExchangeNodeToAddr_mpu.TryGetValue(cmpntOutput.GraphName, out nAddr) )
                                 {
-                                    cmpntOutput.SetNodeAddress(nAddr, -1, ref nLen);
+                                    cmpntOutput.SetNodeAddress(nAddr, -1, out nLen);
                                 }
                                 else
                                 {
@@ -997,7 +997,7 @@ namespace GarroLix
                                     nAddr = nAddrLow + nIdx0 * 8 + nIdx1;
                                     if( nAddr <= nAddrHigh )
                                     {
-                                        cmpntOutput.SetNodeAddress(nAddr, -1, ref nResultLen);
+                                        cmpntOutput.SetNodeAddress(nAddr, -1, out nResultLen);
                                     }
                                     else
                                     {
@@ -1024,7 +1024,7 @@ namespace GarroLix
                                     return false;
                                 }
                                 int[] aPinAddr = m_mainFrm.GetModulePinAddress(sHardwareProductName, nLocationID, sProductKeyNames);
-                                cmpntOutput.SetNodeAddress(aPinAddr[0], -1, ref nPinLen);
+                                cmpntOutput.SetNodeAddress(aPinAddr[0], -1, out nPinLen);
                             }
                         }
                     } // end foreach( BGGraph graph in layer.GraphList )
@@ -1050,7 +1050,7 @@ namespace GarroLix
                                 {
                                     if( m_dictMultiMstrNodeToAddr_mpu.TryGetValue(cmpntOutput.GraphName, out nAddr) )
                                     {
-                                        cmpntOutput.SetNodeAddress(nAddr, -1, ref nLen);
+                                        cmpntOutput.SetNodeAddress(nAddr, -1, out nLen);
                                     }
                                     else
                                     {

@@ -157,7 +157,8 @@ namespace GarroLix
                 BackColor = Color.White,    // 设置背景为白色
                 SelectionForeColor = Color.Black, // 设置选中时字体颜色为黑色
                 SelectionBackColor = Color.FromArgb(230, 230, 250), ForeColor = Color.Black,
-                Padding = new Padding(2, 0, 2, 0)
+                Padding = new Padding(2, 0, 2, 0),
+                Font = dataGridView1.Font // Mono does not fall back to the grid's font for a style without one
             };
 
             // 设置行的模板

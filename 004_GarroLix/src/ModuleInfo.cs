@@ -1005,17 +1005,17 @@ namespace GarroLix
                 // several of the substrings.
                 if (this.ModelNumber.Contains("MC12"))
                 {
-                    return ModuleType.Mc12S;
+                    return ModuleType.TYPE_MC12;
                 }
                 else if (this.ModelNumber.Contains("MC20"))
                 {
-                    return ModuleType.Mc20S;
+                    return ModuleType.TYPE_MC20;
                 }
                 else if (this.ModelNumber.Contains("EN"))
                 {
-                    return ModuleType.Mc401;
+                    return ModuleType.TYPE_EX_EN;
                 }
-                return ModuleType.Default;
+                return ModuleType.TYPE_EX_IO;
             }
         }
 

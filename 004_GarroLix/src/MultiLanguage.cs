@@ -249,7 +249,7 @@ namespace GarroLix
             {
                 foreach (TreeNode tn in treeView.Nodes)
                 {
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         string ts = "";
                         if (DAHelper.s_biDictTwoLangs_ele.TryGetKey(tn.Text, out ts))
@@ -276,7 +276,7 @@ namespace GarroLix
             {
                 foreach (TreeNode tn in treeView.Nodes)
                 {
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         string ts = "";
                         if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(tn.Text, out ts))
@@ -300,7 +300,7 @@ namespace GarroLix
             {
                 foreach (TreeNode tn in treeView.Nodes)
                 {
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         string ts = "";
                         if (DAHelper.s_biDictTwoLangs_io.TryGetKey(tn.Text, out ts))
@@ -324,7 +324,7 @@ namespace GarroLix
             {
                 foreach (TreeNode tn in treeView.Nodes)
                 {
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         ApplyLocalizationRecursive_pagesTree(tn, resources);
                     }
@@ -338,7 +338,7 @@ namespace GarroLix
             {
                 foreach (TreeNode tn in treeView.Nodes)
                 {
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         string ts = "";
                         if (DAHelper.s_biDictTwoLangs_labelCata.TryGetKey(tn.Text, out ts))
@@ -361,7 +361,7 @@ namespace GarroLix
         {
             foreach (TreeNode child in node.Nodes)
             {
-                if (DAHelper.s_languageType == LangType.EN)
+                if (DAHelper.s_languageType == LangType.ENGLISH)
                 {
                     string ts = "";
                     if (DAHelper.s_biDictTwoLangs_fb.TryGetKey(child.Text, out ts))
@@ -390,7 +390,7 @@ namespace GarroLix
         {
             foreach (TreeNode child in node.Nodes)
             {
-                if (DAHelper.s_languageType == LangType.EN)
+                if (DAHelper.s_languageType == LangType.ENGLISH)
                 {
                     string ts = "";
                     if (DAHelper.s_biDictTwoLangs_ele.TryGetKey(child.Text, out ts))
@@ -417,7 +417,7 @@ namespace GarroLix
             {
                 string chNameSplitStr = "";
                 bool namehasnochars = false;
-                if (DAHelper.s_languageType == LangType.EN)
+                if (DAHelper.s_languageType == LangType.ENGLISH)
                 {
                     string ts = "";
                     // Names split on '.' into two or three parts are translated on the first part
@@ -581,7 +581,7 @@ namespace GarroLix
 
             foreach (TreeNode child in node.Nodes)
             {
-                if (DAHelper.s_languageType == LangType.EN)
+                if (DAHelper.s_languageType == LangType.ENGLISH)
                 {
                     // Only page names that still match the default pattern are translated, so
                     // user-named pages are kept. Each child's subtree is then passed through the
@@ -620,7 +620,7 @@ namespace GarroLix
                 if (imgList.Images.Keys[i] != null)
                 {
                     string tmpstr = imgList.Images.Keys[i].ToString();
-                    if (DAHelper.s_languageType == LangType.EN)
+                    if (DAHelper.s_languageType == LangType.ENGLISH)
                     {
                         string ts = "";
                         if (DAHelper.s_biDictTwoLangs_ioTmpltInLgc.TryGetKey(tmpstr, out ts))
@@ -657,7 +657,7 @@ namespace GarroLix
                 {
                     foreach (ToolStripMenuItem item in cms.Items)
                     {
-                        if (DAHelper.s_languageType == LangType.EN)
+                        if (DAHelper.s_languageType == LangType.ENGLISH)
                         {
                             // Every item of the context menu gets the same text, so this only
                             // works for a menu whose items all mean "jump to".
@@ -807,7 +807,7 @@ namespace GarroLix
             if (!tabPage.Name.EndsWith("page1"))
                 return;
             string tmptabPage = "";
-            if (DAHelper.s_languageType == LangType.EN)
+            if (DAHelper.s_languageType == LangType.ENGLISH)
             {
                 tabPage.Text = MpageText;
                 tmptabPage = MpageText;
@@ -843,7 +843,7 @@ namespace GarroLix
             }
             foreach (TabPage tabPage in tabControl.TabPages)
             {
-                if (DAHelper.s_languageType == LangType.EN)
+                if (DAHelper.s_languageType == LangType.ENGLISH)
                 {
                     string OldpageText = tabPage.Text;
                     // Resources are applied first, and the old text is then written back for
@@ -928,7 +928,7 @@ namespace GarroLix
         public static void ChangElementLang(PrideTro.HardwareGraphic hrdwrGraphic)
         {
 
-            if (DAHelper.s_languageType == LangType.EN)
+            if (DAHelper.s_languageType == LangType.ENGLISH)
             {
                 string tstr0;
                 string tsKey0 = default;

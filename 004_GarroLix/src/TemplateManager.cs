@@ -88,7 +88,7 @@ namespace GarroLix
                         if (strTag == Properties.Resources.eleModeSelection2)
                         {
                             //模式1
-                            if (DAHelper.s_languageType == LangType.eChinese)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 // In Chinese the number is appended directly to the label, for
                                 // example "<mode>01". Other languages insert a space, for example
@@ -108,7 +108,7 @@ namespace GarroLix
                             m_templateList.Add(template);
 
                             //模式2
-                            if (DAHelper.s_languageType == LangType.eChinese)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 sname = Properties.Resources.modeUppercase + "02";
                             }
@@ -128,7 +128,7 @@ namespace GarroLix
                         if (strTag == Properties.Resources.eleModeSelection3)
                         {
                             //模式3
-                            if (DAHelper.s_languageType == LangType.eChinese)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 sname = Properties.Resources.modeUppercase + "03";
                             }
@@ -145,7 +145,7 @@ namespace GarroLix
                         if (strTag == Properties.Resources.eleModeSelection4)
                         {
                             //模式4
-                            if (DAHelper.s_languageType == LangType.eChinese)
+                            if (DAHelper.s_languageType == LangType.CHINESE)
                             {
                                 sname = Properties.Resources.modeUppercase + "04";
                             }
@@ -315,7 +315,7 @@ namespace GarroLix
                         {
                             // Only English puts a space between the module name and the channel.
                             // All other languages join the two directly.
-                            if (DAHelper.s_languageType == LangType.eEnglish)
+                            if (DAHelper.s_languageType == LangType.ENGLISH)
                             {
                                 sname = info._sModuleName + " " + info._sChannelType;
                             }
@@ -329,7 +329,7 @@ namespace GarroLix
                         }
                         else if (info._sChannelType != "")
                         {
-                            if (DAHelper.s_languageType == LangType.eEnglish)
+                            if (DAHelper.s_languageType == LangType.ENGLISH)
                             {
                                 sname = info._sModuleName + " " + info._sChannelType;
                             }

@@ -207,7 +207,7 @@ namespace GarroLix
 
             if ((nCmdMode== (int)ENCommand.CMD_Template) || ((nCmdMode >= (int)ENCommand.CMD_Camera) && (nCmdMode <= (int)ENCommand.CMD_PollImage)))
             {
-                if (BGGraph.s_mode == GraphMode.MODE_Fee)
+                if (BGGraph.s_mode == GraphMode.MODE_EDIT)
                 {
                     grpBx_TCP.Enabled = true;
                     grpbx_USB.Enabled = true;
