@@ -227,7 +227,7 @@ namespace DalvaZa
             nCount_addrAssigned = 0;
             foreach (BGNode node in m_nodeList)
             {
-                if (addrVal > addrMax)
+                if (addrMax != -1 && addrVal > addrMax)
                 {
                     ErrorLog.Log("SetNodeAddress:单节点地址分配超出范围。");
                     return false;
