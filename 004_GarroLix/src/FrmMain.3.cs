@@ -518,6 +518,8 @@ namespace GarroLix
         private void tabCtrl_logicEditor_SelectedIndexChanged(object sender, EventArgs e)
         {
            // Only the tab names listed here are synced back to the MPU root in the page tree.
+           // Mono raises this event when the last page is removed, leaving no selected tab.
+           if (tabmpu.SelectedTab == null) return;
            if((tabmpu.SelectedTab.Name == "Mpage1")|| (tabmpu.SelectedTab.Name == "Mpage2") || (tabmpu.SelectedTab.Name == "Mpage3") || (tabmpu.SelectedTab.Name == "Mpage4") || (tabmpu.SelectedTab.Name == "Mpage5"))
             {
                 for (int i = 0; i < treeView_Page.Nodes[0].Nodes.Count; i++)
