@@ -18,6 +18,14 @@ namespace Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        public GarroLixTests()
+        {
+            // The tool starts in Chinese, in edit mode.
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+            DAHelper.s_languageType = LangType.CHINESE;
+            BGGraph.s_mode = GraphMode.MODE_EDIT;
+        }
+
         private static T Field<T>(object o, string name) => (T)o.GetType().GetFields(Any).First(f => f.Name == name).GetValue(o);
         private static object Call(object o, string name, params object[] args) => o.GetType().GetMethods(Any).First(m => m.Name == name).Invoke(o, args);
         private static string R(string name) => (string)typeof(FrmMain).Assembly.GetType("GarroLix.Properties.Resources").GetProperty(name, Any).GetValue(null);
@@ -152,6 +160,11 @@ namespace Tests
                 Assert.Equal(0x1A00, cpu.EqlNodePairs.ModbusAddr);
                 Assert.Equal(new[] { io[3], io[4] }.Select(o => B(io[2].NodeList.Last(), o.NodeList[0])), cpu.EqlNodePairs.NodeAddrs);
                 Assert.True(cpu.CfgStream.Length > 0);
+                cpu.CfgStream.Position = 0;
+                var unzipped = new MemoryStream();
+                using (var gz = new System.IO.Compression.GZipStream(cpu.CfgStream, System.IO.Compression.CompressionMode.Decompress, true)) gz.CopyTo(unzipped);
+                Assert.Equal(2, main.GetProjectConfigFromLowerComputerFile(unzipped).HardwareGraphic.ModuleCount);
+                main.EndDeserialize();
 
                 // The write frames that carry the libraries.
                 var frame = new JalratoTcpInfoFrame();
@@ -163,31 +176,45 @@ namespace Tests
             }
             finally { main.Dispose(); }
         }
-            private static PrideTro.PrideTro Panel(params string[] modules)
+
+        /// <summary>The hardware panel alone, its MC12 followed by the given expansion modules.</summary>
+        private static PrideTro.PrideTro Panel(params string[] modules)
         {
             var panel = new PrideTro.PrideTro { Size = new Size(2400, 600) };
             panel.CreateControl();
+            HardwareGraphic hw = panel.GetHardWareGraphic();
             foreach (string m in modules)
-            {
-                HardwareGraphic hw = panel.GetHardWareGraphic();
-                Drop(panel, m, new DevModule(m), hw.ModuleCount == 0 ? new PointF(10, 10) : new PointF(hw.TotalWidth + 50, hw[0].Top + 10));
-            }
+                Drop(panel, m, new DevModule(m), new PointF(hw.TotalWidth + 50, hw[0].Top + 10));
             return panel;
         }
 
         [Fact]
-        public void ElementLibrariesLieAtTheirModulesAddresses()
+        public void DevicesAndLibrariesGetTheirModulesAddresses()
         {
-            PrideTro.PrideTro panel = Panel("MC20", "EN0000", "IO0842", "IO0842");
+            PrideTro.PrideTro panel = Panel("EN0000", "IO0842", "IO0842");
             HardwareGraphic hw = panel.GetHardWareGraphic();
-            Drop(panel, "Element", new DevElement("input", "input", "急停 单通道"), Inside(hw[0]));
-            Drop(panel, "Element", new DevElement("encoder", "encoder", "安全增量编码器"), Inside(hw[0]));
-            Drop(panel, "Element", new DevElement("encoder", "encoder", "安全SSI编码器"), Inside(hw[1]));
-            Drop(panel, "Element", new DevElement("input", "input", "急停 双通道"), Inside(hw[3]));
+            var devices = new[]
+            {
+                new DevElement("input", "input", "急停 单通道"), new DevElement("encoder", "encoder", "安全增量编码器"),
+                new DevElement("encoder", "encoder", "安全SSI编码器"), new DevElement("input", "input", "急停 双通道"),
+            };
+            foreach (var (device, module) in devices.Zip(new[] { 0, 0, 1, 3 }, (d, m) => (d, m)))
+                Drop(panel, "Element", device, Inside(hw[module]));
+
+            // Pins: safety inputs from 1 on the MC12 and from 0x1D on the second IO module,
+            // encoders 4 addresses each from 0x100 on the MC12 and from 0x110 on the first EN module.
+            var addrLib = new DSAddressLibraryHelper();
+            addrLib.DoInitialization_AddrLib();
+            typeof(FrmMain).Assembly.GetType("GarroLix.HardGraphicAddressManager").GetMethod("SetGraphicAddress").Invoke(null, new object[] { hw, addrLib });
+            hw.CalcElementAddress();
+            Assert.Equal(new[] { 1 + hw[0].Pins[devices[0].ArrPinId[0]].SubId }, devices[0].ArrPinAddr);
+            Assert.Equal(0x100 + 4 * hw[0].Pins[devices[1].ArrPinId[0]].SubId, devices[1].ArrPinAddr[0]);
+            Assert.Equal(0x110 + 4 * hw[1].Pins[devices[2].ArrPinId[0]].SubId, devices[2].ArrPinAddr[0]);
+            Assert.Equal(devices[3].ArrPinId.Select(p => 0x1D + hw[3].Pins[p].SubId), devices[3].ArrPinAddr);
+
+            // Libraries: the MC12's standard devices, its encoder (EPU), the EN module, the two IO modules.
             var cpu = new CpuConfig();
             cpu.GenerateCfgFromHardWare(hw);
-
-            // The main module's standard devices, its encoder (EPU), the EN module, the two IO modules.
             Assert.Equal(new[] { 7680, 7936, 20224, 20480, 20608 }, cpu.ElementLibList.Select(l => l.Header.ModbusAddr));
             Assert.Equal(new[] { 1, 1, 1, 0, 1 }, cpu.ElementLibList.Select(l => l.CpuElementCnt));
             // Write step 0 is the header, step i + 1 the i-th device at header + 1 + i; reads take
@@ -211,7 +238,7 @@ namespace Tests
         [Fact]
         public void FramesCarryTheLibrariesAndRefuseBadReplies()
         {
-            PrideTro.PrideTro panel = Panel("MC12");
+            PrideTro.PrideTro panel = Panel();
             Drop(panel, "Element", new DevElement("input", "input", "急停 双通道"), Inside(panel.GetHardWareGraphic()[0]));
             var lib = new CpuElementLiabrary();
             lib.GenerateCpuElementLibrary(panel.GetHardWareGraphic()[0], 7680);
@@ -226,6 +253,13 @@ namespace Tests
             Assert.Equal(0, back.ParseFromTcpInfoFrame(TcpReply(header), 1));
             Assert.True(back.HeaderParsedSucceed);
             Assert.Equal(lib.CpuElementCnt, back.CpuElementCnt);
+            // The device's bytes follow at the address and length the header gives.
+            lib.GenerateWTcpInfoFrame(request, 1);
+            byte[] device = request.Data.Take(request.DataLenth).ToArray();
+            back.GenerateRTcpInfoFrame(request, 2);
+            Assert.Equal(new byte[] { 0x1E, 0x01, 0, (byte)device.Length }, request.Bsnd.Skip(8).Take(4));
+            back.ParseFromTcpInfoFrame(TcpReply(device), 2);
+            Assert.Equal(lib.GetCpuElementCfg(0), back.GetCpuElementCfg(0));
             header[header.Length - 1] ^= 1;
             Assert.Equal(5003, new CpuElementLiabrary(7680).ParseFromTcpInfoFrame(TcpReply(header), 1));
             // A reply shorter than its byte count is not complete.
