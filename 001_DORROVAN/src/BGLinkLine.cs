@@ -98,6 +98,20 @@ namespace DORROVAN
             return false;
         }
 
+        /// <summary>
+        /// In simulation the line takes the colour of the value 1 while a pin it links holds a value
+        /// other than 0; otherwise, and outside simulation, the link-line colour.
+        /// </summary>
+        public override void SetPatternInSim()
+        {
+            bool bValIs1 = false;
+            foreach (BGNode node in m_linkedNodesArray)
+            {
+                bValIs1 |= node != null && node.NodeValue != 0;
+            }
+            m_clrLine = s_bSimulationMode && bValIs1 ? s_clr_valIs1 : s_clrLinkLine;
+        }
+
         public override void Duplicate(BGGraph graph)
         {
             base.Duplicate(graph);
