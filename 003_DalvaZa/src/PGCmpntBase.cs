@@ -222,12 +222,15 @@ namespace DalvaZa
             return m_nodeList.Count > 0 ? m_nodeList[0].AddrInDataStack : -1;
         }
 
+        /// <summary>
+        /// Numbers the pins from addrVal on; an addrMax of -1 (inputs and outputs) sets no limit.
+        /// </summary>
         public virtual bool SetNodeAddress(int addrVal, int addrMax, out int nCount_addrAssigned)
         {
             nCount_addrAssigned = 0;
             foreach (BGNode node in m_nodeList)
             {
-                if (addrVal > addrMax)
+                if (addrMax >= 0 && addrVal > addrMax)
                 {
                     ErrorLog.Log("SetNodeAddress:单节点地址分配超出范围。");
                     return false;
@@ -248,6 +251,18 @@ namespace DalvaZa
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// In simulation a pin whose value is not 0 is drawn in the colour of the value 1; a pin
+        /// of value 0, and every pin outside simulation, in the component's line colour.
+        /// </summary>
+        public override void SetPatternInSim()
+        {
+            foreach (BGNode node in m_nodeList)
+            {
+                node.ClrLine = s_bSimulationMode && node.NodeValue != 0 ? s_clr_valIs1 : m_clrLine;
+            }
         }
 
         public void ResetNodesValue(long lVal)
