@@ -7,7 +7,7 @@
  * the layout CpuFuncBlock writes: serial number, function code and length two bytes each low
  * byte first, output count, input count, config length (2), the output and input node
  * addresses two bytes each low byte first, config bytes, ';') and the equal-node pairs
- * (KeyValuePairs, two node addresses per pair, high byte first). RunSimulate takes input
+ * (KeyValuePairs, two node addresses per pair, each low byte first). RunSimulate takes input
  * address/value pairs and returns the address/value pairs that follow: nodes joined by pairs
  * carry one value, and the basic blocks (and, or, not, xor, xnor: function codes
  * 0x3000..0x3004) compute their outputs in execution order. Other blocks are not simulated
@@ -145,8 +145,8 @@ int InitSimulate(SimulateInit_s *init)
     pairs = init->KeyValuePairs;
     for (i = 0; pairs != NULL && i < init->KeyValuePairsNum; i++)
     {
-        uint16_t a = (uint16_t)(pairs[4 * i] << 8 | pairs[4 * i + 1]);
-        uint16_t b = (uint16_t)(pairs[4 * i + 2] << 8 | pairs[4 * i + 3]);
+        uint16_t a = (uint16_t)(pairs[4 * i] | pairs[4 * i + 1] << 8);
+        uint16_t b = (uint16_t)(pairs[4 * i + 2] | pairs[4 * i + 3] << 8);
         uint16_t ra = find(a), rb = find(b);
         used[a] = used[b] = 1;
         if (ra != rb)
