@@ -198,6 +198,9 @@ namespace GarroLix
 		{
 			ModuleType moduleType = e.srcModule.ModuleType;
 			string moduleTypeName = moduleType.ToString();
+			// Under Mono, removing the selected page selects its emptied unit node and raises
+			// AfterSelect, which expects the unit's first page: the handler is off while clearing.
+			this.treeView_Page.AfterSelect -= this.treeView_AfterSelect;
 			for (int i = this.treeView_Page.Nodes.Count - 1; i >= 0; i--)
 			{
 				if (this.treeView_Page.Nodes[i].Nodes.Count > 0)
@@ -206,6 +209,7 @@ namespace GarroLix
 				}
 			}
 			this.treeView_Page.Nodes.Clear();
+			this.treeView_Page.AfterSelect += this.treeView_AfterSelect;
 			this.DeleteControl_LogicUnitTabControl(this.tabmpu);
 			TreeNode mpuNode = new TreeNode();
 			mpuNode.Name = "MPU";

@@ -399,13 +399,15 @@ namespace GarroLix
             MessageBox.Show(Properties.Resources.fileSaveSucess, Properties.Resources.tip, MessageBoxButtons.OK);
             // Edit and save stamps are reset together in all three places; OpenConfigFile does the
             // same after loading.
-            this.pnlhc_hwc_center.GetHardWareGraphic().LastSaveTime = System.DateTime.Now;
-            this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = System.DateTime.Now;
-            LogicGraphic.lastEditTime = System.DateTime.Now;
-            LogicGraphic.lastsaveTime = System.DateTime.Now;
+            // One stamp for all six: under Mono two reads of Now differ, and the pairs must match.
+            System.DateTime now = System.DateTime.Now;
+            this.pnlhc_hwc_center.GetHardWareGraphic().LastSaveTime = now;
+            this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = now;
+            LogicGraphic.lastEditTime = now;
+            LogicGraphic.lastsaveTime = now;
 
-            SystemIndependentConfig.lastEditTime = System.DateTime.Now;
-            SystemIndependentConfig.lastsaveTime = System.DateTime.Now;
+            SystemIndependentConfig.lastEditTime = now;
+            SystemIndependentConfig.lastsaveTime = now;
             return true;
         }
 
@@ -560,13 +562,15 @@ namespace GarroLix
                 this.DoCompatibleForABISCEncdr();
             }
 
-            this.pnlhc_hwc_center.GetHardWareGraphic().LastSaveTime = System.DateTime.Now;
-            this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = System.DateTime.Now;
-            LogicGraphic.lastEditTime = System.DateTime.Now;
-            LogicGraphic.lastsaveTime = System.DateTime.Now;
+            // One stamp for all six: under Mono two reads of Now differ, and the pairs must match.
+            System.DateTime now = System.DateTime.Now;
+            this.pnlhc_hwc_center.GetHardWareGraphic().LastSaveTime = now;
+            this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = now;
+            LogicGraphic.lastEditTime = now;
+            LogicGraphic.lastsaveTime = now;
 
-            SystemIndependentConfig.lastEditTime = System.DateTime.Now;
-            SystemIndependentConfig.lastsaveTime = System.DateTime.Now;
+            SystemIndependentConfig.lastEditTime = now;
+            SystemIndependentConfig.lastsaveTime = now;
             return true;
         }
 

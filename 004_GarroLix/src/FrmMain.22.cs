@@ -13,6 +13,26 @@ namespace GarroLix
 {
     public partial class FrmMain : Form
     {
+        /// <summary>
+        /// A first left click on the hardware panel starts timer1, which counts 100 ms a tick; a
+        /// second click within the double-click time marks a double click, and timer1_Tick then
+        /// opens the clicked device's properties, or the module info for a module's blank area.
+        /// </summary>
+        private void pnlhc_hwc_center_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+                return;
+            if (isFirstClick)
+            {
+                isFirstClick = false;
+                timer1.Start();
+            }
+            else if (milliseconds < SystemInformation.DoubleClickTime)
+            {
+                isDoubleClick = true;
+            }
+        }
+
         private void timer1_Tick(object sender, EventArgs e)
         {
 

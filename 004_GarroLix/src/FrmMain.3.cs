@@ -92,6 +92,19 @@ namespace GarroLix
             // Online toolbar buttons stay disabled until a connection is made.
             EnableToolBarButtons_online(false);
         }
+
+        /// <summary>
+        /// A new project from the start page takes the main module chosen there: the hardware
+        /// starts with MC12, and MC20 replaces it as the main module's Replace menu does.
+        /// </summary>
+        internal void UseMainModuleForNew(string sMainModule)
+        {
+            if (sMainModule == "MC20")
+            {
+                pnlhc_hwc_center.GetHardWareGraphic().ReplaceMainModule();
+                pnlhc_hwc_center_HardChangeEvent(pnlhc_hwc_center, new HardChangeEventArgs { srcModule = pnlhc_hwc_center.SrcModule, hardChangeType = HardChangeType.RplMainModule, tarMoule = pnlhc_hwc_center.TgtModule });
+            }
+        }
         //事件
         private void FrmMain_Load(object sender, EventArgs e)
         {
@@ -517,6 +530,11 @@ namespace GarroLix
     }
         private void tabCtrl_logicEditor_SelectedIndexChanged(object sender, EventArgs e)
         {
+           // Mono raises this when the last page is removed, with no tab selected.
+           if (tabmpu.SelectedTab == null)
+           {
+               return;
+           }
            // Only the tab names listed here are synced back to the MPU root in the page tree.
            if((tabmpu.SelectedTab.Name == "Mpage1")|| (tabmpu.SelectedTab.Name == "Mpage2") || (tabmpu.SelectedTab.Name == "Mpage3") || (tabmpu.SelectedTab.Name == "Mpage4") || (tabmpu.SelectedTab.Name == "Mpage5"))
             {

@@ -576,6 +576,7 @@ namespace GarroLix
             this.pnlhc_hwc_center.BackColor = System.Drawing.Color.White;
             this.pnlhc_hwc_center.HardChangeEvent += new PrideTro.PrideTro.HardChangeEventHandler(this.pnlhc_hwc_center_HardChangeEvent);
             this.pnlhc_hwc_center.GraphicsSizeChangedEvent += new PrideTro.PrideTro.GraphicsSizeChangedEventHandler(this.pnlhc_hwc_center_GraphicsSizeChangedEvent);
+            this.pnlhc_hwc_center.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlhc_hwc_center_MouseDown);
             // 
             // hScrollBar1
             // 
@@ -2129,7 +2130,7 @@ namespace GarroLix
             // 
             // timer1
             // 
-            this.timer1.Interval = 1000;
+            this.timer1.Interval = 100;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // timer3

@@ -34,12 +34,14 @@ namespace GarroLix
             SoftWare.Close();
             JALRATO.Close();
             string CfgFileNameForStart = string.Empty;
+            string MainModuleForStart = "MC12";
             if (IsShowStartPage == "True")
             {
                 Start start = new Start();
                 if (start.ShowDialog() == DialogResult.OK)
                 {
                     CfgFileNameForStart = start.GetCfgFileNameSlcted();
+                    MainModuleForStart = start.MainModuleSlcted;
                 }
                 else
                 {
@@ -50,7 +52,12 @@ namespace GarroLix
             }
             // An empty file name means no file was picked from the start page, either because it
             // was skipped or because it is turned off.
-            Application.Run(new FrmMain(CfgFileNameForStart));
+            FrmMain frmMain = new FrmMain(CfgFileNameForStart);
+            if (CfgFileNameForStart == string.Empty)
+            {
+                frmMain.Load += (sender, e) => frmMain.UseMainModuleForNew(MainModuleForStart);
+            }
+            Application.Run(frmMain);
         }
     }
 }
