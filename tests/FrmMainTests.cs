@@ -109,28 +109,33 @@ namespace Tests
         private static readonly Action<Form> No = f => f.DialogResult = DialogResult.No;
 
         /// <summary>
-        /// Runs a drag the program starts: DoDragDrop blocks in Mono's X11 drag loop, where a timer
-        /// hands the dragged data to the drop target and ends the loop, as the mouse release would.
+        /// Runs a drag the program starts: DoDragDrop blocks in Mono's X11 drag loop. Once the loop
+        /// holds the dragged data, the drop target gets it through its drop handler, on the window's
+        /// thread, and the loop ends, as the mouse release would end it.
         /// </summary>
-        private static void Drag(Action start, Action<IDataObject> drop)
+        private static void Drag(Control target, Action start, Action<IDataObject> drop)
         {
             Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
             object dnd = x11.GetField("Dnd", Any).GetValue(null);
             FieldInfo dragData = dnd.GetType().GetField("drag_data", Any);
             dragData.SetValue(dnd, null);
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            new Thread(() =>
             {
-                object d = dragData.GetValue(dnd);
-                IDataObject data = d == null ? null : d.GetType().GetField("Data", Any).GetValue(d) as IDataObject;
-                if (data == null)
-                    return;
-                timer.Stop();
-                drop(data);
-                dnd.GetType().GetField("tracking", Any).SetValue(dnd, false);
-            };
-            timer.Start();
+                IDataObject data = null;
+                for (int i = 0; i < 400 && data == null; i++)
+                {
+                    Thread.Sleep(50);
+                    object d = dragData.GetValue(dnd);
+                    data = d == null ? null : d.GetType().GetField("Data", Any).GetValue(d) as IDataObject;
+                }
+                target.BeginInvoke((Action)(() =>
+                {
+                    try { drop(data); }
+                    finally { dnd.GetType().GetField("tracking", Any).SetValue(dnd, false); }
+                }));
+            }) { IsBackground = true }.Start();
             start();
+            Application.DoEvents();
         }
 
         /// <summary>Drops on a control at a client point, through its own drag handlers.</summary>
@@ -227,6 +232,59 @@ namespace Tests
             FrmMain opened = Open(path);
             Assert.Equal(2, F<PrideTro.PrideTro>(opened, "pnlhc_hwc_center").GetHardWareGraphic().ModuleCount);
             opened.Hide();
+        }
+    
+        /// <summary>The client point of a physics point on the hardware panel.</summary>
+        private static System.Drawing.Point Client(PrideTro.PrideTro panel, System.Drawing.PointF physics) =>
+            new System.Drawing.Point((int)(physics.X * panel.GetScale() + panel.CenterPos.X), (int)(physics.Y * panel.GetScale() + panel.CenterPos.Y));
+
+        private static void DoubleClick(FrmMain frm, PrideTro.PrideTro panel, System.Drawing.PointF physics, Action<Form> answer)
+        {
+            System.Drawing.Point p = Client(panel, physics);
+            AnswerDialogs(answer);
+            for (int i = 0; i < 2; i++)
+            {
+                Call(panel, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Call(panel, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            }
+            Until(() => F<bool>(frm, "isFirstClick"));
+        }
+
+        [Fact]
+        public void HardwareViewDragsDoubleClicksAndDeletes()
+        {
+            FrmMain frm = Open();
+            PrideTro.PrideTro panel = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center");
+            HardwareGraphic hw = panel.GetHardWareGraphic();
+            TreeView modules = F<TreeView>(frm, "treeView_exModule");
+            TreeNode en = Node(modules, BGCommonDef.s_en0000ReplacementName);
+            int inputGroups = F<TreeView>(frm, "treeView_MPU_input").Nodes.Count;
+            Drag(panel, () => Call(frm, "treeView_mnModule_exModule_element_ItemDrag", modules, new ItemDragEventArgs(MouseButtons.Left, en)),
+                data => DropOn(panel, data, Client(panel, new System.Drawing.PointF(hw.TotalWidth + 50, hw[0].Top + 10)), "PrideTro_DragDrop"));
+            Assert.Equal(ModuleType.TYPE_EX_EN, hw[1].ModuleType);
+            Assert.True(F<TreeView>(frm, "treeView_MPU_input").Nodes.Count > inputGroups);
+
+            TreeView elements = F<TreeView>(frm, "treeView_element");
+            TreeNode estop = elements.Nodes[0].Nodes[0].Nodes[0];
+            System.Drawing.PointF inMain = new System.Drawing.PointF(hw[0].Left + hw[0].Width / 2, hw[0].Top + hw[0].Height / 2);
+            Drag(panel, () => Call(frm, "treeView_mnModule_exModule_element_ItemDrag", elements, new ItemDragEventArgs(MouseButtons.Left, estop)),
+                data => DropOn(panel, data, Client(panel, inMain), "PrideTro_DragDrop"));
+            Assert.Equal(1, hw[0].ElementCount);
+            DevElement element = hw[0][0];
+            Assert.Equal(0, element.HardwareAttributes.ModuleType);
+
+            // A double click on the device opens its properties; on the module's blank area, the module info.
+            string shown = null;
+            System.Drawing.RectangleF b = element.TotalBound;
+            DoubleClick(frm, panel, new System.Drawing.PointF(b.X + b.Width / 2, b.Y + b.Height / 2), f => { shown = f.GetType().Name; Cancel(f); });
+            Assert.Equal(element.HardwareAttributes.GetType().Name.Replace("Attributes", ""), shown);
+            DoubleClick(frm, panel, new System.Drawing.PointF(hw[0].Left + 5, hw[0].Top + 5), f => { shown = f.GetType().Name; Cancel(f); });
+            Assert.Equal("FrmModuleInfo", shown);
+
+            panel.GetHardWareGraphic().MouseDown(new System.Drawing.PointF(b.X + b.Width / 2, b.Y + b.Height / 2));
+            panel.DeleteSelectedItem();
+            Assert.Equal(0, hw[0].ElementCount);
+            frm.Hide();
         }
     }
 }

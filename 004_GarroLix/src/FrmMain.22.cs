@@ -15,8 +15,9 @@ namespace GarroLix
     {
         /// <summary>
         /// A first left click on the hardware panel starts timer1, which counts 100 ms a tick; a
-        /// second click within the double-click time marks a double click, and timer1_Tick then
-        /// opens the clicked device's properties, or the module info for a module's blank area.
+        /// second click within the double-click time marks a double click, and timer1_Tick opens
+        /// the clicked device's properties, or the module info for a module's blank area. It runs
+        /// at once, because the panel drops its selection when the mouse is released.
         /// </summary>
         private void pnlhc_hwc_center_MouseDown(object sender, MouseEventArgs e)
         {
@@ -30,6 +31,8 @@ namespace GarroLix
             else if (milliseconds < SystemInformation.DoubleClickTime)
             {
                 isDoubleClick = true;
+                milliseconds = SystemInformation.DoubleClickTime;
+                timer1_Tick(timer1, EventArgs.Empty);
             }
         }
 
