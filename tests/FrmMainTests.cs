@@ -33,7 +33,7 @@ namespace Tests
             BGGraph.s_mode = GraphMode.MODE_EDIT;
         }
 
-        /// <summary>The main window as Program.Main opens it after the start page. Closing it ends the process, so it is only hidden.</summary>
+        /// <summary>The main window as Program.Main opens it after the start page. Closing it ends the process, so a test disposes it.</summary>
         private static FrmMain Open(string path = "", string mainModule = "MC12")
         {
             // A second start in one process: the language tables the start fills are filled anew.
@@ -165,6 +165,9 @@ namespace Tests
             Assert.True(done());
         }
 
+        private static IEnumerable<TreeNode> Leaves(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Count == 0 ? new[] { n } : Leaves(n.Nodes));
+
         private static TreeNode Node(TreeView tv, string name) => tv.Nodes.Find(name, true).First();
 
         private static string Temp(string name)
@@ -186,7 +189,7 @@ namespace Tests
             FrmMain frm = Open(start.GetCfgFileNameSlcted(), start.MainModuleSlcted);
             HardwareGraphic hw = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic();
             Assert.Equal(ModuleType.TYPE_MC20, hw.MainModule.ModuleType);
-            frm.Hide();
+            frm.Dispose();
 
             start = new Start();
             AnswerDialogs(f => ((Button)f.Controls.Find("btn_cancel", true)[0]).PerformClick());
@@ -227,16 +230,26 @@ namespace Tests
             var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
             Call(frm, "FrmMain_FormClosing", frm, closing);
             Assert.True(closing.Cancel);
-            frm.Hide();
+            frm.Dispose();
 
             FrmMain opened = Open(path);
             Assert.Equal(2, F<PrideTro.PrideTro>(opened, "pnlhc_hwc_center").GetHardWareGraphic().ModuleCount);
-            opened.Hide();
+            opened.Dispose();
         }
     
         /// <summary>The client point of a physics point on the hardware panel.</summary>
         private static System.Drawing.Point Client(PrideTro.PrideTro panel, System.Drawing.PointF physics) =>
             new System.Drawing.Point((int)(physics.X * panel.GetScale() + panel.CenterPos.X), (int)(physics.Y * panel.GetScale() + panel.CenterPos.Y));
+
+        /// <summary>Drags a node of a hardware tree onto the hardware panel at a physics point.</summary>
+        private static void DragToHardware(FrmMain frm, string tree, TreeNode node, System.Drawing.PointF physics)
+        {
+            PrideTro.PrideTro panel = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center");
+            Drag(panel, () => Call(frm, "treeView_mnModule_exModule_element_ItemDrag", F<TreeView>(frm, tree), new ItemDragEventArgs(MouseButtons.Left, node)),
+                data => DropOn(panel, data, Client(panel, physics), "PrideTro_DragDrop"));
+        }
+
+        private static System.Drawing.PointF Inside(DevModule m) => new System.Drawing.PointF(m.Left + m.Width / 2, m.Top + m.Height / 2);
 
         private static void DoubleClick(FrmMain frm, PrideTro.PrideTro panel, System.Drawing.PointF physics, Action<Form> answer)
         {
@@ -259,16 +272,13 @@ namespace Tests
             TreeView modules = F<TreeView>(frm, "treeView_exModule");
             TreeNode en = Node(modules, BGCommonDef.s_en0000ReplacementName);
             int inputGroups = F<TreeView>(frm, "treeView_MPU_input").Nodes.Count;
-            Drag(panel, () => Call(frm, "treeView_mnModule_exModule_element_ItemDrag", modules, new ItemDragEventArgs(MouseButtons.Left, en)),
-                data => DropOn(panel, data, Client(panel, new System.Drawing.PointF(hw.TotalWidth + 50, hw[0].Top + 10)), "PrideTro_DragDrop"));
+            DragToHardware(frm, "treeView_exModule", en, new System.Drawing.PointF(hw.TotalWidth + 50, hw[0].Top + 10));
             Assert.Equal(ModuleType.TYPE_EX_EN, hw[1].ModuleType);
             Assert.True(F<TreeView>(frm, "treeView_MPU_input").Nodes.Count > inputGroups);
 
             TreeView elements = F<TreeView>(frm, "treeView_element");
             TreeNode estop = elements.Nodes[0].Nodes[0].Nodes[0];
-            System.Drawing.PointF inMain = new System.Drawing.PointF(hw[0].Left + hw[0].Width / 2, hw[0].Top + hw[0].Height / 2);
-            Drag(panel, () => Call(frm, "treeView_mnModule_exModule_element_ItemDrag", elements, new ItemDragEventArgs(MouseButtons.Left, estop)),
-                data => DropOn(panel, data, Client(panel, inMain), "PrideTro_DragDrop"));
+            DragToHardware(frm, "treeView_element", estop, Inside(hw[0]));
             Assert.Equal(1, hw[0].ElementCount);
             DevElement element = hw[0][0];
             Assert.Equal(0, element.HardwareAttributes.ModuleType);
@@ -284,7 +294,107 @@ namespace Tests
             panel.GetHardWareGraphic().MouseDown(new System.Drawing.PointF(b.X + b.Width / 2, b.Y + b.Height / 2));
             panel.DeleteSelectedItem();
             Assert.Equal(0, hw[0].ElementCount);
-            frm.Hide();
+            frm.Dispose();
+        }
+    
+        [Fact]
+        public void LogicViewPagesDragsAndErrorCheck()
+        {
+            FrmMain frm = Open();
+            TreeView pages = F<TreeView>(frm, "treeView_Page");
+            pages.SelectedNode = pages.Nodes[0].Nodes[0];
+            Call(frm, "tlspButton_addPage_Click", null, EventArgs.Empty);
+            Assert.Equal(2, pages.Nodes[0].Nodes.Count);
+            Assert.Equal(2, F<TabControl>(frm, "tabmpu").TabPages.Count);
+
+            pages.SelectedNode = pages.Nodes[0].Nodes[1];
+            AnswerDialogs(f => { All(f).OfType<TextBox>().First().Text = "P2"; ((Button)f.Controls.Find("btn_ok", true)[0]).PerformClick(); });
+            Call(frm, "tlsp_reName_Click", null, EventArgs.Empty);
+            Assert.Equal("P2", pages.Nodes[0].Nodes[1].Text);
+
+            AnswerDialogs(f => { All(f).OfType<RichTextBox>().First().Text = "note"; ((Button)f.Controls.Find("btn_ok", true)[0]).PerformClick(); });
+            Call(frm, "tlsp_record_Click", null, EventArgs.Empty);
+            DalvaZa.DalvaZa view = All(F<TabControl>(frm, "tabmpu").TabPages[1]).OfType<DalvaZa.DalvaZa>().First();
+            Assert.Equal("note", view.GetLogicGraphic().PageNote);
+
+            // The input of an E-stop placed on the main module, and an AND block from the MPU block tree.
+            DragToHardware(frm, "treeView_element", F<TreeView>(frm, "treeView_element").Nodes[0].Nodes[0].Nodes[0], Inside(F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic()[0]));
+            F<TabControl>(frm, "tbCtrl_Main").SelectedTab = F<TabPage>(frm, "tbPg_logicEditor");
+            TreeView inputs = F<TreeView>(frm, "treeView_MPU_input");
+            inputs.CreateControl();
+            TreeNode input = Leaves(inputs.Nodes).First(n => n.Parent != null && n.Tag != null);
+            Drag(view, () => Call(frm, "OnTreeViewItemDrag", inputs, new ItemDragEventArgs(MouseButtons.Left, input)), data => DropOn(view, data, new System.Drawing.Point(300, 300)));
+            TreeView blocks = F<TreeView>(frm, "treeView_MPU_function");
+            TreeNode and = Leaves(blocks.Nodes).First(n => n.Parent != null);
+            Drag(view, () => Call(frm, "OnTreeViewItemDrag", blocks, new ItemDragEventArgs(MouseButtons.Left, and)), data => DropOn(view, data, new System.Drawing.Point(500, 300)));
+            Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(input.Name));
+            Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(and.Text));
+
+            // Nothing is linked yet: the error check lists it.
+            Call(frm, "tlspButton_errorCheck_Click", null, EventArgs.Empty);
+            Assert.NotEmpty(F<ListView>(frm, "listView_error_logicEditor").Items.Cast<ListViewItem>());
+
+            Call(frm, "tlspButton_delPage_Click", null, EventArgs.Empty);
+            Assert.Equal(1, pages.Nodes[0].Nodes.Count);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void LabelTreeShowsModuleIOExchangeAndDiagnoseData()
+        {
+            FrmMain frm = Open();
+            F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic().AddModule(new DevModule("EN0000"));
+            TreeView labels = F<TreeView>(frm, "treeView_labelCata");
+            foreach (string key in new[] { "navModuleIO", "navExchangeData", "navDiagnoseData" })
+            {
+                Call(frm, "treeView_labelCata_AfterSelect", labels, new TreeViewEventArgs(Node(labels, key)));
+                var uc = F<Dictionary<string, ModuleIOUC>>(frm, "_markerEditUserControls")[key];
+                Assert.NotEmpty(F<List<MarkerEdtBindData>>(uc, "_bindData"));
+            }
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void LanguageSwitchRelabelsAndStartPageToggleIsSaved()
+        {
+            FrmMain frm = Open();
+            string zhMenu = F<ToolStripMenuItem>(frm, "ToolStripMenuItem_new").Text;
+            Func<string> texts = () => string.Join("|", F<TabPage>(frm, "tbPg_logicEditor").Text, F<TreeView>(frm, "treeView_MPU_function").Nodes[0].Nodes[0].Text,
+                F<TreeView>(frm, "treeView_MPU_input").Nodes[0].Text, F<TreeView>(frm, "treeView_element").Nodes[0].Nodes[0].Nodes[0].Text, F<TreeView>(frm, "treeView_labelCata").Nodes[0].Text);
+            string zh = texts();
+            Call(frm, "ToolStripMenuItem_english_Click", null, EventArgs.Empty);
+            Assert.Equal(LangType.ENGLISH, DAHelper.s_languageType);
+            Assert.NotEqual(zhMenu, F<ToolStripMenuItem>(frm, "ToolStripMenuItem_new").Text);
+            Assert.Equal("Logic Editor|And|From system|E-Stop single channel|Result Value", texts());
+            Call(frm, "ToolStripMenuItem_chinese_Click", null, EventArgs.Empty);
+            Assert.Equal(zhMenu, F<ToolStripMenuItem>(frm, "ToolStripMenuItem_new").Text);
+            Assert.Equal(zh, texts());
+
+            ToolStripMenuItem toggle = F<ToolStripMenuItem>(frm, "ToolStripMenuItem_isShowStartFrame");
+            for (int i = 0; i < 2; i++)
+            {
+                Call(frm, "启动时显示设备选择对话框ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(toggle.Checked.ToString(), Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SoftWare\\JALRATO").GetValue("StartPage"));
+            }
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void ReportAndAbout()
+        {
+            FrmMain frm = Open();
+            string html = null;
+            int rows = 0;
+            AnswerDialogs(f => { html = ((Form1)f).GetReportHtml(); rows = ((ListView)f.Controls.Find("listView_cfg", true)[0]).Items.Count; Cancel(f); });
+            Call(frm, "tlspButton_report_Click", null, EventArgs.Empty);
+            Assert.True(rows > 0);
+            Assert.Contains("<table>", html);
+
+            string shown = null;
+            AnswerDialogs(f => { shown = f.GetType().Name; Cancel(f); });
+            Call(frm, "ToolStripMenuItem_about_Click", null, EventArgs.Empty);
+            Assert.Equal("About", shown);
+            frm.Dispose();
         }
     }
 }

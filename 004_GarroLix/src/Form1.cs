@@ -76,7 +76,11 @@ namespace GarroLix
                     }
                     m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_modules"), linkRows));
                 }
-                m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_network"), JsonRows(CpuConfigToConfirm.NetWorkPars.ToJson(true))));
+                // A project's own network parameters hold only IP, mask and gateway: ToJson also
+                // needs the DNS, MAC and port that come from a device, so the rows are taken here.
+                NetWorkPars net = CpuConfigToConfirm.NetWorkPars;
+                m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_network"), new List<string[]> {
+                    new string[] { "IP地址", net.IpAddr }, new string[] { "子网掩码", net.SubNetMask }, new string[] { "网关", net.GateWay } }));
             }
             if (ProConfigToConfirm != null && ProConfigToConfirm.HardwareGraphic != null)
             {

@@ -679,7 +679,8 @@ namespace GarroLix
             this.treeView_exModule.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { tn_exModule0, tn_exModule1 });
             this.treeView_exModule.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView_mnModule_exModule_element_ItemDrag);
             // 
-            // treeView_element nodes: one level-2 node per ElementInfo list that InitialSourceDataOfHardware fills, one leaf per element in it
+            // treeView_element nodes: one level-2 node per ElementInfo list that InitialSourceDataOfHardware fills, one leaf per element in it;
+            // a top node's Name is the element kind ("input", "output", "encoder") that FstLabelName is compared with
             // 
             System.Windows.Forms.TreeNode tn_element0_0_0 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element0_0_1 = new System.Windows.Forms.TreeNode();
@@ -720,7 +721,7 @@ namespace GarroLix
             System.Windows.Forms.TreeNode tn_element0_7 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.safetymat, new System.Windows.Forms.TreeNode[] { tn_element0_7_0 });
             tn_element0_7.Name = GarroLix.Properties.Resources.safetymat;
             System.Windows.Forms.TreeNode tn_element0 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.input, new System.Windows.Forms.TreeNode[] { tn_element0_0, tn_element0_1, tn_element0_2, tn_element0_3, tn_element0_4, tn_element0_5, tn_element0_6, tn_element0_7 });
-            tn_element0.Name = GarroLix.Properties.Resources.input;
+            tn_element0.Name = "input";
             System.Windows.Forms.TreeNode tn_element1_0_0 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element1_0_1 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element1_0_2 = new System.Windows.Forms.TreeNode();
@@ -730,7 +731,7 @@ namespace GarroLix
             System.Windows.Forms.TreeNode tn_element1_0 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.eleSymobol, new System.Windows.Forms.TreeNode[] { tn_element1_0_0, tn_element1_0_1, tn_element1_0_2, tn_element1_0_3, tn_element1_0_4, tn_element1_0_5 });
             tn_element1_0.Name = GarroLix.Properties.Resources.eleSymobol;
             System.Windows.Forms.TreeNode tn_element1 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.output, new System.Windows.Forms.TreeNode[] { tn_element1_0 });
-            tn_element1.Name = GarroLix.Properties.Resources.output;
+            tn_element1.Name = "output";
             System.Windows.Forms.TreeNode tn_element2_0_0 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element2_0_1 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element2_0_2 = new System.Windows.Forms.TreeNode();
@@ -742,7 +743,7 @@ namespace GarroLix
             System.Windows.Forms.TreeNode tn_element2_1 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.unsecuredEncoder, new System.Windows.Forms.TreeNode[] { tn_element2_1_0, tn_element2_1_1, tn_element2_1_2 });
             tn_element2_1.Name = GarroLix.Properties.Resources.unsecuredEncoder;
             System.Windows.Forms.TreeNode tn_element2 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.encoder, new System.Windows.Forms.TreeNode[] { tn_element2_0, tn_element2_1 });
-            tn_element2.Name = GarroLix.Properties.Resources.encoder;
+            tn_element2.Name = "encoder";
             System.Windows.Forms.TreeNode tn_element3_0_0 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element3_0_1 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element3_0 = new System.Windows.Forms.TreeNode(GarroLix.Properties.Resources.securityLidar, new System.Windows.Forms.TreeNode[] { tn_element3_0_0, tn_element3_0_1 });
