@@ -330,6 +330,21 @@ namespace Tests
             Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(input.Name));
             Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(and.Text));
 
+            // The hardware device jumps to the page that uses its input.
+            Call(frm, "treeView_AfterSelect", pages, new TreeViewEventArgs(pages.Nodes[0].Nodes[0]));
+            Assert.NotSame(view, F<DalvaZa.DalvaZa>(frm, "m_activeGraphicView"));
+            F<TabControl>(frm, "tbCtrl_Main").SelectedTab = F<TabPage>(frm, "tbPg_hardwareConfig");
+            PrideTro.PrideTro panel = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center");
+            System.Drawing.RectangleF b = panel.GetHardWareGraphic()[0][0].TotalBound;
+            System.Drawing.Point p = Client(panel, new System.Drawing.PointF(b.X + b.Width / 2, b.Y + b.Height / 2));
+            Call(panel, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
+            Call(panel, "PrideTro_MouseClick", panel, new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
+            ContextMenuStrip menu = F<ContextMenuStrip>(panel, "DevElementConMenuStrip");
+            menu.Items.OfType<ToolStripMenuItem>().First(i => i.DropDownItems.Count > 0).DropDownItems[0].PerformClick();
+            menu.Close();
+            Assert.Same(F<TabPage>(frm, "tbPg_logicEditor"), F<TabControl>(frm, "tbCtrl_Main").SelectedTab);
+            Assert.Same(view, F<DalvaZa.DalvaZa>(frm, "m_activeGraphicView"));
+
             // Nothing is linked yet: the error check lists it.
             Call(frm, "tlspButton_errorCheck_Click", null, EventArgs.Empty);
             Assert.NotEmpty(F<ListView>(frm, "listView_error_logicEditor").Items.Cast<ListViewItem>());
@@ -394,6 +409,19 @@ namespace Tests
             AnswerDialogs(f => { shown = f.GetType().Name; Cancel(f); });
             Call(frm, "ToolStripMenuItem_about_Click", null, EventArgs.Empty);
             Assert.Equal("About", shown);
+
+            // The tools tab writes the check configuration files into the folder chosen.
+            string dir = Path.GetDirectoryName(Temp("mdlData.mbin"));
+            File.Delete(Path.Combine(dir, "prtclData.mbin"));
+            AnswerDialogs(f =>
+            {
+                Control tree = All(f).First(c => c is TreeView);
+                F<FolderBrowserDialog>(tree, "parentDialog").SelectedPath = dir;
+                All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            }, Ok);
+            Call(frm, "btn_makeCheckCfgFiles_Click", null, EventArgs.Empty);
+            Assert.True(new FileInfo(Path.Combine(dir, "mdlData.mbin")).Length > 0);
+            Assert.True(new FileInfo(Path.Combine(dir, "prtclData.mbin")).Length > 0);
             frm.Dispose();
         }
     }
