@@ -330,6 +330,24 @@ namespace Tests
             Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(input.Name));
             Assert.NotNull(view.GetLogicGraphic().GetFirstGraphByName(and.Text));
 
+            // Linked by a drag from the input's pin to the block's first input.
+            var dropped = (DalvaZa.PGCmpntBase)view.GetLogicGraphic().GetFirstGraphByName(input.Name);
+            var block = (DalvaZa.PGCmpntBase)view.GetLogicGraphic().GetFirstGraphByName(and.Text);
+            Func<BGGraph, System.Drawing.Point> at = g => { var r = view.CanvasToControl(g.m_rectBound); return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2); };
+            System.Drawing.Point from = at(dropped.NodeList[0]), to = at(block.NodeList.First(n => n.GraphName == "IN1"));
+            Call(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Call(view, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (from.X + to.X) / 2, (from.Y + to.Y) / 2, 0));
+            Call(view, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            Call(view, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            Assert.Single(view.GetLogicGraphic().BasicGrphLayer.GraphList.OfType<BGLinkLine>());
+
+            // The block's properties open from its context menu.
+            string shown = null;
+            view.m_activeGraph = block;
+            AnswerDialogs(f => { shown = f.GetType().Name; Cancel(f); });
+            Call(view, "contextMenuStrip_graph_ItemClicked", view, new ToolStripItemClickedEventArgs(F<ToolStripItem>(view, "tsmi_edit")));
+            Assert.Equal("And", shown);
+
             // The hardware device jumps to the page that uses its input.
             Call(frm, "treeView_AfterSelect", pages, new TreeViewEventArgs(pages.Nodes[0].Nodes[0]));
             Assert.NotSame(view, F<DalvaZa.DalvaZa>(frm, "m_activeGraphicView"));
@@ -386,10 +404,18 @@ namespace Tests
             Assert.Equal(zh, texts());
 
             ToolStripMenuItem toggle = F<ToolStripMenuItem>(frm, "ToolStripMenuItem_isShowStartFrame");
+            object saved = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SoftWare\\JALRATO").GetValue("StartPage");
             for (int i = 0; i < 2; i++)
             {
                 Call(frm, "启动时显示设备选择对话框ToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(toggle.Checked.ToString(), Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SoftWare\\JALRATO").GetValue("StartPage"));
+            }
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SoftWare\\JALRATO"))
+            {
+                if (saved == null)
+                    key.DeleteValue("StartPage", false);
+                else
+                    key.SetValue("StartPage", saved);
             }
             frm.Dispose();
         }
