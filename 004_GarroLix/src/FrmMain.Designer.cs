@@ -576,6 +576,7 @@ namespace GarroLix
             this.pnlhc_hwc_center.BackColor = System.Drawing.Color.White;
             this.pnlhc_hwc_center.HardChangeEvent += new PrideTro.PrideTro.HardChangeEventHandler(this.pnlhc_hwc_center_HardChangeEvent);
             this.pnlhc_hwc_center.GraphicsSizeChangedEvent += new PrideTro.PrideTro.GraphicsSizeChangedEventHandler(this.pnlhc_hwc_center_GraphicsSizeChangedEvent);
+            this.pnlhc_hwc_center.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlhc_hwc_center_MouseDown);
             // 
             // hScrollBar1
             // 
@@ -678,7 +679,8 @@ namespace GarroLix
             this.treeView_exModule.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { tn_exModule0, tn_exModule1 });
             this.treeView_exModule.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView_mnModule_exModule_element_ItemDrag);
             // 
-            // treeView_element nodes: one level-2 node per ElementInfo list that InitialSourceDataOfHardware fills, one leaf per element in it
+            // treeView_element nodes: one level-2 node per ElementInfo list that InitialSourceDataOfHardware fills, one leaf per element in it;
+            // a top node's Name is the element kind ("input", "output", "encoder") that FstLabelName is compared with
             // 
             System.Windows.Forms.TreeNode tn_element0_0_0 = new System.Windows.Forms.TreeNode();
             System.Windows.Forms.TreeNode tn_element0_0_1 = new System.Windows.Forms.TreeNode();
@@ -2129,7 +2131,7 @@ namespace GarroLix
             // 
             // timer1
             // 
-            this.timer1.Interval = 1000;
+            this.timer1.Interval = 100;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // timer3
