@@ -190,7 +190,16 @@ namespace DeviceStandIn
                         // holds are the ones it reports at 0x7028.
                         data = new byte[] { link == 1 ? (byte)2 : link };
                         break;
-                    case 0x7800: data = Stored(0x7800) ?? new byte[42]; break;
+                    case 0x7800:
+                        // The admin1 account; with no password while none is set up.
+                        data = Stored(0x7800);
+                        if (data == null)
+                        {
+                            data = new byte[42];
+                            data[0] = 6;
+                            Encoding.ASCII.GetBytes("admin1", 0, 6, data, 1);
+                        }
+                        break;
                     case 0x7954: data = new byte[] { (byte)pwdResetCounter, (byte)(pwdResetCounter >> 8) }; break;
                     case 0x7956: data = new byte[] { (byte)currentUser }; break;
                     case 0x1100:
@@ -240,16 +249,16 @@ namespace DeviceStandIn
                         err = ErrIllegalAddress;
                         return false;
                     case 0x787E: return LogOn(data, out err);
-                    case 0x78AB:
-                        currentUser = 0;
-                        return true;
                     case 0x78A7:
                         if (data.Length >= 4 && data[0] == 0xFA && data[1] == 0xFB && data[2] == 0xFC && data[3] == 0xFD)
                             currentUser = 0;
                         regs[addr] = (byte[])data.Clone();
                         return true;
-                    case 0x7929: return ChangePassword(data, out err);
-                    case 0x7800: return SetAdminAccount(data, out err);
+                    case 0x78AB: return ChangePassword(data, out err);
+                    case 0x7929: return AccountCommand(data, out err);
+                    case 0x7800:
+                        err = ErrIllegalAddress;
+                        return false;
                 }
                 regs[addr] = (byte[])data.Clone();
                 if (addr == 0x1001 && data.Length > 0 && data[0] == 2)
@@ -282,7 +291,7 @@ namespace DeviceStandIn
             byte[] admin = Stored(0x7800);
             if (account == "super" && pwd == superPassword)
                 currentUser = 2;
-            else if (admin != null && admin[0] > 0 && account == Text(admin, 0, 1) && pwd == Text(admin, 21, 22))
+            else if (admin != null && admin[21] > 0 && account == Text(admin, 0, 1) && pwd == Text(admin, 21, 22))
                 currentUser = 1;
             else
             {
@@ -293,39 +302,44 @@ namespace DeviceStandIn
             return true;
         }
 
+        /// <summary>0x78AB (account and password, as at log-on): a new password for that account.</summary>
         bool ChangePassword(byte[] d, out byte err)
         {
             err = ErrIllegalValue;
-            if (d.Length < 43)
+            if (d.Length < 42 || currentUser == 0)
                 return false;
-            string account = Text(d, 1, 2), pwd = Text(d, 22, 23);
+            string account = Text(d, 0, 1);
             byte[] admin = Stored(0x7800);
-            if (account == "super")
-            {
-                // A change of the super password without super logged on is a reset; the device
-                // counts resets.
-                if (currentUser != 2)
-                    pwdResetCounter++;
-                superPassword = pwd;
-            }
-            else if (admin != null && admin[0] > 0 && account == Text(admin, 0, 1))
-            {
-                Array.Clear(admin, 22, 20);
-                admin[21] = d[22];
-                Array.Copy(d, 23, admin, 22, 20);
-            }
+            if (account == "super" && currentUser == 2)
+                superPassword = Text(d, 21, 22);
+            else if (admin != null && admin[21] > 0 && account == Text(admin, 0, 1))
+                regs[0x7800] = Fit(d, 42);
             else
                 return false;
             err = 0;
             return true;
         }
 
-        bool SetAdminAccount(byte[] d, out byte err)
+        /// <summary>0x7929: a subtype byte, then account and password: 1 resets the super password
+        /// (counted), 2 adds the account admin1, 3 deletes it; adding and deleting need super.</summary>
+        bool AccountCommand(byte[] d, out byte err)
         {
             err = ErrIllegalValue;
-            if (d.Length < 42 || currentUser != 2)
+            if (d.Length < 43)
                 return false;
-            regs[0x7800] = Fit(d, 42);
+            byte[] account = new byte[42];
+            Array.Copy(d, 1, account, 0, 42);
+            if (d[0] == 1 && Text(account, 0, 1) == "super")
+            {
+                superPassword = Text(account, 21, 22);
+                pwdResetCounter++;
+            }
+            else if (d[0] == 2 && currentUser == 2)
+                regs[0x7800] = account;
+            else if (d[0] == 3 && currentUser == 2)
+                regs.Remove(0x7800);
+            else
+                return false;
             err = 0;
             return true;
         }

@@ -1,0 +1,177 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GarroLix;
+using Xunit;
+
+namespace Tests
+{
+    [CollectionDefinition("Device", DisableParallelization = true)]
+    public class DeviceCollection
+    {
+    }
+
+    /// <summary>The device jobs against stubs/DeviceStandIn, driven through FrmMain as the program does.</summary>
+    [Collection("Device")]
+    public class DeviceTests : IDisposable
+    {
+        private Process m_standIn;
+        private static FrmMain s_main;
+        private readonly FrmMain m_main;
+        private readonly int m_port;
+
+        public DeviceTests()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            m_port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            // One main window a process: its Load fills static tables once.
+            if (s_main == null)
+            {
+                s_main = new FrmMain("");
+                s_main.Show();
+                AnswerMessages();
+                Application.DoEvents();
+            }
+            m_main = s_main;
+            lock (s_messages)
+                s_messages.Clear();
+        }
+
+        public void Dispose()
+        {
+            Thread t = (Thread)Get("tcpThread");
+            if (t != null && t.IsAlive)
+            {
+                m_main.DoDisconnect();
+                Pump(() => !t.IsAlive, 5000);
+            }
+            if (m_standIn != null && !m_standIn.HasExited)
+                m_standIn.Kill();
+        }
+
+        private static string Repo([System.Runtime.CompilerServices.CallerFilePath] string file = "")
+        {
+            return Path.GetDirectoryName(Path.GetDirectoryName(file));
+        }
+
+        private void StartStandIn(string args = "")
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", Repo() + "/stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe --udp-port 0 --tcp-port " + m_port + " " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            m_standIn = Process.Start(psi);
+            m_standIn.StandardOutput.ReadLine();
+            StreamReader output = m_standIn.StandardOutput;
+            new Thread(() => { string line; while ((line = output.ReadLine()) != null) File.AppendAllText("/tmp/w7/standin.log", line + "\n"); }) { IsBackground = true }.Start();
+        }
+
+        private static string R(string name)
+        {
+            return new System.Resources.ResourceManager("GarroLix.Properties.Resources", typeof(FrmMain).Assembly).GetString(name);
+        }
+
+        private object Get(string field)
+        {
+            return typeof(FrmMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(m_main);
+        }
+
+        private void Set(string field, object value)
+        {
+            typeof(FrmMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(m_main, value);
+        }
+
+        private object Call(string method, params object[] args)
+        {
+            return typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(m_main, args);
+        }
+
+        /// <summary>Answers the next modal MessageBox or dialog with OK and remembers its text.</summary>
+        private static string s_lastMessage;
+
+        private static readonly System.Collections.Generic.List<string> s_messages = new System.Collections.Generic.List<string>();
+        private static System.Windows.Forms.Timer s_answer;
+
+        /// <summary>Closes every modal MessageBox with its default button and keeps its text.</summary>
+        private static void AnswerMessages()
+        {
+            if (s_answer != null)
+                return;
+            s_answer = new System.Windows.Forms.Timer { Interval = 100 };
+            s_answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    lock (s_messages)
+                        s_messages.Add(text == null ? f.Text : (string)text.GetValue(f));
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            s_answer.Start();
+        }
+
+        private static void Pump(Func<bool> done, int ms = 15000)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!done() && w.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Connects over TCP as DoConnect does once the dialog gave the device address.</summary>
+        private void Connect()
+        {
+            Set("m_strDstIP", "127.0.0.1");
+            Set("m_tcpPort", m_port);
+            m_main.GetCurrCpuConfig().ConnectMode = 0;
+            Thread t = new Thread(() => Call("RecvAndSendThreadFuncTCP"));
+            t.IsBackground = true;
+            Set("tcpThread", t);
+            t.Start();
+            m_main.m_bEnd_oneTask = false;
+            Pump(() => m_main.m_bEnd_oneTask);
+        }
+
+        [Fact]
+        public void ConnectsAndDisconnects()
+        {
+            StartStandIn();
+            Connect();
+            Assert.Equal(2, m_main.commandMode);
+            Assert.Contains(R("connectSucess"), s_messages);
+            Thread t = (Thread)Get("tcpThread");
+            m_main.DoDisconnect();
+            Pump(() => !t.IsAlive);
+            Assert.Contains(R("connectDown"), s_messages);
+        }
+
+        [Fact]
+        public void AccountsLogOnChangeResetAddAndLogOut()
+        {
+            StartStandIn();
+            Connect();
+            Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#123456"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            Assert.True((bool)Get("m_bLogon"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.ADDADMIN, "admin1#111111"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.CHANGEPWD, "super#222222"));
+            Assert.Contains(R("superPasswordSucess"), s_messages);
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "admin1#111111"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGOUT, ""));
+            Assert.False((bool)Get("m_bLogon"));
+            Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.RESETPWD, "super#000000"));
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+        }
+    }
+}
