@@ -32,13 +32,22 @@ namespace Tests
             l.Start();
             m_port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            // One main window a process: its Load fills static tables once.
+            // One main window a process (its Load fills static tables once), on one thread of its
+            // own, since xunit runs each test on a pool thread of its choice.
             if (s_main == null)
             {
-                s_main = new FrmMain("");
-                s_main.Show();
-                AnswerMessages();
-                Application.DoEvents();
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread ui = new Thread(() =>
+                {
+                    s_main = new FrmMain("");
+                    s_main.Load += (s, e) => ready.Set();
+                    AnswerMessages();
+                    Application.Run(s_main);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                ready.WaitOne(60000);
             }
             m_main = s_main;
             lock (s_messages)
@@ -47,14 +56,39 @@ namespace Tests
 
         public void Dispose()
         {
-            Thread t = (Thread)Get("tcpThread");
-            if (t != null && t.IsAlive)
+            try
             {
-                m_main.DoDisconnect();
-                Pump(() => !t.IsAlive, 5000);
+                Thread t = (Thread)Get("tcpThread");
+                if (t != null && t.IsAlive)
+                {
+                    OnUi(() => m_main.DoDisconnect());
+                    t.Join(5000);
+                }
             }
-            if (m_standIn != null && !m_standIn.HasExited)
-                m_standIn.Kill();
+            finally
+            {
+                if (m_standIn != null && !m_standIn.HasExited)
+                    m_standIn.Kill();
+            }
+        }
+
+        /// <summary>Runs a test's steps on the main window's thread, as the program's clicks run.</summary>
+        private void OnUi(Action steps)
+        {
+            Exception failure = null;
+            m_main.Invoke((Action)(() =>
+            {
+                try
+                {
+                    steps();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            }));
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
         }
 
         private static string Repo([System.Runtime.CompilerServices.CallerFilePath] string file = "")
@@ -70,7 +104,7 @@ namespace Tests
             m_standIn = Process.Start(psi);
             m_standIn.StandardOutput.ReadLine();
             StreamReader output = m_standIn.StandardOutput;
-            new Thread(() => { string line; while ((line = output.ReadLine()) != null) File.AppendAllText("/tmp/w7/standin.log", line + "\n"); }) { IsBackground = true }.Start();
+            new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
         }
 
         private static string R(string name)
@@ -98,6 +132,7 @@ namespace Tests
 
         private static readonly System.Collections.Generic.List<string> s_messages = new System.Collections.Generic.List<string>();
         private static System.Windows.Forms.Timer s_answer;
+        private static readonly System.Collections.Generic.HashSet<Form> s_answered = new System.Collections.Generic.HashSet<Form>();
 
         /// <summary>Closes every modal MessageBox with its default button and keeps its text.</summary>
         private static void AnswerMessages()
@@ -107,12 +142,31 @@ namespace Tests
             s_answer = new System.Windows.Forms.Timer { Interval = 100 };
             s_answer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                Form[] open;
+                try
                 {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    lock (s_messages)
-                        s_messages.Add(text == null ? f.Text : (string)text.GetValue(f));
-                    f.DialogResult = DialogResult.OK;
+                    open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated && !s_answered.Contains(f)).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    return;   // a form of another thread opened or closed meanwhile
+                }
+                foreach (Form f in open)
+                {
+                    Form form = f;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        lock (s_messages)
+                            s_messages.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.OK));
+                    }
+                    else if (form is Form1)
+                    {
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() => ((Button)form.Controls.Find("btn_confirm", true)[0]).PerformClick()));
+                    }
                 }
             };
             s_answer.Start();
@@ -140,38 +194,93 @@ namespace Tests
             t.Start();
             m_main.m_bEnd_oneTask = false;
             Pump(() => m_main.m_bEnd_oneTask);
+            Assert.Equal(2, m_main.commandMode);
         }
 
         [Fact]
         public void ConnectsAndDisconnects()
         {
-            StartStandIn();
-            Connect();
-            Assert.Equal(2, m_main.commandMode);
-            Assert.Contains(R("connectSucess"), s_messages);
-            Thread t = (Thread)Get("tcpThread");
-            m_main.DoDisconnect();
-            Pump(() => !t.IsAlive);
-            Assert.Contains(R("connectDown"), s_messages);
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(2, m_main.commandMode);
+                Assert.Contains(R("connectSucess"), s_messages);
+                Thread t = (Thread)Get("tcpThread");
+                m_main.DoDisconnect();
+                Pump(() => !t.IsAlive);
+                Assert.Contains(R("connectDown"), s_messages);
+            });
         }
 
         [Fact]
         public void AccountsLogOnChangeResetAddAndLogOut()
         {
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#123456"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Assert.True((bool)Get("m_bLogon"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.ADDADMIN, "admin1#111111"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.CHANGEPWD, "super#222222"));
+                Assert.Contains(R("superPasswordSucess"), s_messages);
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "admin1#111111"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGOUT, ""));
+                Assert.False((bool)Get("m_bLogon"));
+                Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.RESETPWD, "super#000000"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            });
+        }
+
+        [Fact]
+        public void DownloadsTheConfiguration()
+        {
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                Assert.Contains(R("configDataVerifySucess"), s_messages);
+                Assert.Contains(R("configHasEffect2"), s_messages);
+                Assert.True(((ProjectConfig)Get("m_prjctCnfg")).IsValidity);
+            });
+        }
+
+        [Fact]
+        public void DownloadReportsAReadBackMismatch()
+        {
+            OnUi(() =>
+            {
+                StartStandIn("--faulty-address 1200");
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                Assert.Contains(R("dataVaildationFail"), s_messages);
+            });
+        }
+
+        [Fact]
+        public void UploadsAndRecoversTheProject()
+        {
             StartStandIn();
-            Connect();
-            Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#123456"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
-            Assert.True((bool)Get("m_bLogon"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.ADDADMIN, "admin1#111111"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.CHANGEPWD, "super#222222"));
-            Assert.Contains(R("superPasswordSucess"), s_messages);
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "admin1#111111"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGOUT, ""));
-            Assert.False((bool)Get("m_bLogon"));
-            Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.RESETPWD, "super#000000"));
-            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            OnUi(() =>
+            {
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                ProjectConfig downloaded = (ProjectConfig)Get("m_prjctCnfg");
+                Connect();
+                m_main.m_bEnd_oneTask = false;
+                m_main.DoReadCfgProcess();
+                ProjectConfig recovered = (ProjectConfig)Get("m_prjctCnfg");
+                Assert.True((bool)Get("_bCfgReadSucc"));
+                Assert.NotSame(downloaded, recovered);
+                Assert.True(recovered.IsValidity);
+            });
         }
     }
 }

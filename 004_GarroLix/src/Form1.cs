@@ -76,7 +76,9 @@ namespace GarroLix
                     }
                     m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_modules"), linkRows));
                 }
-                m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_network"), JsonRows(CpuConfigToConfirm.NetWorkPars.ToJson(true))));
+                // The download's NetWorkPars holds IP, mask and gateway only (its ToJson needs DNS, MAC and port too).
+                NetWorkPars net = CpuConfigToConfirm.NetWorkPars;
+                m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_network"), new List<string[]> { new[] { "IP", net.IpAddr }, new[] { "Mask", net.SubNetMask }, new[] { "Gateway", net.GateWay } }));
             }
             if (ProConfigToConfirm != null && ProConfigToConfirm.HardwareGraphic != null)
             {

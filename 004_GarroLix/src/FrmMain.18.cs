@@ -215,7 +215,7 @@ namespace GarroLix
 					MessageBox.Show(Properties.Resources.RConfigTerminal + "!");
 					return;
 				}
-				Application.DoEvents();
+				Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
 			}
 			this.bgWorker_config.ReportProgress(100);
 			bool flag = false;
@@ -278,7 +278,7 @@ namespace GarroLix
 						MessageBox.Show(Properties.Resources.RConfigTerminal + "!");
 						return;
 					}
-					Application.DoEvents();
+					Thread.Sleep(1);
 				}
 				this.bgWorker_config.ReportProgress(100);
 				if (!this.m_bEnd_oneTask || this.m_nErrorCode_oneTask > 0)

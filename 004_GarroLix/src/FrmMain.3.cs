@@ -517,6 +517,8 @@ namespace GarroLix
     }
         private void tabCtrl_logicEditor_SelectedIndexChanged(object sender, EventArgs e)
         {
+           // Mono raises this also when the last page is removed (clearing the project): no tab then.
+           if (tabmpu.SelectedTab == null) return;
            // Only the tab names listed here are synced back to the MPU root in the page tree.
            if((tabmpu.SelectedTab.Name == "Mpage1")|| (tabmpu.SelectedTab.Name == "Mpage2") || (tabmpu.SelectedTab.Name == "Mpage3") || (tabmpu.SelectedTab.Name == "Mpage4") || (tabmpu.SelectedTab.Name == "Mpage5"))
             {

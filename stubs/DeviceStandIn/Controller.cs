@@ -225,6 +225,8 @@ namespace DeviceStandIn
                     return null;
                 }
                 data = Fit(data, count);
+                if (addr == opt.FaultyAddress && data.Length > 0)
+                    data[0] = (byte)~data[0];
                 if (addr != 0x1002 && Stored32(0x1002) == InvertedOutputMode)
                 {
                     for (int i = 0; i < data.Length; i++)
