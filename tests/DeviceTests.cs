@@ -282,5 +282,23 @@ namespace Tests
                 Assert.True(recovered.IsValidity);
             });
         }
+
+        [Fact]
+        public void QueriesTheFaultLog()
+        {
+            StartStandIn("--fault 18");
+            OnUi(() =>
+            {
+                Connect();
+                DataGridView log = (DataGridView)Get("dgv_showFltLogInFLQ");
+                Assert.True(m_main.DoErrorLogQueryTask(true));    // history
+                Assert.Equal(1, log.Rows.Count);
+                Assert.Equal("18", "" + log.Rows[0].Cells[log.ColumnCount - 1].Value);
+                Assert.NotEqual("", "" + log.Rows[0].Cells[6].Value);   // the fault table's text
+                Assert.True(m_main.DoErrorLogQueryTask(false));   // current
+                Assert.Equal("18", "" + log.Rows[0].Cells[log.ColumnCount - 1].Value);
+                Assert.Contains(R("QueryComplete"), s_messages);
+            });
+        }
     }
 }

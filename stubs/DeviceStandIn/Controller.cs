@@ -50,6 +50,11 @@ namespace DeviceStandIn
             superPassword = options.SuperPassword;
             for (int i = 0; i < LogGroupCount; i++)
                 logGroups[i] = new List<byte[]>();
+            if (options.Fault != 0)
+            {
+                activeFault = options.Fault;
+                LogFault(activeFault, 0);
+            }
         }
 
         #region identity
