@@ -243,6 +243,9 @@ namespace GarroLix
         public static string[] GetPortNames()
         {
             List<string> portsList = new List<string>();
+            // WMI is Windows-only: elsewhere the system's serial ports, each followed by a space as the list expects.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return Array.ConvertAll(SerialPort.GetPortNames(), p => p + " ");
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_PnPEntity"))
             {
                 foreach (ManagementObject queryObj in searcher.Get())
