@@ -162,6 +162,15 @@ namespace Tests
                         s_answered.Add(form);
                         form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.OK));
                     }
+                    else if (form is Dlg_refreshTimeSetting)
+                    {
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            ((NumericUpDown)form.Controls.Find("nudQueryInterval", true)[0]).Value = 12;
+                            form.DialogResult = DialogResult.OK;
+                        }));
+                    }
                     else if (form is Form1)
                     {
                         s_answered.Add(form);
@@ -299,6 +308,23 @@ namespace Tests
                 Assert.Equal("18", "" + log.Rows[0].Cells[log.ColumnCount - 1].Value);
                 Assert.Contains(R("QueryComplete"), s_messages);
             });
+        }
+
+        [Fact]
+        public void SavesTheStateQueryIntervalToConfigIni()
+        {
+            string ini = (string)Get("m_sConfigIniPath");
+            string before = IniHelper.getString("configuration", "TimeIntervalStateQuery", "5", ini);
+            try
+            {
+                OnUi(() => Call("tlspButton_setQueryInterval_Click", null, EventArgs.Empty));
+                Assert.Equal(12, m_main.StateQueryInterval);
+                Assert.Equal("12", IniHelper.getString("configuration", "TimeIntervalStateQuery", "", ini));
+            }
+            finally
+            {
+                IniHelper.writeString("configuration", "TimeIntervalStateQuery", before, ini);
+            }
         }
     }
 }
