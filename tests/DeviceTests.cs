@@ -1,0 +1,330 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GarroLix;
+using Xunit;
+
+namespace Tests
+{
+    [CollectionDefinition("Device", DisableParallelization = true)]
+    public class DeviceCollection
+    {
+    }
+
+    /// <summary>The device jobs against stubs/DeviceStandIn, driven through FrmMain as the program does.</summary>
+    [Collection("Device")]
+    public class DeviceTests : IDisposable
+    {
+        private Process m_standIn;
+        private static FrmMain s_main;
+        private readonly FrmMain m_main;
+        private readonly int m_port;
+
+        public DeviceTests()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            m_port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            // One main window a process (its Load fills static tables once), on one thread of its
+            // own, since xunit runs each test on a pool thread of its choice.
+            if (s_main == null)
+            {
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread ui = new Thread(() =>
+                {
+                    s_main = new FrmMain("");
+                    s_main.Load += (s, e) => ready.Set();
+                    AnswerMessages();
+                    Application.Run(s_main);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                ready.WaitOne(60000);
+            }
+            m_main = s_main;
+            lock (s_messages)
+                s_messages.Clear();
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Thread t = (Thread)Get("tcpThread");
+                if (t != null && t.IsAlive)
+                {
+                    OnUi(() => m_main.DoDisconnect());
+                    t.Join(5000);
+                }
+            }
+            finally
+            {
+                if (m_standIn != null && !m_standIn.HasExited)
+                    m_standIn.Kill();
+            }
+        }
+
+        /// <summary>Runs a test's steps on the main window's thread, as the program's clicks run.</summary>
+        private void OnUi(Action steps)
+        {
+            Exception failure = null;
+            m_main.Invoke((Action)(() =>
+            {
+                try
+                {
+                    steps();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            }));
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+        }
+
+        private static string Repo([System.Runtime.CompilerServices.CallerFilePath] string file = "")
+        {
+            return Path.GetDirectoryName(Path.GetDirectoryName(file));
+        }
+
+        private void StartStandIn(string args = "")
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", Repo() + "/stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe --udp-port 0 --tcp-port " + m_port + " " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            m_standIn = Process.Start(psi);
+            m_standIn.StandardOutput.ReadLine();
+            StreamReader output = m_standIn.StandardOutput;
+            new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
+        }
+
+        private static string R(string name)
+        {
+            return new System.Resources.ResourceManager("GarroLix.Properties.Resources", typeof(FrmMain).Assembly).GetString(name);
+        }
+
+        private object Get(string field)
+        {
+            return typeof(FrmMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(m_main);
+        }
+
+        private void Set(string field, object value)
+        {
+            typeof(FrmMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(m_main, value);
+        }
+
+        private object Call(string method, params object[] args)
+        {
+            return typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(m_main, args);
+        }
+
+        /// <summary>Answers the next modal MessageBox or dialog with OK and remembers its text.</summary>
+        private static string s_lastMessage;
+
+        private static readonly System.Collections.Generic.List<string> s_messages = new System.Collections.Generic.List<string>();
+        private static System.Windows.Forms.Timer s_answer;
+        private static readonly System.Collections.Generic.HashSet<Form> s_answered = new System.Collections.Generic.HashSet<Form>();
+
+        /// <summary>Closes every modal MessageBox with its default button and keeps its text.</summary>
+        private static void AnswerMessages()
+        {
+            if (s_answer != null)
+                return;
+            s_answer = new System.Windows.Forms.Timer { Interval = 100 };
+            s_answer.Tick += (s, e) =>
+            {
+                Form[] open;
+                try
+                {
+                    open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated && !s_answered.Contains(f)).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                    return;   // a form of another thread opened or closed meanwhile
+                }
+                foreach (Form f in open)
+                {
+                    Form form = f;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        lock (s_messages)
+                            s_messages.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.OK));
+                    }
+                    else if (form is Dlg_refreshTimeSetting)
+                    {
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            ((NumericUpDown)form.Controls.Find("nudQueryInterval", true)[0]).Value = 12;
+                            form.DialogResult = DialogResult.OK;
+                        }));
+                    }
+                    else if (form is Form1)
+                    {
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() => ((Button)form.Controls.Find("btn_confirm", true)[0]).PerformClick()));
+                    }
+                }
+            };
+            s_answer.Start();
+        }
+
+        private static void Pump(Func<bool> done, int ms = 15000)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!done() && w.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Connects over TCP as DoConnect does once the dialog gave the device address.</summary>
+        private void Connect()
+        {
+            Set("m_strDstIP", "127.0.0.1");
+            Set("m_tcpPort", m_port);
+            m_main.GetCurrCpuConfig().ConnectMode = 0;
+            Thread t = new Thread(() => Call("RecvAndSendThreadFuncTCP"));
+            t.IsBackground = true;
+            Set("tcpThread", t);
+            t.Start();
+            m_main.m_bEnd_oneTask = false;
+            Pump(() => m_main.m_bEnd_oneTask);
+            Assert.Equal(2, m_main.commandMode);
+        }
+
+        [Fact]
+        public void ConnectsAndDisconnects()
+        {
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(2, m_main.commandMode);
+                Assert.Contains(R("connectSucess"), s_messages);
+                Thread t = (Thread)Get("tcpThread");
+                m_main.DoDisconnect();
+                Pump(() => !t.IsAlive);
+                Assert.Contains(R("connectDown"), s_messages);
+            });
+        }
+
+        [Fact]
+        public void AccountsLogOnChangeResetAddAndLogOut()
+        {
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#123456"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Assert.True((bool)Get("m_bLogon"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.ADDADMIN, "admin1#111111"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.CHANGEPWD, "super#222222"));
+                Assert.Contains(R("superPasswordSucess"), s_messages);
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "admin1#111111"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGOUT, ""));
+                Assert.False((bool)Get("m_bLogon"));
+                Assert.Equal(0, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.RESETPWD, "super#000000"));
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            });
+        }
+
+        [Fact]
+        public void DownloadsTheConfiguration()
+        {
+            OnUi(() =>
+            {
+                StartStandIn();
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                Assert.Contains(R("configDataVerifySucess"), s_messages);
+                Assert.Contains(R("configHasEffect2"), s_messages);
+                Assert.True(((ProjectConfig)Get("m_prjctCnfg")).IsValidity);
+            });
+        }
+
+        [Fact]
+        public void DownloadReportsAReadBackMismatch()
+        {
+            OnUi(() =>
+            {
+                StartStandIn("--faulty-address 1200");
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                Assert.Contains(R("dataVaildationFail"), s_messages);
+            });
+        }
+
+        [Fact]
+        public void UploadsAndRecoversTheProject()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                ProjectConfig downloaded = (ProjectConfig)Get("m_prjctCnfg");
+                Connect();
+                m_main.m_bEnd_oneTask = false;
+                m_main.DoReadCfgProcess();
+                ProjectConfig recovered = (ProjectConfig)Get("m_prjctCnfg");
+                Assert.True((bool)Get("_bCfgReadSucc"));
+                Assert.NotSame(downloaded, recovered);
+                Assert.True(recovered.IsValidity);
+            });
+        }
+
+        [Fact]
+        public void QueriesTheFaultLog()
+        {
+            StartStandIn("--fault 18");
+            OnUi(() =>
+            {
+                Connect();
+                DataGridView log = (DataGridView)Get("dgv_showFltLogInFLQ");
+                Assert.True(m_main.DoErrorLogQueryTask(true));    // history
+                Assert.Equal(1, log.Rows.Count);
+                Assert.Equal("18", "" + log.Rows[0].Cells[log.ColumnCount - 1].Value);
+                Assert.NotEqual("", "" + log.Rows[0].Cells[6].Value);   // the fault table's text
+                Assert.True(m_main.DoErrorLogQueryTask(false));   // current
+                Assert.Equal("18", "" + log.Rows[0].Cells[log.ColumnCount - 1].Value);
+                Assert.Contains(R("QueryComplete"), s_messages);
+            });
+        }
+
+        [Fact]
+        public void SavesTheStateQueryIntervalToConfigIni()
+        {
+            string ini = (string)Get("m_sConfigIniPath");
+            string before = IniHelper.getString("configuration", "TimeIntervalStateQuery", "5", ini);
+            try
+            {
+                OnUi(() => Call("tlspButton_setQueryInterval_Click", null, EventArgs.Empty));
+                Assert.Equal(12, m_main.StateQueryInterval);
+                Assert.Equal("12", IniHelper.getString("configuration", "TimeIntervalStateQuery", "", ini));
+            }
+            finally
+            {
+                IniHelper.writeString("configuration", "TimeIntervalStateQuery", before, ini);
+            }
+        }
+    }
+}
