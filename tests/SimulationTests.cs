@@ -28,6 +28,8 @@ namespace Tests
 
         public SimulationTests()
         {
+            DAHelper.s_DiagIOZhDescOldToNewDict.Clear();
+            DAHelper.s_DiagIOEnDescOldToNewDict.Clear();
             m_main = new FrmMain("");
             m_main.Show();
             Application.DoEvents();
