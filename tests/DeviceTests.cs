@@ -311,6 +311,29 @@ namespace Tests
         }
 
         [Fact]
+        public void QueriesTheStates()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                Connect();
+                m_main.m_bEnd_oneTask = false;
+                m_main.DoReadCfgProcess();
+                FlowLayoutPanel panels = (FlowLayoutPanel)Get("flowLP_stateShow");
+                Assert.True(panels.Controls.Count > 2);   // system, end and one panel a module
+                Assert.True(m_main.DoRealTimeStateQuery());
+                // The device accepted the configuration and has no fault: the system state is normal.
+                System.Collections.IList graphs = (System.Collections.IList)typeof(StateShowGP.StateShowGP).GetField("m_stateGraphList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panels.Controls[0]);
+                string normal = new System.Resources.ResourceManager("StateShowGP.Properties.StateResource", typeof(StateShowGP.StateShowGP).Assembly).GetString("normal");
+                Pump(() => ((DORROVAN.BGText)graphs[1]).TextContent == normal, 5000);
+                Assert.Equal(normal, ((DORROVAN.BGText)graphs[1]).TextContent);
+            });
+        }
+
+        [Fact]
         public void SavesTheStateQueryIntervalToConfigIni()
         {
             string ini = (string)Get("m_sConfigIniPath");

@@ -580,7 +580,8 @@ namespace GarroLix
                 this.tlspmenuitem_cfgIsConsistentPhys.Visible = false;
             }
             // 不是在线指令的时候 清空相关UI
-            if (!tlspButton_disconnect.Enabled)
+            // (the disconnect button is enabled only in mode 2; its Enabled reads false under Mono while a modal dialog disables this form)
+            if (commandMode != 2)
             {
                 ClearUI_stateQuery();
 
