@@ -174,6 +174,8 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "frmMainTests");
             Directory.CreateDirectory(dir);
+            // Mono's file dialogs start in the desktop folder and refuse any name while it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             string path = Path.Combine(dir, name);
             File.Delete(path);
             return path;
