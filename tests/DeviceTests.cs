@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,6 +8,8 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DalvaZa;
+using DORROVAN;
 using GarroLix;
 using Xunit;
 
@@ -171,6 +174,11 @@ namespace Tests
                             form.DialogResult = DialogResult.OK;
                         }));
                     }
+                    else if (form is Dlg_onlineSimSetting)
+                    {
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() => ((Button)form.Controls.Find("btn_ok", true)[0]).PerformClick()));
+                    }
                     else if (form is Form1)
                     {
                         s_answered.Add(form);
@@ -194,9 +202,11 @@ namespace Tests
         /// <summary>Connects over TCP as DoConnect does once the dialog gave the device address.</summary>
         private void Connect()
         {
+            DeviceNetworkInfo device = new DeviceNetworkInfo { IpAddr = new byte[] { 127, 0, 0, 1 }, SubNetMask = new byte[] { 255, 255, 255, 0 }, NetGate = new byte[] { 127, 0, 0, 1 } };
+            Set("m_netInfoSelectedDev", device);
             Set("m_strDstIP", "127.0.0.1");
             Set("m_tcpPort", m_port);
-            m_main.GetCurrCpuConfig().ConnectMode = 0;
+            ((ToolStripComboBox)Get("toolStripComboBox1")).SelectedIndex = 0;   // Ethernet
             Thread t = new Thread(() => Call("RecvAndSendThreadFuncTCP"));
             t.IsBackground = true;
             Set("tcpThread", t);
@@ -330,6 +340,84 @@ namespace Tests
                 string normal = new System.Resources.ResourceManager("StateShowGP.Properties.StateResource", typeof(StateShowGP.StateShowGP).Assembly).GetString("normal");
                 Pump(() => ((DORROVAN.BGText)graphs[1]).TextContent == normal, 5000);
                 Assert.Equal(normal, ((DORROVAN.BGText)graphs[1]).TextContent);
+            });
+        }
+
+        private static PGCmpntBase s_input;
+        private static BGNode s_notOutput;
+
+        /// <summary>An input, a NOT block and an output on the main module's MPU page, placed once
+        /// as the program's drops and links place them; gives the output's pin.</summary>
+        private BGNode NotOfAnInput()
+        {
+            if (s_notOutput != null)
+                return s_notOutput;
+            SimulationTests.DropElement(m_main, "急停 单通道");
+            SimulationTests.DropElement(m_main, "PNP输出 单通道");
+            s_input = SimulationTests.DropOnPage(m_main, ((TreeView)Get("treeView_MPU_input")).Nodes["MC120"].Nodes[0], new Point(100, 100));
+            PGCmpntBase not = SimulationTests.DropOnPage(m_main, SimulationTests.Flatten(((TreeView)Get("treeView_MPU_function")).Nodes).First(n => n.Text == SimulationTests.R("not")), new Point(300, 100));
+            PGCmpntBase output = SimulationTests.DropOnPage(m_main, ((TreeView)Get("tv_MPU_output")).Nodes["MC120"].Nodes[0], new Point(500, 100));
+            SimulationTests.Mouse(m_main, SimulationTests.Center(s_input.NodeList[0]), SimulationTests.Center(not.NodeList.First(n => n.NodeType == NodeType.INPUT)));
+            SimulationTests.Mouse(m_main, SimulationTests.Center(not.NodeList.First(n => n.NodeType == NodeType.OUTPUT)), SimulationTests.Center(output.NodeList[0]));
+            return s_notOutput = output.NodeList[0];
+        }
+
+        /// <summary>Downloads the project with the NOT page; connected again and logged on as super.</summary>
+        private BGNode DownloadNotOfAnInput()
+        {
+            BGNode result = NotOfAnInput();
+            Connect();
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            Call("DoWriteCfgProcess");
+            // The project's network settings differ from the device's: the program has dropped the link.
+            Assert.Contains(R("configHasEffect2"), s_messages);
+            Thread t = (Thread)Get("tcpThread");
+            Pump(() => !t.IsAlive);
+            Connect();
+            Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+            return result;
+        }
+
+        [Fact]
+        public void RunsTheApplicationAndMonitorsOnline()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                BGNode result = DownloadNotOfAnInput();
+                Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
+                // The device runs NOT of an input that is off: the page shows 1 on the output's pin.
+                Pump(() => result.NodeValue == 1);
+                Assert.True(BGGraph.s_bOnlineMonitorMode);
+                Assert.Equal(1, result.NodeValue);
+                Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
+                Pump(() => !BGGraph.s_bOnlineMonitorMode);
+                Assert.Equal(0, result.NodeValue);
+            });
+        }
+
+        [Fact]
+        public void ForcesAnInputInForcedSimulation()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                BGNode result = DownloadNotOfAnInput();
+                Call("tlspButton_diagnose_Click", null, EventArgs.Empty);
+                Assert.True(BGGraph.s_bForcedSimMode);
+                Pump(() => result.NodeValue == 1);
+                Assert.Equal(1, result.NodeValue);
+                // A click on the input opens its force menu; forced to 1, the device's NOT gives 0.
+                DalvaZa.DalvaZa page = (DalvaZa.DalvaZa)Get("dalvaZa_Mpage1");
+                SimulationTests.Mouse(m_main, SimulationTests.Center(s_input), SimulationTests.Center(s_input));
+                FieldInfo force1 = typeof(DalvaZa.DalvaZa).GetField("tsmi_force1", BindingFlags.Instance | BindingFlags.NonPublic);
+                typeof(DalvaZa.DalvaZa).GetMethod("contextMenuStrip_force_ItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(page, new object[] { page, new ToolStripItemClickedEventArgs((ToolStripItem)force1.GetValue(page)) });
+                Pump(() => result.NodeValue == 0);
+                Assert.Equal(0, result.NodeValue);
+                Call("tlspButton_diagnose_Click", null, EventArgs.Empty);
+                Pump(() => !BGGraph.s_bForcedSimMode && !BGGraph.s_bOnlineMonitorMode);
+                Assert.False(BGGraph.s_bForcedSimMode);
             });
         }
 

@@ -44,7 +44,12 @@ namespace Tests
 
         private T Get<T>(string field)
         {
-            return (T)typeof(FrmMain).GetField(field, Any).GetValue(m_main);
+            return Field<T>(m_main, field);
+        }
+
+        private static T Field<T>(FrmMain main, string field)
+        {
+            return (T)typeof(FrmMain).GetField(field, Any).GetValue(main);
         }
 
         private void Click(string handler)
@@ -53,7 +58,7 @@ namespace Tests
         }
 
         /// <summary>A string of the program's resources, in the culture the test runs in.</summary>
-        private static string R(string name)
+        internal static string R(string name)
         {
             return (string)typeof(FrmMain).Assembly.GetType("GarroLix.Properties.Resources").GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
         }
@@ -75,7 +80,7 @@ namespace Tests
             timer.Start();
         }
 
-        private static IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
         {
             foreach (TreeNode n in nodes)
             {
@@ -86,10 +91,10 @@ namespace Tests
         }
 
         /// <summary>Drags an element of the hardware tree onto the main module, as the drop on the hardware panel does.</summary>
-        private void DropElement(string text)
+        internal static void DropElement(FrmMain main, string text)
         {
-            TreeNode leaf = Flatten(Get<TreeView>("treeView_element").Nodes).First(n => n.Text == text);
-            PrideTro.PrideTro panel = Get<PrideTro.PrideTro>("pnlhc_hwc_center");
+            TreeNode leaf = Flatten(Field<TreeView>(main, "treeView_element").Nodes).First(n => n.Text == text);
+            PrideTro.PrideTro panel = Field<PrideTro.PrideTro>(main, "pnlhc_hwc_center");
             DevModule module = panel.GetHardWareGraphic().MainModule;
             DataObject data = new DataObject();
             data.SetData("Element", new DevElement(leaf.Parent.Parent.Name, leaf.Parent.Name, leaf.Text));
@@ -99,12 +104,12 @@ namespace Tests
         }
 
         /// <summary>Drags a leaf of a logic-editor tree onto the MPU page, as OnTreeViewItemDrag and the page's drop do.</summary>
-        private PGCmpntBase DropOnPage(TreeNode item, Point at)
+        internal static PGCmpntBase DropOnPage(FrmMain main, TreeNode item, Point at)
         {
-            DalvaZa.DalvaZa view = Get<DalvaZa.DalvaZa>("dalvaZa_Mpage1");
+            DalvaZa.DalvaZa view = Field<DalvaZa.DalvaZa>(main, "dalvaZa_Mpage1");
             bool fb = item.TreeView.Tag.ToString().Contains("FBTree");
             string attri = fb ? R("MPUFB") : item.TreeView.Tag.ToString().Contains("InputTree") ? R("input") : R("output");
-            object templates = Get<object>("m_templateMngr");
+            object templates = Field<object>(main, "m_templateMngr");
             PGCompoundTool.s_abstractCompoundTemplate = (AbstractTemplate)templates.GetType().GetMethod("GetTemplateByName").Invoke(templates, new object[] { fb ? item.Text : item.Tag.ToString(), attri });
             string name = PGCompoundTool.s_strCompoundGraphName = fb ? item.Text : item.Name;
             PGCompoundTool.s_strCompoundCustomName = item.Text;
@@ -115,20 +120,20 @@ namespace Tests
             return (PGCmpntBase)view.GetLogicGraphic().GetFirstGraphByName(name);
         }
 
-        private static Point Center(BGGraph g)
+        internal static Point Center(BGGraph g)
         {
             return Point.Round(new PointF(g.m_rectBound.X + g.m_rectBound.Width / 2, g.m_rectBound.Y + g.m_rectBound.Height / 2));
         }
 
         /// <summary>The mouse on the MPU page: a press at a, moves, and a release at b.</summary>
-        private void Mouse(Point a, Point b)
+        internal static void Mouse(FrmMain main, Point a, Point b)
         {
-            Control view = Get<Control>("dalvaZa_Mpage1");
+            Control view = Field<Control>(main, "dalvaZa_Mpage1");
             foreach (var step in new[] { Tuple.Create("OnMouseDown", a, 1), Tuple.Create("OnMouseMove", b, 0), Tuple.Create("OnMouseUp", b, 1) })
                 view.GetType().GetMethod(step.Item1, Any).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, step.Item3, step.Item2.X, step.Item2.Y, 0) });
         }
 
-        private static BGNode Pin(PGCmpntBase c, string name)
+        internal static BGNode Pin(PGCmpntBase c, string name)
         {
             return c.NodeList.First(n => n.GraphName == name);
         }
@@ -143,27 +148,27 @@ namespace Tests
             Assert.Contains(R("lgcSimulationErr4"), m_messages);
 
             // two inputs and an output on the main module, an AND block between them on the MPU page
-            DropElement("急停 单通道");
-            DropElement("急停 单通道");
-            DropElement("PNP输出 单通道");
+            DropElement(m_main, "急停 单通道");
+            DropElement(m_main, "急停 单通道");
+            DropElement(m_main, "PNP输出 单通道");
             TreeNode[] inputs = Get<TreeView>("treeView_MPU_input").Nodes["MC120"].Nodes.Cast<TreeNode>().ToArray();
-            PGCmpntBase in1 = DropOnPage(inputs[0], new Point(100, 100));
-            PGCmpntBase in2 = DropOnPage(inputs[1], new Point(100, 200));
-            PGCmpntBase and = DropOnPage(Flatten(Get<TreeView>("treeView_MPU_function").Nodes).First(n => n.Text == R("and")), new Point(300, 120));
-            PGCmpntBase output = DropOnPage(Get<TreeView>("tv_MPU_output").Nodes["MC120"].Nodes[0], new Point(500, 140));
-            Mouse(Center(in1.NodeList[0]), Center(Pin(and, "IN1")));
-            Mouse(Center(in2.NodeList[0]), Center(Pin(and, "IN2")));
-            Mouse(Center(Pin(and, "OUT")), Center(output.NodeList[0]));
+            PGCmpntBase in1 = DropOnPage(m_main, inputs[0], new Point(100, 100));
+            PGCmpntBase in2 = DropOnPage(m_main, inputs[1], new Point(100, 200));
+            PGCmpntBase and = DropOnPage(m_main, Flatten(Get<TreeView>("treeView_MPU_function").Nodes).First(n => n.Text == R("and")), new Point(300, 120));
+            PGCmpntBase output = DropOnPage(m_main, Get<TreeView>("tv_MPU_output").Nodes["MC120"].Nodes[0], new Point(500, 140));
+            Mouse(m_main, Center(in1.NodeList[0]), Center(Pin(and, "IN1")));
+            Mouse(m_main, Center(in2.NodeList[0]), Center(Pin(and, "IN2")));
+            Mouse(m_main, Center(Pin(and, "OUT")), Center(output.NodeList[0]));
 
             Click("tlspButton_simulation_Click");
             Assert.True(BGGraph.s_bSimulationMode);
             BGNode result = output.NodeList[0];
 
             // one input on: the AND stays 0; both on: 1, shown on the output's pin
-            Mouse(Center(in1), Center(in1));
+            Mouse(m_main, Center(in1), Center(in1));
             Click("tlspButton_TMs4_Click");
             Assert.Equal(0, result.NodeValue);
-            Mouse(Center(in2), Center(in2));
+            Mouse(m_main, Center(in2), Center(in2));
             Click("tlspButton_TMs20_Click");
             Assert.Equal(1, result.NodeValue);
             Assert.Equal(BGGraph.s_clr_valIs1, result.ClrLine);
@@ -174,12 +179,12 @@ namespace Tests
             Assert.Equal("668", Get<ToolStripLabel>("tlspLabel_ms").Text);
 
             // an input off again: the output follows at the next step
-            Mouse(Center(in1), Center(in1));
+            Mouse(m_main, Center(in1), Center(in1));
             Click("tlspButton_TMs4_Click");
             Assert.Equal(0, result.NodeValue);
 
             // reset clears the values and the clock
-            Mouse(Center(in1), Center(in1));
+            Mouse(m_main, Center(in1), Center(in1));
             Click("tlspButton_TMs4_Click");
             Click("tlspButton_rest_Click");
             Assert.Equal(0, result.NodeValue);
