@@ -972,6 +972,7 @@ namespace GarroLix
             this.tlspButton_diagnose.Name = "tlspButton_diagnose";
             this.tlspButton_diagnose.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             resources.ApplyResources(this.tlspButton_diagnose, "tlspButton_diagnose");
+            this.tlspButton_diagnose.Tag = "启动强制模式";
             this.tlspButton_diagnose.Click += new System.EventHandler(this.tlspButton_diagnose_Click);
             // 
             // tlspButton_runAPP
