@@ -343,23 +343,21 @@ namespace Tests
             });
         }
 
-        private static PGCmpntBase s_input;
-        private static BGNode s_notOutput;
+        private PGCmpntBase m_input;
 
-        /// <summary>An input, a NOT block and an output on the main module's MPU page, placed once
-        /// as the program's drops and links place them; gives the output's pin.</summary>
+        /// <summary>A new project with an input, a NOT block and an output on the main module's MPU
+        /// page, placed as the program's drops and links place them; gives the output's pin.</summary>
         private BGNode NotOfAnInput()
         {
-            if (s_notOutput != null)
-                return s_notOutput;
+            m_main.DoNew();
             SimulationTests.DropElement(m_main, "急停 单通道");
             SimulationTests.DropElement(m_main, "PNP输出 单通道");
-            s_input = SimulationTests.DropOnPage(m_main, ((TreeView)Get("treeView_MPU_input")).Nodes["MC120"].Nodes[0], new Point(100, 100));
+            m_input = SimulationTests.DropOnPage(m_main, ((TreeView)Get("treeView_MPU_input")).Nodes["MC120"].Nodes[0], new Point(100, 100));
             PGCmpntBase not = SimulationTests.DropOnPage(m_main, SimulationTests.Flatten(((TreeView)Get("treeView_MPU_function")).Nodes).First(n => n.Text == SimulationTests.R("not")), new Point(300, 100));
             PGCmpntBase output = SimulationTests.DropOnPage(m_main, ((TreeView)Get("tv_MPU_output")).Nodes["MC120"].Nodes[0], new Point(500, 100));
-            SimulationTests.Mouse(m_main, SimulationTests.Center(s_input.NodeList[0]), SimulationTests.Center(not.NodeList.First(n => n.NodeType == NodeType.INPUT)));
+            SimulationTests.Mouse(m_main, SimulationTests.Center(m_input.NodeList[0]), SimulationTests.Center(not.NodeList.First(n => n.NodeType == NodeType.INPUT)));
             SimulationTests.Mouse(m_main, SimulationTests.Center(not.NodeList.First(n => n.NodeType == NodeType.OUTPUT)), SimulationTests.Center(output.NodeList[0]));
-            return s_notOutput = output.NodeList[0];
+            return output.NodeList[0];
         }
 
         /// <summary>Downloads the project with the NOT page; connected again and logged on as super.</summary>
@@ -409,7 +407,7 @@ namespace Tests
                 Assert.Equal(1, result.NodeValue);
                 // A click on the input opens its force menu; forced to 1, the device's NOT gives 0.
                 DalvaZa.DalvaZa page = (DalvaZa.DalvaZa)Get("dalvaZa_Mpage1");
-                SimulationTests.Mouse(m_main, SimulationTests.Center(s_input), SimulationTests.Center(s_input));
+                SimulationTests.Mouse(m_main, SimulationTests.Center(m_input), SimulationTests.Center(m_input));
                 FieldInfo force1 = typeof(DalvaZa.DalvaZa).GetField("tsmi_force1", BindingFlags.Instance | BindingFlags.NonPublic);
                 typeof(DalvaZa.DalvaZa).GetMethod("contextMenuStrip_force_ItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(page, new object[] { page, new ToolStripItemClickedEventArgs((ToolStripItem)force1.GetValue(page)) });
