@@ -850,6 +850,10 @@ namespace GarroLix
         {
             int ret = 0;
             int size = serialPort.BytesToRead;
+            // Nothing waiting gives 0 at once, as on .NET; Mono's Read of 0 bytes waits out
+            // ReadTimeout and throws.
+            if (size == 0)
+                return 0;
             ret = serialPort.Read(buffer, 0, size < 1024 ? size : 100);
             return ret;
         }
