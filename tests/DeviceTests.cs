@@ -22,6 +22,10 @@ namespace Tests
     public class DeviceTests : IDisposable
     {
         private Process m_standIn;
+        private Process m_socat;
+        private string[] m_serialLinks;
+        /// <summary>The pty the serial dialog is to choose, as the system's port list names it.</summary>
+        private static string s_serialPort;
         private static FrmMain s_main;
         private readonly FrmMain m_main;
         private readonly int m_port;
@@ -58,17 +62,27 @@ namespace Tests
         {
             try
             {
-                Thread t = (Thread)Get("tcpThread");
-                if (t != null && t.IsAlive)
+                foreach (string thread in new[] { "tcpThread", "serialTherad" })
                 {
-                    OnUi(() => m_main.DoDisconnect());
-                    t.Join(5000);
+                    Thread t = (Thread)Get(thread);
+                    if (t != null && t.IsAlive)
+                    {
+                        OnUi(() => m_main.DoDisconnect());
+                        t.Join(5000);
+                    }
                 }
             }
             finally
             {
                 if (m_standIn != null && !m_standIn.HasExited)
                     m_standIn.Kill();
+                if (m_socat != null)
+                {
+                    if (!m_socat.HasExited)
+                        m_socat.Kill();
+                    foreach (string link in m_serialLinks)
+                        File.Delete(link);
+                }
             }
         }
 
@@ -143,9 +157,11 @@ namespace Tests
             s_answer.Tick += (s, e) =>
             {
                 Form[] open;
+                bool boxOpen;
                 try
                 {
                     open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated && !s_answered.Contains(f)).ToArray();
+                    boxOpen = Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm");
                 }
                 catch (InvalidOperationException)
                 {
@@ -170,6 +186,30 @@ namespace Tests
                             ((NumericUpDown)form.Controls.Find("nudQueryInterval", true)[0]).Value = 12;
                             form.DialogResult = DialogResult.OK;
                         }));
+                    }
+                    else if (form is FrmSerialConnect)
+                    {
+                        // The dialog scans the ports as it opens; once its end-of-scan message is
+                        // closed, the stand-in's port is chosen and linked (cancelled if not found).
+                        bool scanned;
+                        lock (s_messages)
+                            scanned = s_messages.Contains(R("searchComplet"));
+                        if (scanned && !boxOpen)
+                        {
+                            ListView list = (ListView)form.Controls.Find("LvDeviceInfo", true)[0];
+                            ListViewItem item = list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[4].Text == s_serialPort + " ");
+                            s_answered.Add(form);
+                            form.BeginInvoke((Action)(() =>
+                            {
+                                if (item == null)
+                                {
+                                    form.DialogResult = DialogResult.Cancel;
+                                    return;
+                                }
+                                item.Selected = true;
+                                ((Button)form.Controls.Find("bt_seriallink", true)[0]).PerformClick();
+                            }));
+                        }
                     }
                     else if (form is Form1)
                     {
@@ -330,6 +370,51 @@ namespace Tests
                 string normal = new System.Resources.ResourceManager("StateShowGP.Properties.StateResource", typeof(StateShowGP.StateShowGP).Assembly).GetString("normal");
                 Pump(() => ((DORROVAN.BGText)graphs[1]).TextContent == normal, 5000);
                 Assert.Equal(normal, ((DORROVAN.BGText)graphs[1]).TextContent);
+            });
+        }
+
+        /// <summary>Serves the serial protocol on a socat pty pair: the program's end is named as the
+        /// system lists serial ports (/dev/ttyUSB…), the stand-in takes the other end.</summary>
+        private void StartSerialStandIn()
+        {
+            m_serialLinks = new[] { "/dev/ttyUSB" + m_port, "/tmp/DeviceStandIn.tty" + m_port };
+            ProcessStartInfo psi = new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + m_serialLinks[0] + " pty,raw,echo=0,link=" + m_serialLinks[1]);
+            psi.UseShellExecute = false;
+            m_socat = Process.Start(psi);
+            Stopwatch w = Stopwatch.StartNew();
+            while (!m_serialLinks.All(File.Exists) && w.ElapsedMilliseconds < 5000)
+                Thread.Sleep(20);
+            s_serialPort = m_serialLinks[0];
+            StartStandIn("--serial " + m_serialLinks[1]);
+        }
+
+        [Fact]
+        public void FindsTheSerialPortConnectsAndDisconnects()
+        {
+            StartSerialStandIn();
+            ToolStripComboBox link = (ToolStripComboBox)Get("toolStripComboBox1");
+            OnUi(() =>
+            {
+                try
+                {
+                    link.SelectedIndex = 1;   // serial
+                    Call("DoConnect");
+                    Assert.Contains(R("searchComplet"), s_messages);
+                    Assert.Equal(s_serialPort, Get("m_portname"));
+                    Assert.Equal(115200, Get("m_bandrate"));
+                    Pump(() => m_main.commandMode == 2 && s_messages.Contains(R("connectSucess")));
+                    Assert.Equal(2, m_main.commandMode);
+                    Assert.Contains(R("connectSucess"), s_messages);
+                    Thread t = (Thread)Get("serialTherad");
+                    m_main.DoDisconnect();
+                    Pump(() => !t.IsAlive);
+                    Assert.False(t.IsAlive);
+                    Assert.Contains(R("connectDown"), s_messages);
+                }
+                finally
+                {
+                    link.SelectedIndex = 0;
+                }
             });
         }
 
