@@ -96,13 +96,16 @@ namespace Tests
             return Path.GetDirectoryName(Path.GetDirectoryName(file));
         }
 
-        private void StartStandIn(string args = "")
+        private void StartStandIn(string args = "", string netns = null)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("mono", Repo() + "/stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe --udp-port 0 --tcp-port " + m_port + " " + args);
+            string mono = netns == null ? "" : "netns exec " + netns + " mono ";
+            ProcessStartInfo psi = new ProcessStartInfo(netns == null ? "mono" : "ip", mono + Repo() + "/stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe --udp-port 0 --tcp-port " + m_port + " " + args);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             m_standIn = Process.Start(psi);
             m_standIn.StandardOutput.ReadLine();
+            if (netns != null)
+                m_standIn.StandardOutput.ReadLine();   // discovery listens too
             StreamReader output = m_standIn.StandardOutput;
             new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
         }
@@ -220,6 +223,80 @@ namespace Tests
                 Pump(() => !t.IsAlive);
                 Assert.Contains(R("connectDown"), s_messages);
             });
+        }
+
+        [Fact]
+        public void EthernetFindsTheDeviceSetsItsIpConnectsAndDisconnects()
+        {
+            // .ci/test runs this process in a network namespace whose one Ethernet link, a veth
+            // pair, leads to the stand-in's namespace; this side is 192.168.77.1/24.
+            string netns = Environment.GetEnvironmentVariable("DEVICE_NETNS");
+            string iface = Environment.GetEnvironmentVariable("DEVICE_IFACE");
+            Assert.True(netns != null && iface != null, "no device network namespace: run the device tests through .ci/test, as root");
+            StartStandIn("--listen 0.0.0.0 --udp-port 37788 --ip 192.168.78.2 --apply-ip " + iface, netns);
+            m_main.BeginInvoke((Action)(() =>
+            {
+                ToolStripComboBox mode = (ToolStripComboBox)Get("toolStripComboBox1");
+                mode.SelectedIndex = mode.Items.IndexOf(R("ethernet"));
+                m_main.m_bEnd_oneTask = false;
+                Call("tlspButton_connect_Click", null, EventArgs.Empty);
+            }));
+            frmEthernetConnect dlg = null;
+            Until(() => (dlg = Application.OpenForms.OfType<frmEthernetConnect>().FirstOrDefault()) != null);
+            ListView found = (ListView)Field(dlg, "lvDeviceInfo");
+            Until(() => s_messages.Contains(R("searchComplet")));
+            Assert.Equal(1, Ui(() => found.Items.Count));
+            // Found in another segment: the dialog refuses to connect.
+            Ui(() =>
+            {
+                found.Items[0].Selected = true;
+                ((Button)Field(dlg, "bnConnect")).PerformClick();
+                return 0;
+            });
+            Assert.Contains(R("IPNetworkSegment"), s_messages);
+            Assert.True(Ui(() => dlg.Visible));
+            // Set its IP into this segment, then connect.
+            Ui(() =>
+            {
+                ((TextBox)Field(dlg, "tbIPM3")).Text = "77";
+                ((TextBox)Field(dlg, "tbGateM3")).Text = "77";
+                ((Button)Field(dlg, "btIPConfigurateUdp")).PerformClick();
+                return 0;
+            });
+            Until(() => s_messages.Contains(R("IPChangeSuccess")) || s_messages.Contains(R("IPChangeFail")), 30000);
+            Assert.Contains(R("IPChangeSuccess"), s_messages);
+            Ui(() =>
+            {
+                ((Button)Field(dlg, "bnConnect")).PerformClick();
+                return 0;
+            });
+            Until(() => m_main.m_bEnd_oneTask);
+            Assert.Equal("192.168.77.2", Get("m_strDstIP"));
+            Assert.Equal(2, m_main.commandMode);
+            Assert.Contains(R("connectSucess"), s_messages);
+            Thread t = (Thread)Get("tcpThread");
+            Ui(() => Call("tlspButton_disconnect_Click", null, EventArgs.Empty));
+            Assert.True(t.Join(15000));
+            Assert.Contains(R("connectDown"), s_messages);
+        }
+
+        /// <summary>Runs on the main window's thread, also while a modal dialog of the program is open.</summary>
+        private T Ui<T>(Func<T> f)
+        {
+            return (T)m_main.Invoke(f);
+        }
+
+        /// <summary>Waits on the test's thread while the main window's thread goes on.</summary>
+        private void Until(Func<bool> done, int ms = 15000)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!Ui(() => { lock (s_messages) return done(); }) && w.ElapsedMilliseconds < ms)
+                Thread.Sleep(100);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         [Fact]

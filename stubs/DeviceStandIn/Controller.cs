@@ -143,17 +143,24 @@ namespace DeviceStandIn
                 if (dns != null)
                     opt.Dns = dns;
                 Console.WriteLine("network settings now {0}/{1} gateway {2}", string.Join(".", ip), string.Join(".", mask), string.Join(".", gateway));
-                if (opt.ApplyIpDevice != null)
-                {
-                    int prefix = 0;
-                    foreach (byte b in mask)
-                        for (int bit = 7; bit >= 0; bit--)
-                            prefix += (b >> bit) & 1;
-                    RunIp("addr flush dev " + opt.ApplyIpDevice);
-                    RunIp(string.Format("addr add {0}/{1} dev {2}", string.Join(".", ip), prefix, opt.ApplyIpDevice));
-                }
+                ApplyIp();
                 return true;
             }
+        }
+
+        /// <summary>With --apply-ip, moves that interface to the IP and mask the device holds; the
+        /// default route on it lets the device answer a sender of any segment on its link.</summary>
+        public void ApplyIp()
+        {
+            if (opt.ApplyIpDevice == null)
+                return;
+            int prefix = 0;
+            foreach (byte b in opt.Mask)
+                for (int bit = 7; bit >= 0; bit--)
+                    prefix += (b >> bit) & 1;
+            RunIp("addr flush dev " + opt.ApplyIpDevice);
+            RunIp(string.Format("addr add {0}/{1} dev {2}", string.Join(".", opt.Ip), prefix, opt.ApplyIpDevice));
+            RunIp("route replace default dev " + opt.ApplyIpDevice);
         }
 
         static void RunIp(string arguments)

@@ -1,6 +1,7 @@
 // Stand-in for the safety controller (see Program.cs). The two checksums the controller's frames
 // carry, written here from the data formats: the CRC-32 of the UDP discovery packets and of the
-// function-block sections (reflected polynomial 0xEDB88320, start 0xFFFFFFFF, final inversion),
+// function-block sections (reflected polynomial 0xEDB88320, start 0xFFFFFFFF, final inversion;
+// the UDP packets carry it without the final inversion, as the program builds and checks them),
 // and the Modbus CRC-16 of the serial frames (reflected polynomial 0xA001, start 0xFFFF).
 namespace DeviceStandIn
 {
@@ -27,6 +28,11 @@ namespace DeviceStandIn
             for (int i = offset; i < offset + count; i++)
                 crc = table[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
             return crc ^ 0xFFFFFFFFu;
+        }
+
+        public static uint UdpCrc32(byte[] data, int offset, int count)
+        {
+            return ~Crc32(data, offset, count);
         }
 
         public static ushort Crc16(byte[] data, int offset, int count)
