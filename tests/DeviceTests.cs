@@ -243,41 +243,48 @@ namespace Tests
             }));
             frmEthernetConnect dlg = null;
             Until(() => (dlg = Application.OpenForms.OfType<frmEthernetConnect>().FirstOrDefault()) != null);
-            ListView found = (ListView)Field(dlg, "lvDeviceInfo");
-            Until(() => s_messages.Contains(R("searchComplet")));
-            Assert.Equal(1, Ui(() => found.Items.Count));
-            // Found in another segment: the dialog refuses to connect.
-            Ui(() =>
+            try
             {
-                found.Items[0].Selected = true;
-                ((Button)Field(dlg, "bnConnect")).PerformClick();
-                return 0;
-            });
-            Assert.Contains(R("IPNetworkSegment"), s_messages);
-            Assert.True(Ui(() => dlg.Visible));
-            // Set its IP into this segment, then connect.
-            Ui(() =>
+                ListView found = (ListView)Field(dlg, "lvDeviceInfo");
+                Until(() => s_messages.Contains(R("searchComplet")));
+                Assert.Equal(1, Ui(() => found.Items.Count));
+                // Found in another segment: the dialog refuses to connect.
+                Ui(() =>
+                {
+                    found.Items[0].Selected = true;
+                    ((Button)Field(dlg, "bnConnect")).PerformClick();
+                    return 0;
+                });
+                Assert.Contains(R("IPNetworkSegment"), s_messages);
+                Assert.True(Ui(() => dlg.Visible));
+                // Set its IP into this segment, then connect.
+                Ui(() =>
+                {
+                    ((TextBox)Field(dlg, "tbIPM3")).Text = "77";
+                    ((TextBox)Field(dlg, "tbGateM3")).Text = "77";
+                    ((Button)Field(dlg, "btIPConfigurateUdp")).PerformClick();
+                    return 0;
+                });
+                Until(() => s_messages.Contains(R("IPChangeSuccess")) || s_messages.Contains(R("IPChangeFail")), 30000);
+                Assert.Contains(R("IPChangeSuccess"), s_messages);
+                Ui(() =>
+                {
+                    ((Button)Field(dlg, "bnConnect")).PerformClick();
+                    return 0;
+                });
+                Until(() => m_main.m_bEnd_oneTask);
+                Assert.Equal("192.168.77.2", Get("m_strDstIP"));
+                Assert.Equal(2, m_main.commandMode);
+                Assert.Contains(R("connectSucess"), s_messages);
+                Thread t = (Thread)Get("tcpThread");
+                Ui(() => Call("tlspButton_disconnect_Click", null, EventArgs.Empty));
+                Assert.True(t.Join(15000));
+                Assert.Contains(R("connectDown"), s_messages);
+            }
+            finally
             {
-                ((TextBox)Field(dlg, "tbIPM3")).Text = "77";
-                ((TextBox)Field(dlg, "tbGateM3")).Text = "77";
-                ((Button)Field(dlg, "btIPConfigurateUdp")).PerformClick();
-                return 0;
-            });
-            Until(() => s_messages.Contains(R("IPChangeSuccess")) || s_messages.Contains(R("IPChangeFail")), 30000);
-            Assert.Contains(R("IPChangeSuccess"), s_messages);
-            Ui(() =>
-            {
-                ((Button)Field(dlg, "bnConnect")).PerformClick();
-                return 0;
-            });
-            Until(() => m_main.m_bEnd_oneTask);
-            Assert.Equal("192.168.77.2", Get("m_strDstIP"));
-            Assert.Equal(2, m_main.commandMode);
-            Assert.Contains(R("connectSucess"), s_messages);
-            Thread t = (Thread)Get("tcpThread");
-            Ui(() => Call("tlspButton_disconnect_Click", null, EventArgs.Empty));
-            Assert.True(t.Join(15000));
-            Assert.Contains(R("connectDown"), s_messages);
+                Ui(() => { if (dlg != null && dlg.Visible) dlg.Close(); return 0; });   // a failed step leaves no dialog open
+            }
         }
 
         /// <summary>Runs on the main window's thread, also while a modal dialog of the program is open.</summary>
