@@ -222,6 +222,26 @@ namespace Tests
                             }));
                         }
                     }
+                    else if (form is frmConfigBaud)
+                    {
+                        // Reads the network parameters and the USB rate, writes the next rate, puts another in the box and
+                        // reads again, so the box and the config end with the device's value; OK.
+                        s_answered.Add(form);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            Func<string, Button> button = name => (Button)form.Controls.Find(name, true)[0];
+                            ComboBox usb = (ComboBox)form.Controls.Find("comb_usb", true)[0];
+                            button("btn_tcpRead").PerformClick();
+                            button("btn_read").PerformClick();
+                            button("btn_edit").PerformClick();
+                            s_baudWritten = (usb.SelectedIndex + 1) % usb.Items.Count;
+                            usb.SelectedIndex = s_baudWritten;
+                            button("btn_okandwrite").PerformClick();
+                            usb.SelectedIndex = (s_baudWritten + 1) % usb.Items.Count;
+                            button("btn_read").PerformClick();
+                            button("button_ok").PerformClick();
+                        }));
+                    }
                     else if (form is Form1)
                     {
                         s_answered.Add(form);
@@ -231,6 +251,9 @@ namespace Tests
             };
             s_answer.Start();
         }
+
+        /// <summary>The USB rate index the interface dialog wrote.</summary>
+        private static int s_baudWritten = -1;
 
         private static void Pump(Func<bool> done, int ms = 15000)
         {
@@ -585,6 +608,30 @@ namespace Tests
                 {
                     link.SelectedIndex = 0;
                 }
+            });
+        }
+
+        [Fact]
+        public void ReadsAndWritesTheInterfaceParameters()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                Call("DoWriteCfgProcess");
+                // The project's network settings differ from the device's: the program has dropped the link.
+                Thread t = (Thread)Get("tcpThread");
+                Pump(() => !t.IsAlive);
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                DateTime before = SystemIndependentConfig.lastEditTime;
+                Call("tlspButton_baud_Click", null, EventArgs.Empty);
+                Assert.Contains(R("RNetParaSucces"), s_messages);
+                Assert.Contains(R("RinterfaceSuccess"), s_messages);
+                Assert.Contains(R("WinterfaceSuccess") + "!", s_messages);
+                Assert.Equal(s_baudWritten, ((ProjectConfig)Get("m_prjctCnfg")).SysIndpndntConfig.USBBaudRate);
+                Assert.True(SystemIndependentConfig.lastEditTime > before);
             });
         }
 

@@ -397,6 +397,129 @@ namespace GarroLix
             SystemIndependentConfig.lastEditTime = DateTime.Now;
         }
 
+        /// <summary>
+        /// Opens the interface and network parameters dialog on the project's own config, so the
+        /// communication thread's IsNetworkParsSame/IsSerialParsSame see the values just written.
+        /// An edit confirmed with OK marks the project edited.
+        /// </summary>
+        private void tlspButton_baud_Click(object sender, EventArgs e)
+        {
+            frmConfigBaud frm = new frmConfigBaud();
+            frm.SetSystemIndependentConfig(m_prjctCnfg.SysIndpndntConfig);
+            // GetAuthTypeOfInterfaceParasRW returns 0 for a privileged session; the dialog expects PrivilegedUser.
+            frm.SetAuth(GetAuthTypeOfInterfaceParasRW() == 0 ? (int)APIConstDefinition.PrivilegedUser : 0);
+            frm.SetSfwrVesion(commandMode == (int)CommandMode.MODE_HEARTING ? GetSoftwareVersionOfMainModuleConn() : "");
+            frm.SetCmdModeHere((int)ENCommand.CMD_Template);
+            frm.SetConModeHere(cpuConfig.ConnectMode == eConnectMode.TcpIpMode ? (int)APIConstDefinition.TcpInterface : (int)APIConstDefinition.UsbInterface);
+            frm.SetMultiMain(m_prjctCnfg.SysIndpndntConfig.MultiMasterCfg.MultiMasterModeEnable);
+            int nModeType = (int)GetCurrentMainModuleType();
+            frm.SetModeType(nModeType, nModeType);
+            if (m_netInfoSelectedDev != null)
+            {
+                frm.settcpold(m_netInfoSelectedDev);
+            }
+            frm.setseold(m_bandrate);
+            frm.cmdSndrEvent += new frmConfigBaud.SendCmdValueHandler(InterfaceParasCmdHandler);
+            frm.netSndEvent += new frmConfigBaud.SendNetHandler(NetworkParsCmdHandler);
+            frm.StartPosition = FormStartPosition.CenterParent;
+            if (frm.ShowDialog(this) == DialogResult.OK && frm.Change() != frm.ChangeOut())
+            {
+                m_prjctCnfg.SysIndpndntConfig = frm.GetSystemIndependentConfig();
+                SystemIndependentConfig.lastEditTime = DateTime.Now;
+            }
+            frm.Dispose();
+        }
+
+        /// <summary>
+        /// Reads or writes one interface's parameters through the communication thread (mode 10
+        /// writes, mode 11 reads; the TCP thread ends with m_..., the serial thread with sem_...).
+        /// A read copies the device's values into the dialog's config. Returns 0 or an error code.
+        /// </summary>
+        private int InterfaceParasCmdHandler(object sender, int nCmdType, int nInterfaceType)
+        {
+            if (commandMode != (int)CommandMode.MODE_HEARTING)
+            {
+                return (int)ErrorCode.COMMUNICATEFAIL;
+            }
+            SystemIndependentConfig sysCfg = ((frmConfigBaud)sender).GetSystemIndependentConfig();
+            cpuConfig.ResetInterfaceParas(nInterfaceType);
+            m_bEnd_Task_interfaceCfgOper = false;
+            sem_bEnd_Task_interfaceCfgOper = false;
+            heartingFlag = false;
+            if (nCmdType == (int)APIConstDefinition.WriteConfig)
+            {
+                cpuConfig.GenerateInterfaceInfo(sysCfg);
+                commandMode = (int)CommandMode.MODE_WRITEINTERFACECFG;
+                cpuConfig.WriteInterfaceConfig();
+            }
+            else
+            {
+                commandMode = (int)CommandMode.MODE_READINTERFACECFG;
+                cpuConfig.ReadInterfaceParasConfig();
+            }
+            DateTime tDie = DateTime.Now.AddMilliseconds(5000);
+            while (DateTime.Now < tDie && !m_bEnd_Task_interfaceCfgOper && !sem_bEnd_Task_interfaceCfgOper)
+            {
+                Application.DoEvents();
+            }
+            if (!m_bEnd_Task_interfaceCfgOper && !sem_bEnd_Task_interfaceCfgOper)
+            {
+                return (int)ErrorCode.COMMUNICATEFAIL;
+            }
+            int nErrCode = m_bEnd_Task_interfaceCfgOper ? m_nErrCode_interfaceCfgOper : sem_nErrCode_interfaceCfgOper;
+            if (nErrCode == 0 && nCmdType == (int)APIConstDefinition.ReadConfig)
+            {
+                sysCfg.SetInterfaceParsCfg(cpuConfig.InterfaceParas.ParaData, (JALRATOInterfaceType)nInterfaceType);
+            }
+            return nErrCode;
+        }
+
+        /// <summary>
+        /// Reads or writes the network parameters through the communication thread (modes 25/26).
+        /// After an acknowledged write that changes the connected address the TCP thread drops the
+        /// link without an end flag (commandMode 0), which counts as success here.
+        /// </summary>
+        private int NetworkParsCmdHandler(object sender, int nCmdType)
+        {
+            if (commandMode != (int)CommandMode.MODE_HEARTING)
+            {
+                return (int)ErrorCode.COMMUNICATEFAIL;
+            }
+            SystemIndependentConfig sysCfg = ((frmConfigBaud)sender).GetSystemIndependentConfig();
+            m_bEnd_Task_NetCfgOper = false;
+            sem_bEnd_Task_NetCfgOper = false;
+            heartingFlag = false;
+            if (nCmdType == (int)APIConstDefinition.WriteNetPara)
+            {
+                cpuConfig.GenerateNetworkParsInfo(sysCfg);
+                commandMode = (int)CommandMode.MODE_WRITEINTERFACENETWORK;
+                cpuConfig.WriteNetworkParsConfig();
+            }
+            else
+            {
+                cpuConfig.InitializeNetworkParas();
+                commandMode = (int)CommandMode.MODE_READINTERFACENETWORK;
+                cpuConfig.ReadNetworkPars();
+            }
+            DateTime tDie = DateTime.Now.AddMilliseconds(5000);
+            while (DateTime.Now < tDie && !m_bEnd_Task_NetCfgOper && !sem_bEnd_Task_NetCfgOper && commandMode != 0)
+            {
+                Application.DoEvents();
+            }
+            if (!m_bEnd_Task_NetCfgOper && !sem_bEnd_Task_NetCfgOper)
+            {
+                return (commandMode == 0 && nCmdType == (int)APIConstDefinition.WriteNetPara) ? (int)ErrorCode.NONE : (int)ErrorCode.COMMUNICATEFAIL;
+            }
+            int nErrCode = m_bEnd_Task_NetCfgOper ? m_nErrCode_NetCfgOper : sem_nErrCode_NetCfgOper;
+            if (nErrCode == 0 && nCmdType == (int)APIConstDefinition.ReadNetPara)
+            {
+                sysCfg.IPAddress = cpuConfig.NetWorkPars.IpAddr;
+                sysCfg.SubNetMask = cpuConfig.NetWorkPars.SubNetMask;
+                sysCfg.GateWay = cpuConfig.NetWorkPars.GateWay;
+            }
+            return nErrCode;
+        }
+
         #region 页面跳转与版本兼容
 
         private string GetGraphUsagesHandler(string logicUnitIndex, string nodeText, int ioType)

@@ -528,6 +528,7 @@ namespace GarroLix
             this.tlspButton_baud.Name = "tlspButton_baud";
             this.tlspButton_baud.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             resources.ApplyResources(this.tlspButton_baud, "tlspButton_baud");
+            this.tlspButton_baud.Click += new System.EventHandler(this.tlspButton_baud_Click);
             // 
             // tlspButton_report
             // 
