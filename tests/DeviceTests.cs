@@ -511,6 +511,13 @@ namespace Tests
         private BGNode DownloadNotOfAnInput()
         {
             BGNode result = NotOfAnInput();
+            DownloadAndConnectAgain();
+            return result;
+        }
+
+        /// <summary>Connects, logs on as super and downloads the project; connected again and logged on.</summary>
+        private void DownloadAndConnectAgain()
+        {
             Connect();
             Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
             Call("DoWriteCfgProcess");
@@ -520,7 +527,6 @@ namespace Tests
             Pump(() => !t.IsAlive);
             Connect();
             Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
-            return result;
         }
 
         [Fact]
@@ -617,14 +623,7 @@ namespace Tests
             StartStandIn();
             OnUi(() =>
             {
-                Connect();
-                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
-                Call("DoWriteCfgProcess");
-                // The project's network settings differ from the device's: the program has dropped the link.
-                Thread t = (Thread)Get("tcpThread");
-                Pump(() => !t.IsAlive);
-                Connect();
-                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                DownloadAndConnectAgain();
                 DateTime before = SystemIndependentConfig.lastEditTime;
                 Call("tlspButton_baud_Click", null, EventArgs.Empty);
                 Assert.Contains(R("RNetParaSucces"), s_messages);

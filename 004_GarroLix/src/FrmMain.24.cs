@@ -424,7 +424,6 @@ namespace GarroLix
             frm.StartPosition = FormStartPosition.CenterParent;
             if (frm.ShowDialog(this) == DialogResult.OK && frm.Change() != frm.ChangeOut())
             {
-                m_prjctCnfg.SysIndpndntConfig = frm.GetSystemIndependentConfig();
                 SystemIndependentConfig.lastEditTime = DateTime.Now;
             }
             frm.Dispose();
