@@ -126,7 +126,7 @@ namespace GarroLix
                             m_nErrCode_usrAuthorities = 0;
                             return;
                         }
-                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
                     }
 
                     if (m_bEnd_Task_usrAuthorities && m_nErrCode_usrAuthorities == 0)
@@ -181,7 +181,7 @@ namespace GarroLix
                             m_nErrorCode_prediction = 0;
                             return;
                         }
-                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
                     }
                     if (m_bEnd_Task_prediction == false || m_nErrorCode_prediction > 0)//超时未返回，马上返回主界面
                     {
@@ -227,7 +227,7 @@ namespace GarroLix
                             e.Cancel = true;
                             return;
                         }
-                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
                     }
                     // Begin-config wait is 10 s. A missing answer and a negative answer both give
                     // status 7. InvalidConfig then sends the not-valid command to the device
@@ -268,7 +268,7 @@ namespace GarroLix
                             e.Cancel = true;
                             return;
                         }
-                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
                     }
 
                     if (m_bEnd_Task_ConfigInverted == false || m_bCorrect_ConfigInverted == false)
