@@ -841,11 +841,15 @@ namespace PrideTro
 
                     // The data object carries no format, so PrideTro_DragDrop falls through to
                     // the SrcElement/SrcModule branches and moves whatever MouseDown selected.
-                    // DoDragDrop blocks until the drop or cancel.
+                    // DoDragDrop blocks until the drop or cancel. Under Mono a mouse move queued
+                    // before the drop is dispatched inside it; the flag keeps that move from
+                    // replacing what MouseDown selected.
+                    isSrcAndTarget = true;
                     DoDragDrop(data, DragDropEffects.Move);
+                    isSrcAndTarget = false;
                 }
             }
-            else if (e.Button == MouseButtons.None)
+            else if (e.Button == MouseButtons.None && !isSrcAndTarget)
             {
                 PointF pointF = ScreenToPhysics(new PointF(e.X, e.Y));
                 m_graphic.MouseMove(pointF);
