@@ -40,12 +40,19 @@ namespace Tests
         private static void Drop(PrideTro.PrideTro panel, string format, object data, PointF physics)
         {
             var dataObject = new DataObject();
-            dataObject.SetData(format, data);
-            Point client = new Point((int)(physics.X * panel.GetScale() + panel.CenterPos.X), (int)(physics.Y * panel.GetScale() + panel.CenterPos.Y));
-            Point screen = panel.PointToScreen(client);
+            if (format != null)
+                dataObject.SetData(format, data);
+            Point screen = panel.PointToScreen(Client(panel, physics));
             var args = new DragEventArgs(dataObject, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Copy);
             typeof(PrideTro.PrideTro).GetMethod("PrideTro_DragDrop", Any).Invoke(panel, new object[] { panel, args });
         }
+
+        private static Point Client(PrideTro.PrideTro panel, PointF physics) =>
+            new Point((int)(physics.X * panel.GetScale() + panel.CenterPos.X), (int)(physics.Y * panel.GetScale() + panel.CenterPos.Y));
+
+        private static void Mouse(PrideTro.PrideTro panel, string handler, MouseButtons button, PointF physics) =>
+            typeof(PrideTro.PrideTro).GetMethod(handler, Any).Invoke(panel, new object[] { panel,
+                new MouseEventArgs(button, 1, Client(panel, physics).X, Client(panel, physics).Y, 0) });
 
         private static PointF Inside(DevModule module) => new PointF(module.Left + module.Width / 2, module.Top + module.Height / 2);
         private static PointF Center(RectangleF r) => new PointF(r.X + r.Width / 2, r.Y + r.Height / 2);
@@ -181,6 +188,43 @@ namespace Tests
             Assert.Same(second, graphic.SrcElement);
             Assert.True(graphic.MoveSrcElementTo(Inside(mc12)));
             Assert.Equal(2, mc12.ElementCount);
+        }
+
+        [Fact]
+        public void DeviceIsMovedByADragInsideThePanel()
+        {
+            // As Mono runs it: the drag that MouseMove starts dispatches, inside its loop, a hover
+            // move queued before the drop, then the formatless drop; a button release ends it.
+            PrideTro.PrideTro panel = PanelWithModules("MC20");
+            DevModule mc20 = panel.GetHardWareGraphic()[0];
+            DevElement estop = DropElement(panel, mc20, "input", "急停 单通道");
+            Pin free = mc20.Pins.Last(p => p.CanAddElement(estop));
+            var form = new Form { Size = panel.Size };
+            form.Controls.Add(panel);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                Mouse(panel, "PrideTro_MouseMove", MouseButtons.None, Center(free.BoundRect));
+                Drop(panel, null, null, Center(free.BoundRect));
+                // The user's button release (WM_LBUTTONUP), posted where Mono's drag loop reads it.
+                Assembly forms = typeof(Control).Assembly;
+                Type msg = forms.GetType("System.Windows.Forms.Msg");
+                forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
+                    new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { panel.Handle, Enum.ToObject(msg, 0x0202), IntPtr.Zero, IntPtr.Zero });
+            };
+            form.Shown += (s, e) =>
+            {
+                timer.Start();
+                Mouse(panel, "PrideTro_MouseDown", MouseButtons.Left, Center(estop.TotalBound));
+                Mouse(panel, "PrideTro_MouseMove", MouseButtons.Left, Center(estop.TotalBound));
+                form.Close();
+            };
+            form.ShowDialog();
+
+            Assert.Same(estop, free.Element);
+            Assert.Equal(HardChangeType.MovElement, changes.Last().hardChangeType);
         }
 
         [Fact]
