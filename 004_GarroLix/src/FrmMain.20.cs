@@ -903,13 +903,14 @@ namespace GarroLix
             if (m_currOperationType != -1)
                 m_currOperationType = -1;
 
-            // The progress form is disposed in all three outcomes, and only an error shows a
-            // message box.
+            // The progress form is closed in all three outcomes, and only an error shows a
+            // message box. Closed, not disposed: Mono's ShowDialog enables the forms it disabled
+            // again only when the dialog closes, so a disposed one left the main window disabled.
             if ((e.Error != null))
             {
                 if (m_frmProgress != null)
                 {
-                    m_frmProgress.Dispose();
+                    m_frmProgress.Close();
                     m_frmProgress = null;
                 }
                 //传送中断
@@ -919,7 +920,7 @@ namespace GarroLix
             {
                 if (m_frmProgress != null)
                 {
-                    m_frmProgress.Dispose();
+                    m_frmProgress.Close();
                     m_frmProgress = null;
                 }
             }
@@ -927,7 +928,7 @@ namespace GarroLix
             {
                 if (m_frmProgress != null)
                 {
-                    m_frmProgress.Dispose();
+                    m_frmProgress.Close();
                     m_frmProgress = null;
                 }
             }
@@ -1117,7 +1118,7 @@ namespace GarroLix
 
         /// <summary>
         /// Ends in a modal ShowDialog, so it returns only after the progress form closes.
-        /// worker_RunWorkerCompleted disposes that form in every outcome, so _bSyncAPPState is read
+        /// worker_RunWorkerCompleted closes that form in every outcome, so _bSyncAPPState is read
         /// after the background write has finished.
         /// </summary>
         private void DoWriteCfgProcess()
