@@ -929,13 +929,17 @@ namespace GarroLix
                 serialPort.Close();
             }
             opened = false;
+            // The closed writers are dropped (Open makes new ones): a download over Ethernet
+            // after a serial session truncated their streams, which a closed writer no longer has.
             if (streamWriter != null)
             {
                 streamWriter.Close();
+                streamWriter = null;
             }
             if (streamWriter_recv != null)
             {
                 streamWriter_recv.Close();
+                streamWriter_recv = null;
             }
         }
 
