@@ -105,7 +105,12 @@ namespace Tests
                 }
             }));
             if (failure != null)
-                throw new Exception(failure.Message, failure);
+            {
+                // A failed step can leave the program's link and threads mid-job, which the next
+                // tests would only wait out: the run ends here.
+                Console.WriteLine("[FAIL] device test step: " + failure);
+                Environment.Exit(1);
+            }
         }
 
         private static string Repo([System.Runtime.CompilerServices.CallerFilePath] string file = "")
@@ -485,7 +490,8 @@ namespace Tests
                 // The device accepted the configuration and has no fault: the system state is normal.
                 System.Collections.IList graphs = (System.Collections.IList)typeof(StateShowGP.StateShowGP).GetField("m_stateGraphList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panels.Controls[0]);
                 string normal = new System.Resources.ResourceManager("StateShowGP.Properties.StateResource", typeof(StateShowGP.StateShowGP).Assembly).GetString("normal");
-                Pump(() => ((DORROVAN.BGText)graphs[1]).TextContent == normal, 5000);
+                // A round of the program's query: its reply wait (5 s) and its pause (interval x 100 ms), twice.
+                Pump(() => ((DORROVAN.BGText)graphs[1]).TextContent == normal, 2 * (5000 + 100 * m_main.StateQueryInterval));
                 Assert.Equal(normal, ((DORROVAN.BGText)graphs[1]).TextContent);
             });
         }
