@@ -199,6 +199,11 @@ namespace GarroLix
 
                 InitToolBarButtons(-1);
 
+                //mark init time, before OpenConfigFile stamps an opened project as saved
+                this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = DateTime.Now;
+                LogicGraphic.lastEditTime = DateTime.Now;
+                SystemIndependentConfig.lastEditTime = DateTime.Now;
+
                 // A file is opened only when a path was given. If opening fails, the title falls
                 // back to "GarroLix" and drops the file name set in the constructor.
                 if ((null != m_prjctFile) && (m_prjctFile.FullPath != string.Empty))
@@ -222,11 +227,6 @@ namespace GarroLix
 
                 //load diag error dict
                 LoadErrorDict();
-
-                //mark init time
-                this.pnlhc_hwc_center.GetHardWareGraphic().LastEditTime = DateTime.Now;
-                LogicGraphic.lastEditTime = DateTime.Now;
-                SystemIndependentConfig.lastEditTime = DateTime.Now;
 
             }
             catch (Exception exp)
@@ -530,8 +530,9 @@ namespace GarroLix
     }
         private void tabCtrl_logicEditor_SelectedIndexChanged(object sender, EventArgs e)
         {
-           // Mono raises this when the last page is removed, with no tab selected.
-           if (tabmpu.SelectedTab == null)
+           // Mono raises this when the last page is removed, with no tab selected, and while
+           // ClearCurrentProject removes the pages after emptying the page tree.
+           if (tabmpu.SelectedTab == null || treeView_Page.Nodes.Count == 0)
            {
                return;
            }
