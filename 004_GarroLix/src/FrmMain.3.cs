@@ -429,7 +429,8 @@ namespace GarroLix
                     }
                 }
             }
-            if (null != m_activeGraphicView)
+            // Under Mono, adding a page raises this before AddControl_LogGP binds the page's graphic.
+            if (null != m_activeGraphicView && null != m_activeGraphicView.GetLogicGraphic())
             {
                 // The background graph list is created the first time a view becomes active.
                 if (Convert.ToInt32(m_activeGraphicView.GetProperties("IsBackgroundExist")) == 0)
