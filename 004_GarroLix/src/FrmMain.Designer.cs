@@ -483,7 +483,7 @@ namespace GarroLix
             // toolStripComboBox1
             // 
             this.toolStripComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.toolStripComboBox1.Items.AddRange(new object[] { GarroLix.Properties.Resources.ethernet, resources.GetString("toolStripComboBox1.Items1") });
+            this.toolStripComboBox1.Items.AddRange(new object[] { resources.GetString("toolStripComboBox1.Items"), resources.GetString("toolStripComboBox1.Items1") });
             this.toolStripComboBox1.Name = "toolStripComboBox1";
             this.toolStripComboBox1.Size = new System.Drawing.Size(100, 25);
             this.toolStripComboBox1.Click += new System.EventHandler(this.toolStripComboBox1_Click);
@@ -1960,8 +1960,8 @@ namespace GarroLix
             // 
             // listView_innerquery
             // 
-            System.Windows.Forms.ListViewItem lvi_innerquery0 = new System.Windows.Forms.ListViewItem(resources.GetString("listView_innerquery.Items"));
-            System.Windows.Forms.ListViewItem lvi_innerquery1 = new System.Windows.Forms.ListViewItem(resources.GetString("listView_innerquery.Items1"));
+            System.Windows.Forms.ListViewItem lvi_innerquery0 = ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView_innerquery.Items")));
+            System.Windows.Forms.ListViewItem lvi_innerquery1 = ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView_innerquery.Items1")));
             this.listView_innerquery.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader8, this.columnHeader9 });
             this.listView_innerquery.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView_innerquery.Items.AddRange(new System.Windows.Forms.ListViewItem[] { lvi_innerquery0, lvi_innerquery1 });

@@ -765,6 +765,8 @@ namespace GarroLix
                 }
                 else if (lv.Name == "listView_innerquery")
                 {
+                    resources.ApplyResources(lv.Columns[0], "columnHeader8");
+                    resources.ApplyResources(lv.Columns[1], "columnHeader9");
                     // The list's content is replaced by the two items stored in resources, so any
                     // items added at runtime are lost on a language switch.
                     lv.Items.Clear();
