@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace GarroLix
 {
     /// <summary>
-    /// About box: the program's name, its version and its copyright, read from the assembly.
+    /// About box: the program's name, its version (CommonDef.GarroLixVersion, as the report shows)
+    /// and its copyright, read from the assembly.
     /// </summary>
     public partial class About : Form
     {
@@ -13,7 +14,7 @@ namespace GarroLix
         {
             InitializeComponent();
             Assembly asm = Assembly.GetExecutingAssembly();
-            this.lbl_version.Text += asm.GetName().Version.ToString();
+            this.lbl_version.Text += CommonDef.GarroLixVersion;
             object[] attrs = asm.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
             if (attrs.Length > 0)
             {
