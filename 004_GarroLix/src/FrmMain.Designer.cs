@@ -1220,7 +1220,7 @@ namespace GarroLix
             // 
             // listView_error_logicEditor
             // 
-            this.listView_error_logicEditor.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader3, this.columnHeader4, this.columnHeader5, this.columnHeader6, this.columnHeader7 });
+            this.listView_error_logicEditor.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader7, this.columnHeader3, this.columnHeader4, this.columnHeader5, this.columnHeader6 });
             this.listView_error_logicEditor.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView_error_logicEditor.FullRowSelect = true;
             this.listView_error_logicEditor.Name = "listView_error_logicEditor";
