@@ -143,6 +143,8 @@ namespace DalvaZa
             foreach (BGGraph graph in m_templateCompound.GraphList)
             {
                 BGGraph shape = graph.Clone();
+                if (shape is BGText)
+                    ((BGText)shape).TextContent = ((BGText)graph).TextContent;
                 shape.GraphOwner = this;
                 shape.m_graphicBelonged = m_graphicBelonged;
                 m_graphList.Add(shape);
@@ -427,9 +429,11 @@ namespace DalvaZa
             m_bEnable = cmpnt.m_bEnable;
             m_bError = cmpnt.m_bError;
             m_bDiag = cmpnt.m_bDiag;
-            foreach (BGGraph inner in m_graphList)
+            for (int i = 0; i < m_graphList.Count; i++)
             {
-                inner.GraphOwner = this;
+                m_graphList[i].GraphOwner = this;
+                if (m_graphList[i] is BGText)
+                    ((BGText)m_graphList[i]).TextContent = ((BGText)cmpnt.m_graphList[i]).TextContent;
             }
         }
 
