@@ -162,6 +162,8 @@ namespace DalvaZa
 
             if (BGGraph.s_bSimulationMode || BGGraph.s_bForcedSimMode || !IsEditable())
             {
+                // a click on a pin switches or selects the component that owns it
+                s_selectTool.SetGraphTargeted(m_graphMouseDown is BGNode ? (BGGraph)m_graphMouseDown.GraphOwner : m_graphMouseDown);
                 BGTool.SelectTool(BGToolType.TOOL_SELECT, this);
             }
             else if (m_graphMouseDown is BGNode)
