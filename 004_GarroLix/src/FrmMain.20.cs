@@ -259,9 +259,10 @@ namespace GarroLix
 
         private void tlspButton_showGrid_Click(object sender, EventArgs e)
         {
-            // Acts only while the button is selected. The button text carries the state: hideGrids
-            // means the grid is currently shown. Showing and snapping always change together.
-            if (tlspButton_showGrid.Selected)
+            // Acts only on a click on the button (Mono deselects it before Click; it is still
+            // pressed then). The button text carries the state: hideGrids means the grid is
+            // currently shown. Showing and snapping always change together.
+            if (tlspButton_showGrid.Selected || tlspButton_showGrid.Pressed)
             {
                 if (tlspButton_showGrid.Text == Resources.hideGrids)
                 {
