@@ -112,7 +112,8 @@ namespace DORROVAN
         }
 
         /// <summary>
-        /// A function block's shapes: a rounded frame and its name as the caption at the top.
+        /// A function block's shapes: a rounded frame and its name as the caption in the middle,
+        /// clear of the run number at the top and the block numbers at the bottom.
         /// </summary>
         protected void InitialTemplate_fb(Image img)
         {
@@ -125,7 +126,7 @@ namespace DORROVAN
             caption.TextContent = m_strTemplateNameDisplayed;
             caption.FitContent(new SizeF(m_rectBound.Width - 20, m_rectBound.Height - 20 - 32));
             caption.m_rectBound.X = (m_rectBound.Width - caption.m_rectBound.Width) / 2;
-            caption.m_rectBound.Y = 4;
+            caption.m_rectBound.Y = (m_rectBound.Height - caption.m_rectBound.Height) / 2;
             m_graphlist.Add(caption);
         }
 
