@@ -156,6 +156,10 @@ namespace Tests
             PGCmpntBase in2 = DropOnPage(m_main, inputs[1], new Point(100, 200));
             PGCmpntBase and = DropOnPage(m_main, Flatten(Get<TreeView>("treeView_MPU_function").Nodes).First(n => n.Text == R("and")), new Point(300, 120));
             PGCmpntBase output = DropOnPage(m_main, Get<TreeView>("tv_MPU_output").Nodes["MC120"].Nodes[0], new Point(500, 140));
+            // the dropped input shows its name, the block its caption
+            Func<PGCmpntBase, IEnumerable<string>> texts = c => ((List<BGGraph>)typeof(BGCompound).GetField("m_graphList", Any).GetValue(c)).OfType<BGText>().Select(t => t.TextContent);
+            Assert.Contains(inputs[0].Text, texts(in1));
+            Assert.Contains(R("and"), texts(and));
             Mouse(m_main, Center(in1.NodeList[0]), Center(Pin(and, "IN1")));
             Mouse(m_main, Center(in2.NodeList[0]), Center(Pin(and, "IN2")));
             Mouse(m_main, Center(Pin(and, "OUT")), Center(output.NodeList[0]));
@@ -168,7 +172,7 @@ namespace Tests
             Mouse(m_main, Center(in1), Center(in1));
             Click("tlspButton_TMs4_Click");
             Assert.Equal(0, result.NodeValue);
-            Mouse(m_main, Center(in2), Center(in2));
+            Mouse(m_main, Center(in2.NodeList[0]), Center(in2.NodeList[0])); // a click on the input's pin
             Click("tlspButton_TMs20_Click");
             Assert.Equal(1, result.NodeValue);
             Assert.Equal(BGGraph.s_clr_valIs1, result.ClrLine);
