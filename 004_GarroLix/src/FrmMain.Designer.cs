@@ -858,6 +858,7 @@ namespace GarroLix
             this.tlsp_logicEditor.Name = "tlsp_logicEditor";
             this.tlsp_logicEditor.Location = new System.Drawing.Point(0, 0);
             this.tlsp_logicEditor.Size = new System.Drawing.Size(1272, 25);
+            this.tlsp_logicEditor.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             // 
             // tlspButton_addPage
             // 
