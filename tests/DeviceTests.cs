@@ -538,18 +538,19 @@ namespace Tests
         [Fact]
         public void RunsTheApplicationAndMonitorsOnline()
         {
-            StartStandIn();
+            StartStandIn("--inputs FFFFFF");
             OnUi(() =>
             {
                 BGNode result = DownloadNotOfAnInput();
                 Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
-                // The device runs NOT of an input that is off: the page shows 1 on the output's pin.
-                Pump(() => result.NodeValue == 1);
+                // The device runs NOT of its input, which is on: the page shows 1 on the input's pin, 0 on the output's.
+                Pump(() => m_input.NodeList[0].NodeValue == 1);
                 Assert.True(BGGraph.s_bOnlineMonitorMode);
-                Assert.Equal(1, result.NodeValue);
+                Assert.Equal(1, m_input.NodeList[0].NodeValue);
+                Assert.Equal(0, result.NodeValue);
                 Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
                 Pump(() => !BGGraph.s_bOnlineMonitorMode);
-                Assert.Equal(0, result.NodeValue);
+                Assert.Equal(0, m_input.NodeList[0].NodeValue);
             });
         }
 

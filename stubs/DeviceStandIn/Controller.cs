@@ -19,6 +19,10 @@ namespace DeviceStandIn
         const uint ValidityValue = 0xFA55AA50u;
         const int FuncLibHeaderAddr = 0x1C00;
         const int FuncLibLastAddr = 0x1D90;
+        const int ElementLibHeaderAddr = 0x1E00;
+        const int ElementLibLastAddr = 0x1EFF;
+        const int MainInputFirstPin = 0x0001;
+        const int MainInputLastPin = 0x0014;
         const int CfgStreamAddr = 0xA000;
         const int LogRecordSize = 135;
         const int LogGroupCount = 30;
@@ -41,6 +45,7 @@ namespace DeviceStandIn
         int currentUser;
         int pwdResetCounter;
 
+        readonly List<int> inputPins = new List<int>();
         readonly List<byte[]> ioSegments = new List<byte[]>();
         int ioSegIndex;
 
@@ -372,11 +377,16 @@ namespace DeviceStandIn
                 fault = 18;
             else if (CfgStream() == null)
                 fault = 23;
-            else if ((fbs = FuncBlocks()) == null)
+            else if ((fbs = Records(FuncLibHeaderAddr, FuncLibLastAddr)) == null)
                 fault = 27;
             else
             {
                 engine.Load(fbs, NodePairs());
+                // The main module's input elements: their output addresses are the pins they
+                // occupy, which are also the nodes the logic reads those inputs from.
+                inputPins.Clear();
+                foreach (FuncBlock element in Records(ElementLibHeaderAddr, ElementLibLastAddr) ?? new List<FuncBlock>())
+                    inputPins.AddRange(Array.FindAll(element.Outputs, pin => pin >= MainInputFirstPin && pin <= MainInputLastPin));
                 ioSegIndex = 0;
             }
             configAccepted = fault == 0;
@@ -413,11 +423,12 @@ namespace DeviceStandIn
             return stream;
         }
 
-        /// <summary>The MPU function blocks in execution order; null when one is missing or malformed.</summary>
-        List<FuncBlock> FuncBlocks()
+        /// <summary>The records of a library (the MPU function blocks in execution order, or the
+        /// elements, which share their layout); null when one is missing or malformed.</summary>
+        List<FuncBlock> Records(int headerAddr, int lastAddr)
         {
             List<FuncBlock> list = new List<FuncBlock>();
-            byte[] header = Stored(FuncLibHeaderAddr);
+            byte[] header = Stored(headerAddr);
             if (header == null)
                 return list;
             if (header.Length < 16)
@@ -425,9 +436,9 @@ namespace DeviceStandIn
             int count = header[14] | header[15] << 8;
             for (int i = 0; i < count; i++)
             {
-                if (FuncLibHeaderAddr + 1 + i > FuncLibLastAddr)
+                if (headerAddr + 1 + i > lastAddr)
                     return null;
-                FuncBlock fb = LogicEngine.ParseBlock(Stored(FuncLibHeaderAddr + 1 + i));
+                FuncBlock fb = LogicEngine.ParseBlock(Stored(headerAddr + 1 + i));
                 if (fb == null)
                     return null;
                 list.Add(fb);
@@ -504,11 +515,18 @@ namespace DeviceStandIn
             get { return configAccepted && Stored51_8(0x130) == 1; }
         }
 
-        /// <summary>Forced inputs (while forced mode is on): entries of node address and value,
-        /// low byte first, after a 4-byte head.</summary>
+        /// <summary>The physical inputs at the nodes of the input elements' pins (pin n of the main
+        /// module is bit n - 1 of the input bytes, as the state query shows them), then the forced
+        /// inputs (while forced mode is on): entries of node address and value, low byte first,
+        /// after a 4-byte head.</summary>
         Dictionary<int, int> Inputs()
         {
             Dictionary<int, int> inputs = new Dictionary<int, int>();
+            foreach (int pin in inputPins)
+            {
+                int bit = pin - MainInputFirstPin;
+                inputs[pin] = bit / 8 < opt.PhysicalInputs.Length ? opt.PhysicalInputs[bit / 8] >> (bit % 8) & 1 : 0;
+            }
             byte[] forced;
             if (Stored51_8(0x100) == 1 && regs51.TryGetValue(0x2000, out forced))
             {
