@@ -384,6 +384,9 @@ namespace GarroLix
                 serialPort.Open();
                 if (serialPort.IsOpen)
                 {
+                    // A port starts with an empty input buffer (Mono does not flush the tty): a
+                    // reply left from an earlier probe would shift this one.
+                    serialPort.DiscardInBuffer();
                     opened = true;
                 }
 
