@@ -77,15 +77,20 @@ namespace Tests
             }
             finally
             {
-                if (m_standIn != null && !m_standIn.HasExited)
-                    m_standIn.Kill();
-                if (m_socat != null)
-                {
-                    if (!m_socat.HasExited)
-                        m_socat.Kill();
-                    foreach (string link in m_serialLinks)
-                        File.Delete(link);
-                }
+                StopStandIn();
+            }
+        }
+
+        private void StopStandIn()
+        {
+            if (m_standIn != null && !m_standIn.HasExited)
+                m_standIn.Kill();
+            if (m_socat != null)
+            {
+                if (!m_socat.HasExited)
+                    m_socat.Kill();
+                foreach (string link in m_serialLinks)
+                    File.Delete(link);
             }
         }
 
@@ -107,8 +112,10 @@ namespace Tests
             if (failure != null)
             {
                 // A failed step can leave the program's link and threads mid-job, which the next
-                // tests would only wait out: the run ends here.
+                // tests would only wait out: the run ends here, with no stand-in or pty pair left
+                // holding the run's output open.
                 Console.WriteLine("[FAIL] device test step: " + failure);
+                StopStandIn();
                 Environment.Exit(1);
             }
         }
@@ -214,6 +221,7 @@ namespace Tests
                         {
                             ListView list = (ListView)form.Controls.Find("LvDeviceInfo", true)[0];
                             ListViewItem item = list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[4].Text == s_serialPort + " ");
+                            s_serialVersion = item == null ? null : item.SubItems[3].Text;
                             s_answered.Add(form);
                             form.BeginInvoke((Action)(() =>
                             {
@@ -256,6 +264,9 @@ namespace Tests
             };
             s_answer.Start();
         }
+
+        /// <summary>The version the serial search showed in the stand-in's row.</summary>
+        private static string s_serialVersion;
 
         /// <summary>The USB rate index the interface dialog wrote.</summary>
         private static int s_baudWritten = -1;
@@ -598,6 +609,10 @@ namespace Tests
         public void FindsTheSerialPortConnectsAndDisconnects()
         {
             StartSerialStandIn();
+            // A reply to an earlier probe, left in the pty while the program's end was closed.
+            using (FileStream port = new FileStream(s_serialPort, FileMode.Open, FileAccess.Write))
+                port.Write(new byte[] { 0x02, 0x45, 0x70, 0x00, 0x00, 0x28, 0xD6, 0xE8 }, 0, 8);
+            Thread.Sleep(500);
             ToolStripComboBox link = (ToolStripComboBox)Get("toolStripComboBox1");
             OnUi(() =>
             {
@@ -608,6 +623,7 @@ namespace Tests
                     Assert.Contains(R("searchComplet"), s_messages);
                     Assert.Equal(s_serialPort, Get("m_portname"));
                     Assert.Equal(115200, Get("m_bandrate"));
+                    Assert.Equal("1.0.0.0", s_serialVersion);
                     Pump(() => m_main.commandMode == 2 && s_messages.Contains(R("connectSucess")));
                     Assert.Equal(2, m_main.commandMode);
                     Assert.Contains(R("connectSucess"), s_messages);
