@@ -99,8 +99,8 @@ namespace DORROVAN
         }
 
         /// <summary>
-        /// In simulation the line takes the colour of the value 1 while a pin it links holds a value
-        /// other than 0; otherwise, and outside simulation, the link-line colour.
+        /// In simulation, online monitoring and forced mode the line takes the colour of the value 1
+        /// while a pin it links holds a value other than 0; otherwise the link-line colour.
         /// </summary>
         public override void SetPatternInSim()
         {
@@ -109,7 +109,7 @@ namespace DORROVAN
             {
                 bValIs1 |= node != null && node.NodeValue != 0;
             }
-            m_clrLine = s_bSimulationMode && bValIs1 ? s_clr_valIs1 : s_clrLinkLine;
+            m_clrLine = (s_bSimulationMode || s_bOnlineMonitorMode || s_bForcedSimMode) && bValIs1 ? s_clr_valIs1 : s_clrLinkLine;
         }
 
         public override void Duplicate(BGGraph graph)

@@ -256,14 +256,15 @@ namespace DalvaZa
         }
 
         /// <summary>
-        /// In simulation a pin whose value is not 0 is drawn in the colour of the value 1; a pin
-        /// of value 0, and every pin outside simulation, in the component's line colour.
+        /// In simulation, online monitoring and forced mode a pin whose value is not 0 is drawn in
+        /// the colour of the value 1; a pin of value 0, and every pin outside them, in the
+        /// component's line colour.
         /// </summary>
         public override void SetPatternInSim()
         {
             foreach (BGNode node in m_nodeList)
             {
-                node.ClrLine = s_bSimulationMode && node.NodeValue != 0 ? s_clr_valIs1 : m_clrLine;
+                node.ClrLine = (s_bSimulationMode || s_bOnlineMonitorMode || s_bForcedSimMode) && node.NodeValue != 0 ? s_clr_valIs1 : m_clrLine;
             }
         }
 
