@@ -205,6 +205,7 @@ namespace Tests
             FrmMain frm = Open();
             HardwareGraphic hw = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic();
             hw.AddModule(new DevModule("IO0842"));
+            DragToHardware(frm, "treeView_element", F<TreeView>(frm, "treeView_element").Nodes[0].Nodes[0].Nodes[0], Inside(hw[0]));
             AnswerDialogs(FileName(path), Ok);
             Call(frm, "ToolStripMenuItem_saveAs_Click", null, EventArgs.Empty);
             Assert.True(File.Exists(path));
@@ -226,6 +227,11 @@ namespace Tests
             hw = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic();
             Assert.Equal(2, hw.ModuleCount);
             Assert.Equal("GarroLix - p1.bin", frm.Text);
+            // The devices come back on their pins, in the input panel, and in the file a save writes.
+            Assert.Equal(1, hw[0].ElementCount);
+            Assert.Contains(F<TreeView>(frm, "treeView_MPU_input").Nodes.Cast<TreeNode>(), n => n.Text == "MC12[0]");
+            AnswerDialogs(Ok);
+            Call(frm, "tlspButton_save_Click", null, EventArgs.Empty);
 
             hw.LastEditTime = DateTime.Now.AddSeconds(1);
             AnswerDialogs(Cancel);
@@ -236,6 +242,7 @@ namespace Tests
 
             FrmMain opened = Open(path);
             Assert.Equal(2, F<PrideTro.PrideTro>(opened, "pnlhc_hwc_center").GetHardWareGraphic().ModuleCount);
+            Assert.Equal(1, F<PrideTro.PrideTro>(opened, "pnlhc_hwc_center").GetHardWareGraphic()[0].ElementCount);
             opened.Dispose();
         }
     
