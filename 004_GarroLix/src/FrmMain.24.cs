@@ -316,10 +316,12 @@ namespace GarroLix
         /// <param name="nCurrCommunication">连接的是维护0 还是下面的设备1</param>
         public void StopCommunicationThread(int nCurrCommunication)
         {
-            // This runs on the communication thread. Toolbar, login and mode resets go through
-            // Invoke, which waits for the UI thread before the flags below are set.
+            // Toolbar, login and mode resets go through Invoke. On Ethernet the exit flag is set
+            // before the socket is closed, as DoQuit does: a download's confirm calls this from the
+            // UI thread, and the TCP thread must not take the closed socket for a lost link.
             if (nCurrCommunication == 0)//maint -- 主要是断开连接后tlspButton_connect还有tbPg_logicEditor
             {
+                this.m_bBreak = true;
                 commandMode = 0;
                 cpuConfig.Close();
 
@@ -336,8 +338,6 @@ namespace GarroLix
                     }
                 };
                 this.Invoke(myDelegateWithoutParameter);
-
-                this.m_bBreak = true;
             }
             else
             {
