@@ -888,7 +888,13 @@ namespace GarroLix
         public int Receive(byte[] buffer, int offset, int size, SocketFlags socketFlags)
         {
             // Throws NullReferenceException before Open or after Close, since socket is null then.
-            return socket.Receive(buffer, offset, size, socketFlags);
+            // A blocking receive gives 0 bytes only once the device has closed the link. After the
+            // next send is refused Windows reports the reset here, Linux keeps giving 0, so the
+            // loss is raised as on Windows and the thread's error path drops the link.
+            int count = socket.Receive(buffer, offset, size, socketFlags);
+            if (count == 0 && size > 0)
+                throw new SocketException((int)SocketError.ConnectionReset);
+            return count;
         }
 
 
