@@ -219,6 +219,11 @@ namespace DeviceStandIn
                         break;
                     case 0x7954: data = new byte[] { (byte)pwdResetCounter, (byte)(pwdResetCounter >> 8) }; break;
                     case 0x7956: data = new byte[] { (byte)currentUser }; break;
+                    // Interface parameters (USB, RS485, CAN, TCP): as written, else a new device's.
+                    case 0x7700: data = Stored(addr) ?? new byte[] { 4 }; break;
+                    case 0x7701: data = Stored(addr) ?? new byte[] { 3, 1, 0, 50, 0 }; break;
+                    case 0x7703: data = Stored(addr) ?? new byte[] { 0, 1 }; break;
+                    case 0x7710: data = Stored(addr) ?? new byte[] { 0, 50, 0 }; break;
                     case 0x1100:
                         // Network parameters: as written, else the settings the device runs with.
                         data = Stored(addr);
