@@ -455,6 +455,9 @@ namespace Tests
                 Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
                 Call("DoWriteCfgProcess");
                 ProjectConfig downloaded = (ProjectConfig)Get("m_prjctCnfg");
+                // The dropped link's thread ends before the next one starts (they share the frames).
+                Thread t = (Thread)Get("tcpThread");
+                Pump(() => !t.IsAlive);
                 Connect();
                 m_main.m_bEnd_oneTask = false;
                 m_main.DoReadCfgProcess();
@@ -489,10 +492,7 @@ namespace Tests
             StartStandIn();
             OnUi(() =>
             {
-                Connect();
-                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
-                Call("DoWriteCfgProcess");
-                Connect();
+                DownloadAndConnectAgain();
                 m_main.m_bEnd_oneTask = false;
                 m_main.DoReadCfgProcess();
                 FlowLayoutPanel panels = (FlowLayoutPanel)Get("flowLP_stateShow");
