@@ -260,6 +260,7 @@ namespace DORROVAN
         public override void Duplicate(BGGraph graph)
         {
             base.Duplicate(graph);
+            m_strText = ((BGText)graph).m_strText;
         }
         public BGText(SerializationInfo info, StreamingContext context) :
                 base(info, context)

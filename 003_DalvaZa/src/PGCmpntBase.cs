@@ -143,8 +143,6 @@ namespace DalvaZa
             foreach (BGGraph graph in m_templateCompound.GraphList)
             {
                 BGGraph shape = graph.Clone();
-                if (shape is BGText)
-                    ((BGText)shape).TextContent = ((BGText)graph).TextContent;
                 shape.GraphOwner = this;
                 shape.m_graphicBelonged = m_graphicBelonged;
                 m_graphList.Add(shape);
@@ -430,11 +428,9 @@ namespace DalvaZa
             m_bEnable = cmpnt.m_bEnable;
             m_bError = cmpnt.m_bError;
             m_bDiag = cmpnt.m_bDiag;
-            for (int i = 0; i < m_graphList.Count; i++)
+            foreach (BGGraph inner in m_graphList)
             {
-                m_graphList[i].GraphOwner = this;
-                if (m_graphList[i] is BGText)
-                    ((BGText)m_graphList[i]).TextContent = ((BGText)cmpnt.m_graphList[i]).TextContent;
+                inner.GraphOwner = this;
             }
         }
 
