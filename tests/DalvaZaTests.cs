@@ -327,6 +327,17 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ModeSelectionDialogShowsTheDefaultTimeInWholeMs()
+        {
+            Page view = new Page();
+            view.m_activeGraph = Drop(view, R("modeSelect"), R("modeSelect"), new Point(300, 100));
+            string shown = null;
+            AnswerDialog(f => { shown = f.Controls.Find("label_value", true)[0].Text; Click(f, "button_ok"); });
+            view.EditFBProperties();
+            Assert.Equal("2000", shown);
+        }
+
         private static void AnswerDialog(Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 200 };

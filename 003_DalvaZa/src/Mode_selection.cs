@@ -63,8 +63,9 @@ namespace DalvaZa
                 panel1.Enabled = true;
             }
             // Fills the label when no ValueChanged has run, for example when the loaded value
-            // equals the control's starting value.
-            label_value.Text = Convert.ToString(numericUpDown_differential_time.Value * 10m);
+            // equals the control's starting value. Rounded first, as the handlers do, so the
+            // default 200.0 shows 2000, not 2000.0.
+            label_value.Text = Convert.ToString(Math.Round(numericUpDown_differential_time.Value, MidpointRounding.AwayFromZero) * 10m);
         }
 
         private void numericUpDown_differential_time_ValueChanged(object sender, EventArgs e)
