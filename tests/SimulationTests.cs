@@ -166,6 +166,7 @@ namespace Tests
 
             Click("tlspButton_simulation_Click");
             Assert.True(BGGraph.s_bSimulationMode);
+            Assert.Equal(100, Get<NumericUpDown>("NumUpDown").Width); // the step box at its full width on the tool strip
             BGNode result = output.NodeList[0];
 
             // one input on: the AND stays 0; both on: 1, shown on the output's pin

@@ -252,6 +252,9 @@ namespace GarroLix
             this.NumUpDown.Maximum = 24 * 60 * 60 * 1000;
             this.NumUpDown.Increment = 4;
             this.NumUpDown.Size = new Size(100, 24);
+            // Mono's tool strip lays every item out at its preferred width, AutoSize or not, and a
+            // NumericUpDown there prefers only its arrows' width; the minimum keeps the 100 px.
+            this.NumUpDown.MinimumSize = this.NumUpDown.Size;
             this.NumUpDown.LostFocus += new EventHandler(NumUpDown_Setvalue);
 
             ToolStripControlHost host = new ToolStripControlHost(this.NumUpDown);
@@ -489,7 +492,7 @@ namespace GarroLix
             // Puts the step back to the 4 ms minimum and the clock to 00:00:00.000.
             this.NumUpDown.Value = 4;
 
-            this.tlspButton_start.Text = "运行";
+            this.tlspButton_start.Text = Properties.Resources.runUppercase;
         }
 
         private void Simulation_Tool_state_Display(bool bShow)
