@@ -258,7 +258,7 @@ namespace Tests
                     else if (form is Form1)
                     {
                         s_answered.Add(form);
-                        form.BeginInvoke((Action)(() => ((Button)form.Controls.Find("btn_confirm", true)[0]).PerformClick()));
+                        form.BeginInvoke((Action)(() => ((Button)form.Controls.Find(s_cancelConfirm ? "btn_cancel" : "btn_confirm", true)[0]).PerformClick()));
                     }
                 }
             };
@@ -267,6 +267,9 @@ namespace Tests
 
         /// <summary>The version the serial search showed in the stand-in's row.</summary>
         private static string s_serialVersion;
+
+        /// <summary>The configuration confirm is answered with cancel.</summary>
+        private static bool s_cancelConfirm;
 
         /// <summary>The USB rate index the interface dialog wrote.</summary>
         private static int s_baudWritten = -1;
@@ -433,6 +436,23 @@ namespace Tests
         }
 
         [Fact]
+        public void CancelAtTheConfirmLeavesTheLinkUsable()
+        {
+            StartStandIn();
+            OnUi(() =>
+            {
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                s_cancelConfirm = true;
+                m_main.DoWriteCfg();
+                s_cancelConfirm = false;
+                Assert.False(((ProjectConfig)Get("m_prjctCnfg")).IsValidity);
+                Assert.True(((ToolStripButton)Get("tlspButton_disconnect")).Enabled);
+                Assert.True(((ToolStripButton)Get("tlspButton_write")).Enabled);
+            });
+        }
+
+        [Fact]
         public void DownloadReportsAReadBackMismatch()
         {
             OnUi(() =>
@@ -587,6 +607,12 @@ namespace Tests
                 Call("tlspButton_diagnose_Click", null, EventArgs.Empty);
                 Pump(() => !BGGraph.s_bForcedSimMode && !BGGraph.s_bOnlineMonitorMode);
                 Assert.False(BGGraph.s_bForcedSimMode);
+                // Run again, the device reads its physical input (0) again: NOT gives 1.
+                Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
+                Pump(() => result.NodeValue == 1);
+                Assert.Equal(1, result.NodeValue);
+                Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
+                Pump(() => !BGGraph.s_bOnlineMonitorMode);
             });
         }
 

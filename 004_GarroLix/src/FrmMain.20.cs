@@ -998,8 +998,8 @@ namespace GarroLix
                 }
 
                 // The flag is cleared before the write and read only after DoWriteCfgProcess
-                // returns. It gates the whole post-write refresh, so a write that never sets it
-                // leaves the UI in its previous mode.
+                // returns. It gates the whole post-write refresh; a write that never sets it
+                // only gets the toolbar back for the link's current mode.
                 _bSyncAPPState = false;
                 DoWriteCfgProcess();//写入完毕后，才转入运行逻辑
 
@@ -1080,6 +1080,7 @@ namespace GarroLix
                 }
                 else
                 {
+                    InitToolBarButtons(m_bConsistencyPhysWithCfg ? 1 : 0);
                     if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     {
                         InitializeStateQueryUI();

@@ -617,6 +617,13 @@ namespace DeviceStandIn
             lock (sync)
             {
                 regs51[addr] = (byte[])data.Clone();
+                // A stop of the application also ends forced mode and drops the forced inputs:
+                // the program leaves forced mode by stopping the application only.
+                if (addr == 0x130 && Stored51_8(0x130) != 1)
+                {
+                    regs51.Remove(0x100);
+                    regs51.Remove(0x2000);
+                }
             }
         }
 
