@@ -33,6 +33,12 @@ namespace Tests
             public override bool Undo() { Value--; return true; }
         }
 
+        /// <summary>A component of one pin, as the logic editor's components own theirs.</summary>
+        private class Block : BGCompound
+        {
+            public Block(BGNode pin) { pin.GraphOwner = this; m_nodeList.Add(pin); }
+        }
+
         private static T RoundTrip<T>(T obj)
         {
             BinaryFormatter formatter = new BinaryFormatter();
@@ -92,6 +98,25 @@ namespace Tests
             Assert.Equal(3, loadedLine.PointsCount);
             Assert.Same(loadedLine, loaded.GraphAt(new RectangleF(74, 24, 2, 2), Color.Empty));
             Assert.Equal("AND", ((BGText)loadedLayer.GetGraphQuick(3)).TextContent);
+        }
+
+        [Fact]
+        public void ComponentIsDrawnInItsForcedColourWhileOneIsSet()
+        {
+            Block block = new Block(new BGNode(new RectangleF(0, 0, 20, 11)) { ClrLine = Color.Green });
+            System.Func<int> pinColour = () =>
+            {
+                using (Bitmap bmp = new Bitmap(20, 11))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    block.Draw(g, new RectangleF(0, 0, 20, 11), false);
+                    return bmp.GetPixel(10, 5).ToArgb();
+                }
+            };
+            block.SetForceColor(6, Color.Orange, false);
+            Assert.Equal(Color.Orange.ToArgb(), pinColour());
+            block.RestoreNoForceColor();
+            Assert.Equal(Color.Green.ToArgb(), pinColour());
         }
 
         [Fact]

@@ -388,6 +388,11 @@ namespace DORROVAN
             {
                 clr = m_forceColorCurr.m_clrForceColor;
             }
+            else if (m_Owner is BGCompound owner && owner.m_forceColorCurr.m_lForceColorType != 1)
+            {
+                // The shapes and pins of a component take its forced colour.
+                clr = owner.m_forceColorCurr.m_clrForceColor;
+            }
             else
             {
                 clr = m_clrLine;
