@@ -801,15 +801,15 @@ namespace GarroLix
             }
             else if (nStatus == 5004) // 异常代码
             {
-                strStatus = Resources.exceptionCode5004;   //无效的起始地址
+                strStatus = Resources.exceptionCode5004;   //主模块与工程不一致
             }
             else if (nStatus == 5005) // 异常代码
             {
-                strStatus = Resources.exceptionCode5005;   //无效的结束地址
+                strStatus = Resources.exceptionCode5005;   //扩展模块数量与工程不一致
             }
             else if (nStatus == 5006) // 异常代码
             {
-                strStatus = Resources.exceptionCode5006;   //从机忙
+                strStatus = Resources.exceptionCode5006;   //扩展模块与工程不一致
             }
             else if (nStatus == 5007) // 异常代码
             {
@@ -849,7 +849,7 @@ namespace GarroLix
             }
             else if (nStatus == 5015) // 异常代码
             {
-                strStatus = Resources.exceptionCode5015;      //要传输的配置信息序列号不正确
+                strStatus = Resources.exceptionCode5015;      //多主站模式下RS485波特率不满足要求
             }
             else if (nStatus == 5016) // 异常代码
             {
@@ -857,7 +857,7 @@ namespace GarroLix
             }
             else if (nStatus == 5017) // 异常代码
             {
-                strStatus = Resources.exceptionCode5017;    //打印中无效
+                strStatus = Resources.exceptionCode5017;    //设备没有应答
             }
             else if (nStatus == 5018) // 票据
             {
