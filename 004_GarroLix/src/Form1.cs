@@ -74,13 +74,22 @@ namespace GarroLix
                     {
                         linkRows.AddRange(JsonRows("{" + link + "}"));
                     }
+                    // The links' keys are field names: shown under the main module's captions.
+                    string[] keys = { "model", "productVersion", "uppercomputerVersion" };
+                    string[] names = { Properties.Resources.modelNum, Properties.Resources.productVersion, Properties.Resources.upperVesion };
+                    foreach (string[] row in linkRows)
+                    {
+                        int k = Array.IndexOf(keys, row[0]);
+                        row[0] = k >= 0 ? names[k] : row[0];
+                    }
                     m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_modules"), linkRows));
                 }
                 // A project's own network parameters hold only IP, mask and gateway: ToJson also
                 // needs the DNS, MAC and port that come from a device, so the rows are taken here.
                 NetWorkPars net = CpuConfigToConfirm.NetWorkPars;
                 m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_network"), new List<string[]> {
-                    new string[] { "IP地址", net.IpAddr }, new string[] { "子网掩码", net.SubNetMask }, new string[] { "网关", net.GateWay } }));
+                    new string[] { m_res.GetString("row_ipAddr"), net.IpAddr }, new string[] { m_res.GetString("row_subNetMask"), net.SubNetMask },
+                    new string[] { m_res.GetString("row_gateWay"), net.GateWay } }));
             }
             if (ProConfigToConfirm != null && ProConfigToConfirm.HardwareGraphic != null)
             {
