@@ -70,17 +70,10 @@ namespace GarroLix
                 if (links != null)
                 {
                     List<string[]> linkRows = new List<string[]>();
-                    foreach (string link in links)
+                    // Each module's own rows: the same fields as its link's, under the captions.
+                    for (int i = 0; i < links.Length; i++)
                     {
-                        linkRows.AddRange(JsonRows("{" + link + "}"));
-                    }
-                    // The links' keys are field names: shown under the main module's captions.
-                    string[] keys = { "model", "productVersion", "uppercomputerVersion" };
-                    string[] names = { Properties.Resources.modelNum, Properties.Resources.productVersion, Properties.Resources.upperVesion };
-                    foreach (string[] row in linkRows)
-                    {
-                        int k = Array.IndexOf(keys, row[0]);
-                        row[0] = k >= 0 ? names[k] : row[0];
+                        linkRows.AddRange(JsonRows(CpuConfigToConfirm.ModuleLinkInfos[i].ToJson(true)));
                     }
                     m_sections.Add(new KeyValuePair<string, List<string[]>>(m_res.GetString("sec_modules"), linkRows));
                 }
