@@ -449,6 +449,22 @@ namespace Tests
                 Assert.False(((ProjectConfig)Get("m_prjctCnfg")).IsValidity);
                 Assert.True(((ToolStripButton)Get("tlspButton_disconnect")).Enabled);
                 Assert.True(((ToolStripButton)Get("tlspButton_write")).Enabled);
+                ToolStripMenuItem status = (ToolStripMenuItem)Get("tlspmenuitem_cfgIsConsistentPhys");
+                Assert.Equal(R("configActual"), status.Text);
+                // A module more in the project than in the device: the module check refuses the
+                // next download, and the status says so.
+                PrideTro.DevModule module = new PrideTro.DevModule("EN0000");
+                PrideTro.PrideTro panel = (PrideTro.PrideTro)Get("pnlhc_hwc_center");
+                panel.GetHardWareGraphic().AddModule(module);
+                try
+                {
+                    m_main.DoWriteCfg();
+                }
+                finally
+                {
+                    panel.RemoveModule(module);
+                }
+                Assert.Equal(R("configNoActual"), status.Text);
             });
         }
 
@@ -598,16 +614,33 @@ namespace Tests
                 Assert.Equal(1, result.NodeValue);
                 // A click on the input opens its force menu; forced to 1, the device's NOT gives 0.
                 DalvaZa.DalvaZa page = (DalvaZa.DalvaZa)Get("dalvaZa_Mpage1");
-                SimulationTests.Mouse(m_main, SimulationTests.Center(m_input), SimulationTests.Center(m_input));
                 FieldInfo force1 = typeof(DalvaZa.DalvaZa).GetField("tsmi_force1", BindingFlags.Instance | BindingFlags.NonPublic);
-                typeof(DalvaZa.DalvaZa).GetMethod("contextMenuStrip_force_ItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(page, new object[] { page, new ToolStripItemClickedEventArgs((ToolStripItem)force1.GetValue(page)) });
-                Pump(() => result.NodeValue == 0);
-                Assert.Equal(0, result.NodeValue);
+                Action force = () =>
+                {
+                    SimulationTests.Mouse(m_main, SimulationTests.Center(m_input), SimulationTests.Center(m_input));
+                    typeof(DalvaZa.DalvaZa).GetMethod("contextMenuStrip_force_ItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(page, new object[] { page, new ToolStripItemClickedEventArgs((ToolStripItem)force1.GetValue(page)) });
+                    Pump(() => result.NodeValue == 0);
+                    Assert.Equal(0, result.NodeValue);
+                };
+                force();
                 Call("tlspButton_diagnose_Click", null, EventArgs.Empty);
                 Pump(() => !BGGraph.s_bForcedSimMode && !BGGraph.s_bOnlineMonitorMode);
                 Assert.False(BGGraph.s_bForcedSimMode);
                 // Run again, the device reads its physical input (0) again: NOT gives 1.
+                Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
+                Pump(() => result.NodeValue == 1);
+                Assert.Equal(1, result.NodeValue);
+                // Forced again, then a download: the new configuration runs from the physical input.
+                Call("tlspButton_diagnose_Click", null, EventArgs.Empty);
+                Assert.True(BGGraph.s_bForcedSimMode);
+                force();
+                m_main.DoWriteCfg();
+                Assert.False(BGGraph.s_bForcedSimMode);
+                Thread t = (Thread)Get("tcpThread");
+                Pump(() => !t.IsAlive);
+                Connect();
+                Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
                 Call("tlspButton_runAPP_Click", null, EventArgs.Empty);
                 Pump(() => result.NodeValue == 1);
                 Assert.Equal(1, result.NodeValue);

@@ -168,6 +168,7 @@ namespace GarroLix
                     }
 
                     //上下位机下载工程结构一致性检查
+                    m_bConsistencyPhysWithCfg = false;
                     this.PredictionBeforeTransferConfig();
                     dtOver = DateTime.Now.AddMilliseconds(60000);
                     // Consistency check wait: up to 60000 ms (60 s), ending early on completion,

@@ -396,6 +396,9 @@ namespace DeviceStandIn
             }
             configAccepted = fault == 0;
             activeFault = fault;
+            // A new configuration runs its logic from the physical inputs: forced mode ends.
+            regs51.Remove(0x100);
+            regs51.Remove(0x2000);
             regs[0x1001] = new byte[] { (byte)(configAccepted ? 7 : 6) };
             regs51[0x130] = new byte[] { (byte)(configAccepted ? 1 : 0) };
             if (fault != 0)
