@@ -16,8 +16,18 @@ using Xunit;
 namespace Tests
 {
     [CollectionDefinition("Device", DisableParallelization = true)]
-    public class DeviceCollection
+    public class DeviceCollection : ICollectionFixture<DeviceCollection.MainWindow>
     {
+        /// <summary>Ends the main window's thread once the device tests are done: a thread still
+        /// drawing while the test domain unloads and finalizes its fonts can make libgdiplus free
+        /// a font twice and abort the process.</summary>
+        public sealed class MainWindow : IDisposable
+        {
+            public void Dispose()
+            {
+                DeviceTests.EndMainWindow();
+            }
+        }
     }
 
     /// <summary>The device jobs against stubs/DeviceStandIn, driven through FrmMain as the program does.</summary>
@@ -30,6 +40,7 @@ namespace Tests
         /// <summary>The pty the serial dialog is to choose, as the system's port list names it.</summary>
         private static string s_serialPort;
         private static FrmMain s_main;
+        private static Thread s_ui;
         private readonly FrmMain m_main;
         private readonly int m_port;
 
@@ -55,6 +66,7 @@ namespace Tests
                 ui.IsBackground = true;
                 ui.Start();
                 ready.WaitOne(60000);
+                s_ui = ui;
             }
             m_main = s_main;
             lock (s_messages)
@@ -79,6 +91,20 @@ namespace Tests
             {
                 StopStandIn();
             }
+        }
+
+        /// <summary>Disposes the main window on its thread (closing it would run the program's quit,
+        /// which ends the process), so that its message loop and thread end.</summary>
+        internal static void EndMainWindow()
+        {
+            if (s_main == null)
+                return;
+            s_main.Invoke((Action)(() =>
+            {
+                s_answer.Stop();
+                s_main.Dispose();
+            }));
+            s_ui.Join(30000);
         }
 
         private void StopStandIn()
