@@ -25,8 +25,7 @@ namespace Tests
     public class DeviceTests : IDisposable
     {
         private Process m_standIn;
-        private Process m_socat;
-        private string[] m_serialLinks;
+        private string m_serialLink;
         /// <summary>The pty the serial dialog is to choose, as the system's port list names it.</summary>
         private static string s_serialPort;
         private static FrmMain s_main;
@@ -85,13 +84,8 @@ namespace Tests
         {
             if (m_standIn != null && !m_standIn.HasExited)
                 m_standIn.Kill();
-            if (m_socat != null)
-            {
-                if (!m_socat.HasExited)
-                    m_socat.Kill();
-                foreach (string link in m_serialLinks)
-                    File.Delete(link);
-            }
+            if (m_serialLink != null)
+                File.Delete(m_serialLink);
         }
 
         /// <summary>Runs a test's steps on the main window's thread, as the program's clicks run.</summary>
@@ -616,29 +610,28 @@ namespace Tests
             });
         }
 
-        /// <summary>Serves the serial protocol on a socat pty pair: the program's end is named as the
-        /// system lists serial ports (/dev/ttyUSB…), the stand-in takes the other end.</summary>
+        /// <summary>Serves the serial protocol on the stand-in's pty, linked where the system lists
+        /// serial ports (/dev/ttyUSB…).</summary>
         private void StartSerialStandIn()
         {
-            m_serialLinks = new[] { "/dev/ttyUSB" + m_port, "/tmp/DeviceStandIn.tty" + m_port };
-            ProcessStartInfo psi = new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + m_serialLinks[0] + " pty,raw,echo=0,link=" + m_serialLinks[1]);
-            psi.UseShellExecute = false;
-            m_socat = Process.Start(psi);
+            m_serialLink = s_serialPort = "/dev/ttyUSB" + m_port;
+            StartStandIn("--serial " + m_serialLink);
             Stopwatch w = Stopwatch.StartNew();
-            while (!m_serialLinks.All(File.Exists) && w.ElapsedMilliseconds < 5000)
+            while (!File.Exists(m_serialLink) && w.ElapsedMilliseconds < 5000)
                 Thread.Sleep(20);
-            s_serialPort = m_serialLinks[0];
-            StartStandIn("--serial " + m_serialLinks[1]);
         }
 
         [Fact]
-        public void FindsTheSerialPortConnectsAndDisconnects()
+        public void FindsTheSerialPortDownloadsAndDisconnects()
         {
             StartSerialStandIn();
             // A reply to an earlier probe, left in the pty while the program's end was closed.
-            using (FileStream port = new FileStream(s_serialPort, FileMode.Open, FileAccess.Write))
+            using (System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort(s_serialPort, 230400))
+            {
+                port.Open();
                 port.Write(new byte[] { 0x02, 0x45, 0x70, 0x00, 0x00, 0x28, 0xD6, 0xE8 }, 0, 8);
-            Thread.Sleep(500);
+                Thread.Sleep(500);
+            }
             ToolStripComboBox link = (ToolStripComboBox)Get("toolStripComboBox1");
             OnUi(() =>
             {
@@ -648,11 +641,17 @@ namespace Tests
                     Call("DoConnect");
                     Assert.Contains(R("searchComplet"), s_messages);
                     Assert.Equal(s_serialPort, Get("m_portname"));
-                    Assert.Equal(115200, Get("m_bandrate"));
+                    // The device answers at its USB rate only, a new one's 230400.
+                    Assert.Equal(230400, Get("m_bandrate"));
                     Assert.Equal("1.0.0.0", s_serialVersion);
                     Pump(() => m_main.commandMode == 2 && s_messages.Contains(R("connectSucess")));
                     Assert.Equal(2, m_main.commandMode);
                     Assert.Contains(R("connectSucess"), s_messages);
+                    Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
+                    Call("DoWriteCfgProcess");
+                    Assert.Contains(R("configDataVerifySucess"), s_messages);
+                    // The project's USB rate is the link's: the link stays.
+                    Assert.Contains(R("configHasEffect"), s_messages);
                     Thread t = (Thread)Get("serialTherad");
                     m_main.DoDisconnect();
                     Pump(() => !t.IsAlive);

@@ -291,6 +291,19 @@ namespace DeviceStandIn
             }
         }
 
+        /// <summary>The rate the USB interface runs at: its index at 0x7700 as written, else a new
+        /// device's 4, mapped as the program's CommonDef.GetBaudValueByIdx maps it.</summary>
+        public int UsbRate()
+        {
+            lock (sync)
+            {
+                byte[] d = Stored(0x7700);
+                int index = d != null && d.Length > 0 ? d[0] : 4;
+                int[] rates = { 9600, 19200, 38400, 115200, 230400, 500000, 1000000 };
+                return index < rates.Length ? rates[index] : 0;
+            }
+        }
+
         byte RunMode()
         {
             return Stored8(0x1001);
