@@ -61,6 +61,8 @@ namespace GarroLix
                                 {
                                     commandMode = (int)CommandMode.MODE_HEARTING;
                                     heartingFlag = true;
+                                    // As the TCP connect does: the read and the queries wait while it is 0 (it starts at 1).
+                                    m_nErrorCode_oneTask = 0;
                                     // The mode is switched to heartbeat before the UI update, so
                                     // heartbeat polling resumes as soon as the user closes the
                                     // success message and Invoke returns.
