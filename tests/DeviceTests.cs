@@ -650,8 +650,11 @@ namespace Tests
                     Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
                     Call("DoWriteCfgProcess");
                     Assert.Contains(R("configDataVerifySucess"), s_messages);
-                    // The project's USB rate is the link's: the link stays.
+                    // The project's USB rate is the link's: the link stays, and the project reads back.
                     Assert.Contains(R("configHasEffect"), s_messages);
+                    Set("_bCfgReadSucc", false);
+                    m_main.DoReadCfgProcess();
+                    Assert.True((bool)Get("_bCfgReadSucc"));
                     Thread t = (Thread)Get("serialTherad");
                     m_main.DoDisconnect();
                     Pump(() => !t.IsAlive);
