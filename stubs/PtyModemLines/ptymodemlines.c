@@ -1,6 +1,6 @@
 /*
  * Stand-in for the modem lines of a serial adapter, for a pseudo-terminal used as a serial port
- * (one end of a socat pty pair that the device stand-in serves). A pty has no modem lines: the
+ * (the pty that the device stand-in opens and links as a USB serial port). A pty has no modem lines: the
  * kernel answers TIOCMGET and TIOCMSET on it with ENOTTY, and Mono's SerialPort.Open, which
  * always sets DTR (and RTS), then throws "Inappropriate ioctl for device". Loaded with
  * LD_PRELOAD into the process that opens the port, this ioctl keeps the lines in a variable
