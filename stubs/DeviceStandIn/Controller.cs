@@ -291,16 +291,14 @@ namespace DeviceStandIn
             }
         }
 
-        /// <summary>The rate the USB interface runs at: its index at 0x7700 as written, else a new
-        /// device's 4, mapped as the program's CommonDef.GetBaudValueByIdx maps it.</summary>
-        public int UsbRate()
+        /// <summary>The USB interface's rate index (CommonDef.GetBaudValueByIdx: 0 = 9600 ... 6 =
+        /// 1000000) as written at 0x7700, else a new device's 4 (230400).</summary>
+        public int UsbRateIndex()
         {
             lock (sync)
             {
                 byte[] d = Stored(0x7700);
-                int index = d != null && d.Length > 0 ? d[0] : 4;
-                int[] rates = { 9600, 19200, 38400, 115200, 230400, 500000, 1000000 };
-                return index < rates.Length ? rates[index] : 0;
+                return d != null && d.Length > 0 ? d[0] : 4;
             }
         }
 
