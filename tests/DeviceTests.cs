@@ -462,6 +462,14 @@ namespace Tests
             OnUi(() =>
             {
                 Connect();
+                ToolStripMenuItem status = (ToolStripMenuItem)Get("tlspmenuitem_cfgIsConsistentPhys");
+                // Without a logon nothing is sent and no module check is made: the consistency
+                // item stays hidden, as a connect leaves it.
+                m_main.SwitchLogStatus(false);
+                status.Visible = false;
+                m_main.DoWriteCfg();
+                Assert.Contains(R("logFirst"), s_messages);
+                Assert.False(status.Available);
                 Assert.Equal(1, m_main.DealUserLog(UsrOperationType.LOGON, "super#000000"));
                 s_cancelConfirm = true;
                 m_main.DoWriteCfg();
@@ -469,7 +477,6 @@ namespace Tests
                 Assert.False(((ProjectConfig)Get("m_prjctCnfg")).IsValidity);
                 Assert.True(((ToolStripButton)Get("tlspButton_disconnect")).Enabled);
                 Assert.True(((ToolStripButton)Get("tlspButton_write")).Enabled);
-                ToolStripMenuItem status = (ToolStripMenuItem)Get("tlspmenuitem_cfgIsConsistentPhys");
                 Assert.Equal(R("configActual"), status.Text);
                 // A module more in the project than in the device: the module check refuses the
                 // next download, and the status says so.

@@ -429,6 +429,8 @@ namespace GarroLix
 
 		private bool m_bConsistencyPhysWithCfg = false;
 
+		private bool m_bConsistencyChecked = false;
+
 		private CancellationTokenSource _cts_onlineMonitor = null;
 
 		private CancellationTokenSource _cts_stateQuery = null;

@@ -999,8 +999,10 @@ namespace GarroLix
 
                 // The flag is cleared before the write and read only after DoWriteCfgProcess
                 // returns. It gates the whole post-write refresh; a write that never sets it
-                // only gets the toolbar back for the link's current mode.
+                // only gets the toolbar back for the link's current mode, and the consistency item
+                // only when this write's module check answered.
                 _bSyncAPPState = false;
+                m_bConsistencyChecked = false;
                 DoWriteCfgProcess();//写入完毕后，才转入运行逻辑
 
 
@@ -1080,7 +1082,7 @@ namespace GarroLix
                 }
                 else
                 {
-                    InitToolBarButtons(m_bConsistencyPhysWithCfg ? 1 : 0);
+                    InitToolBarButtons(m_bConsistencyChecked ? (m_bConsistencyPhysWithCfg ? 1 : 0) : -1);
                     if (DORROVAN.BGGraph.s_mode == DORROVAN.GraphMode.MODE_RUN)
                     {
                         InitializeStateQueryUI();

@@ -184,6 +184,7 @@ namespace GarroLix
                         }
                         System.Threading.Thread.Sleep(1);   // worker thread: under Mono DoEvents here takes X events the UI thread waits for
                     }
+                    m_bConsistencyChecked = m_bEnd_Task_prediction || m_nErrorCode_prediction > 0;
                     if (m_bEnd_Task_prediction == false || m_nErrorCode_prediction > 0)//超时未返回，马上返回主界面
                     {
                         nCfgTransferStatus = m_nErrorCode_prediction;
