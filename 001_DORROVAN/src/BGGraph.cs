@@ -409,7 +409,7 @@ namespace DORROVAN
             else
             {
                 // The bytes round-trip leaves the int unchanged. Opaque red 0xFFFF0000 comes back
-                // as 0x0000FFFF.
+                // as 0xFF00FFFF.
                 return Color.FromArgb(System.BitConverter.ToInt32(System.BitConverter.GetBytes(GetFlashColor(m_clrForeground, GetFlashMode())), 0));
             }
         }
@@ -426,8 +426,8 @@ namespace DORROVAN
                 return ulColor;
             }
 
-            // ~ flips every bit and the mask clears alpha: 0xFF102030 becomes 0x00EFDFCF.
-            return (~ulColor & 0x00FFFFFF);
+            // ~ flips the colour bits and alpha is kept: 0xFF102030 becomes 0xFFEFDFCF.
+            return (~ulColor & 0x00FFFFFF) | (ulColor & unchecked((int)0xFF000000));
         }
         
         public void SetFlashMode(byte btFlashMode)
@@ -463,9 +463,9 @@ namespace DORROVAN
             m_rectBound = graph.m_rectBound;
             m_graphicBelonged = graph.m_graphicBelonged;
             m_Owner = graph.m_Owner;
-            // The child id list is shared by reference, so a change through either shape shows in
-            // both. The force-colour backup is not copied.
-            m_relaChildGraphIdList = graph.m_relaChildGraphIdList;
+            // The child id list is copied, so a change through one shape does not show in the
+            // other. The force-colour backup is not copied.
+            m_relaChildGraphIdList = graph.m_relaChildGraphIdList == null ? null : new List<long>(graph.m_relaChildGraphIdList);
 
             m_lId = graph.m_lId;
             m_strName = graph.m_strName;
@@ -555,6 +555,11 @@ namespace DORROVAN
                     // Too tall: fit to the full height and keep the aspect ratio.
                     rect.Height = rtTotal.Height;
                     rect.Width = width * rect.Height / height;
+                }
+                else
+                {
+                    rect.Width = width;
+                    rect.Height = height;
                 }
 
                 rect.X = pointCenter.X - (rect.Width / 2.0f);
