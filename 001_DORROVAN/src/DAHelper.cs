@@ -625,7 +625,7 @@ namespace DORROVAN
                 s_biDictTwoLang_errorCode.Add("Output IO short 24V fault, dynamic, road_", "输出IO短24V故障,动态，线路_");
                 s_biDictTwoLang_errorCode.Add("output IO short 24V fault, static feedback，road_", "\t输出IO短24V故障,静态反馈，线路_");
                 s_biDictTwoLang_errorCode.Add("output IO short 0V fault, static feedback，road_", "\t输出IO短0V故障,静态反馈，线路_");
-                s_biDictTwoLang_errorCode.Add("output IO short 24V fault, static feedback，road_", "\t输出IO短24V故障,静态反馈，线路_");
+                s_biDictTwoLang_errorCode.Add("output IO short 24V fault, static feedback，road_\t", "输出IO短24V故障,静态反馈，线路_");
                 s_biDictTwoLang_errorCode.Add("ladar1, programmable output, output IO short 24V fault, static feedback，road_", "ladar1，可编程输出，输出IO短24V故障,静态反馈，线路_");
                 s_biDictTwoLang_errorCode.Add("ladar2, programmable output, output IO short 24V fault, static feedback，road_", "ladar2，可编程输出，输出IO短24V故障,静态反馈，线路_");
                 s_biDictTwoLang_errorCode.Add("output IO short 0V fault, static feedback，road_\t", "输出IO短0V故障,静态反馈，线路_");
