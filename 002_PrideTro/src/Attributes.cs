@@ -240,7 +240,32 @@ namespace PrideTro
             current_test_period1 = 1;
             current_test_interval1 = 0;
         }
+        #region Serializable
+        public DoubleESAttributes(
+        SerializationInfo info,
+        StreamingContext context)
+            : base(info, context)
+        {
+            test_output = info.GetInt32("test_output");
+            test_output_value = info.GetInt32("test_output_value");
+            current_test_period = info.GetInt32("current_test_period");
+            current_test_interval = info.GetInt32("current_test_interval");
+            current_test_period1 = info.GetInt32("current_test_period1");
+            current_test_interval1 = info.GetInt32("current_test_interval1");
+        }
 
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+
+            info.AddValue("test_output", test_output, typeof(Int32));
+            info.AddValue("test_output_value", test_output_value, typeof(Int32));
+            info.AddValue("current_test_period", current_test_period, typeof(Int32));
+            info.AddValue("current_test_interval", current_test_interval, typeof(Int32));
+            info.AddValue("current_test_period1", current_test_period1, typeof(Int32));
+            info.AddValue("current_test_interval1", current_test_interval1, typeof(Int32));
+        }
+        #endregion
     }
 
     /// <summary>
