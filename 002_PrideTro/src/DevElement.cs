@@ -183,6 +183,7 @@ namespace PrideTro
             FstLabelName = sflName;
             SndLabelName = sslName;
             Name = sName;
+            Images = new Image[sImageNames.Length];
             for (int i = 0; i < sImageNames.Length; ++i)
             {
                 Images[i] = Image.FromFile(sImageNames[i]);
@@ -197,6 +198,7 @@ namespace PrideTro
             FstLabelName = sflName;
             SndLabelName = sslName;
             Name = sName;
+            Images = new Image[images.Length];
             for (int i = 0; i < images.Length; ++i)
             {
                 this.Images[i] = images[i];
