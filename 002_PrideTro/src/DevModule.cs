@@ -1349,7 +1349,7 @@ namespace PrideTro
                 return 0;
             float distance = 0;
             distance = Math.Abs(pointF.X - Left);
-            if (distance < Math.Abs(pointF.X - Right))
+            if (distance > Math.Abs(pointF.X - Right))
                 distance = Math.Abs(pointF.X - Right);
             return distance;
         }
