@@ -112,7 +112,7 @@ namespace PrideTro
                 "TO1",
                 "TO2"});
                 this.comboBox_test_output_main1.SelectedIndex = 0;
-                this.comboBox_test_output_main1.SelectedIndex = 1;
+                this.comboBox_test_output_main2.SelectedIndex = 1;
                 this.comboBox_test_output_main1.Enabled = false;
                 this.comboBox_test_output_main2.Enabled = false;
                 this.m_currdoubleCSNOAttributes.ArrTstOutPinId[0] = 0;
