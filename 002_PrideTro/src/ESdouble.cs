@@ -346,7 +346,7 @@ namespace PrideTro
             {
                 comboBox_test_output_main2.Items.Clear();
                 comboBox_test_output_main2.Items.AddRange(new object[] { "TO1", "TO2", "TO3", "TO4" });
-                if (comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
+                if (comboBox_test_output_main1.SelectedItem != null && comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
                 {
                     comboBox_test_output_main2.Items.Remove(comboBox_test_output_main1.SelectedItem.ToString());
                 }
