@@ -106,7 +106,7 @@ namespace PrideTro
                             ModuleList[i].ModuleType == ModuleType.TYPE_MC20)
                             ModuleList.RemoveAt(i);
                     }
-                    ModuleList.Insert(i, value);
+                    ModuleList.Insert(0, value);
                 }
             }
         }
@@ -329,7 +329,10 @@ namespace PrideTro
 
         public HardwareAttributes GetElementAttributes(string moduleName, int moduleIndex, string pinName)
         {
-            DevElement devElement = GetModuleByNameIndex(moduleName, moduleIndex).FindElementByPinName(pinName);
+            DevModule devModule = GetModuleByNameIndex(moduleName, moduleIndex);
+            if (devModule == null)
+                return null;
+            DevElement devElement = devModule.FindElementByPinName(pinName);
             if (devElement != null)
                 return devElement.HardwareAttributes;
             return null;
@@ -927,7 +930,7 @@ namespace PrideTro
                 for (int i = 1; i < devModules.Count; ++i)
                 {
                     comp = devModules[i].DistanceFromPointAfterExtend(pointF, new SizeF(moduleInterval, moduleInterval));
-                    if (distance < comp)
+                    if (distance > comp)
                     {
                         distance = comp;
                         maxIndex = i;
