@@ -176,10 +176,10 @@ namespace PrideTro
             // 在上述循环的索引中，我们不会考虑检查范围内两个边界上的两个数。
             decimal existR = array[high];
             decimal existL = array[low];
-            // Picks high only when it is strictly nearer than the midpoint of the pair, so a tie
-            // goes to low. Example: {0, 10, 20} with target 16 narrows to 10 and 20; half-gap 5 >
-            // |20-16| = 4, so it returns 20. Target 15 gives 5 > 5 false and returns 10.
-            if (Math.Abs((existR - existL) / 2) > Math.Abs(existR - targetNum))
+            // Picks high only when it is strictly nearer to the target than low, so a tie
+            // goes to low. Example: {0, 10, 20} with target 16 narrows to 10 and 20; |20-16| = 4 <
+            // |10-16| = 6, so it returns 20. Target 15 gives 5 < 5 false and returns 10.
+            if (Math.Abs(existR - targetNum) < Math.Abs(existL - targetNum))
             {
                 return existR;
             }
@@ -204,6 +204,7 @@ namespace PrideTro
 				comboBox_test_output_main_left.Visible = false;
                 // Unticking discards the chosen pin, so no stale pin remains once the output is
                 // off.
+                comboBox_test_output_main_left.SelectedIndex = -1;
                 m_currIIIAAttributes.ArrTstOutPinId[0] = -1;
                 m_currIIIAAttributes.Test_output_left = 0;
             }
@@ -359,6 +360,7 @@ namespace PrideTro
 			{
 				label_test_output_right.Visible = false;
 				comboBox_test_output_main_right.Visible = false;
+                comboBox_test_output_main_right.SelectedIndex = -1;
                 m_currIIIAAttributes.ArrTstOutPinId[1] = -1;
                 m_currIIIAAttributes.Test_output_right = 0;
             }
