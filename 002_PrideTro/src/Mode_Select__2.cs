@@ -211,6 +211,7 @@ namespace PrideTro
 
 			this.label_test_output_mode1.Visible = false;
 			this.comboBox_test_output_main_mode1.Visible = false;
+			this.comboBox_test_output_main_mode1.SelectedIndex = -1;
 			this.m_currmode_select_2Attributes.ArrTstOutPinId[0] = -1;
 			this.m_currmode_select_2Attributes.Test_output_mode1 = 0;
 		}
@@ -345,6 +346,10 @@ namespace PrideTro
 			{
 				this.label_test_output_mode2.Visible = true;
 				this.comboBox_test_output_main_mode2.Visible = true;
+				if (this.comboBox_test_output_main_mode2.SelectedIndex != -1)
+				{
+					this.m_currmode_select_2Attributes.ArrTstOutPinId[1] = this.comboBox_test_output_main_mode2.SelectedIndex;
+				}
 				this.m_currmode_select_2Attributes.Test_output_mode2 = 1;
 				return;
 			}
