@@ -398,6 +398,10 @@ namespace PrideTro
                 checkBox_test_output_mode4.Checked = true;
                 label_test_output_mode1.Visible = true;
                 comboBox_test_output_main_mode1.Visible = true;
+                if (comboBox_test_output_main_mode1.SelectedIndex != -1)
+                {
+                    m_currmode_select_4Attributes.ArrTstOutPinId[0] = comboBox_test_output_main_mode1.SelectedIndex;
+                }
                 m_currmode_select_4Attributes.Test_output_mode1 = 1;
             }
             else
@@ -409,7 +413,7 @@ namespace PrideTro
                 comboBox_test_output_main_mode1.Visible = false;
                 // Unchecking stores -1 (no pin) while leaving the list's selection as it was. OK
                 // only validates lists whose checkbox is checked, so the stale selection is
-                // ignored.
+                // ignored until checking again takes it back.
                 m_currmode_select_4Attributes.ArrTstOutPinId[0] = -1;
                 m_currmode_select_4Attributes.Test_output_mode1 = 0;
             }
@@ -579,6 +583,10 @@ namespace PrideTro
             {
                 label_test_output_mode2.Visible = true;
                 comboBox_test_output_main_mode2.Visible = true;
+                if (comboBox_test_output_main_mode2.SelectedIndex != -1)
+                {
+                    m_currmode_select_4Attributes.ArrTstOutPinId[1] = comboBox_test_output_main_mode2.SelectedIndex;
+                }
                 m_currmode_select_4Attributes.Test_output_mode2 = 1;
             }
             else
@@ -748,6 +756,10 @@ namespace PrideTro
             {
                 label_test_output_mode3.Visible = true;
                 comboBox_test_output_main_mode3.Visible = true;
+                if (comboBox_test_output_main_mode3.SelectedIndex != -1)
+                {
+                    m_currmode_select_4Attributes.ArrTstOutPinId[2] = comboBox_test_output_main_mode3.SelectedIndex;
+                }
                 m_currmode_select_4Attributes.Test_output_mode3 = 1;
             }
             else
@@ -908,6 +920,10 @@ namespace PrideTro
             {
                 label_test_output_mode4.Visible = true;
                 comboBox_test_output_main_mode4.Visible = true;
+                if (comboBox_test_output_main_mode4.SelectedIndex != -1)
+                {
+                    m_currmode_select_4Attributes.ArrTstOutPinId[3] = comboBox_test_output_main_mode4.SelectedIndex;
+                }
                 m_currmode_select_4Attributes.Test_output_mode4 = 1;
             }
             else
