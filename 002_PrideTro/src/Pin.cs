@@ -291,7 +291,7 @@ namespace PrideTro
                 return rtTotal;
             }
 
-            RectangleF rtResult = new RectangleF();
+            RectangleF rtResult = new RectangleF(0, 0, width, height);
             if (bWidthBig && !bHeightBig)
             {
                 rtResult.Width = rtTotal.Width;
