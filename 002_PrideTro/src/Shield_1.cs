@@ -123,8 +123,9 @@ namespace PrideTro
             {
                 label_test_output.Visible = false;
                 comboBox_test_output.Visible = false;
-                // Turning test output off clears the stored pin to -1 but leaves the list's
-                // selection as it was.
+                // Turning test output off clears both the list's selection and the stored pin
+                // to -1.
+                comboBox_test_output.SelectedIndex = -1;
                 m_currShield_1Attributes.ArrTstOutPinId[0] = -1;
                 m_currShield_1Attributes.Test_output = 0;
             }
