@@ -141,6 +141,7 @@ namespace PrideTro
                 comboBox_test_output1.Visible = false;
                 // Unchecking drops the stored pin to -1, so re-checking later starts with no pin
                 // assigned.
+                comboBox_test_output1.SelectedIndex = -1;
                 m_currShield_2Attributes.ArrTstOutPinId[0] = -1;
                 m_currShield_2Attributes.Test_output1 = 0;
             }
@@ -197,6 +198,7 @@ namespace PrideTro
             {
                 label_test_output2.Visible = false;
                 comboBox_test_output2.Visible = false;
+                comboBox_test_output2.SelectedIndex = -1;
                 m_currShield_2Attributes.ArrTstOutPinId[1] = -1;
                 m_currShield_2Attributes.Test_output2 = 0;
             }
