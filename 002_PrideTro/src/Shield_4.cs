@@ -190,6 +190,7 @@ namespace PrideTro
                 comboBox_test_output1.Visible = false;
                 // Unticking the test output also clears the chosen pin to -1, so re-ticking starts
                 // with no selection.
+                comboBox_test_output1.SelectedIndex = -1;
                 m_currShield_4Attributes.ArrTstOutPinId[0] = -1;
                 
                 m_currShield_4Attributes.Test_output1 = 0;
@@ -237,6 +238,7 @@ namespace PrideTro
             {
                 label_test_output2.Visible = false;
                 comboBox_test_output2.Visible = false;
+                comboBox_test_output2.SelectedIndex = -1;
                 m_currShield_4Attributes.ArrTstOutPinId[1] = -1;
                
                 m_currShield_4Attributes.Test_output2 = 0;
@@ -284,6 +286,7 @@ namespace PrideTro
             {
                 label_test_output3.Visible = false;
                 comboBox_test_output3.Visible = false;
+                comboBox_test_output3.SelectedIndex = -1;
                 m_currShield_4Attributes.ArrTstOutPinId[2] = -1;
                
                 m_currShield_4Attributes.Test_output3 = 0;
@@ -331,6 +334,7 @@ namespace PrideTro
             {
                 label_test_output4.Visible = false;
                 comboBox_test_output4.Visible = false;
+                comboBox_test_output4.SelectedIndex = -1;
                 m_currShield_4Attributes.ArrTstOutPinId[3] = -1;
                 
                 m_currShield_4Attributes.Test_output4 = 0;
