@@ -87,6 +87,7 @@ namespace PrideTro
 
                 label_test_output.Visible = false;
                 m_currsingleCSNCAttributes.ArrTstOutPinId[0] = -1;  //测试输出引脚设为-1
+                comboBox_test_output_main.SelectedIndex = -1;
                 m_currsingleCSNCAttributes.Test_output = 0;
             }
         }
