@@ -144,7 +144,7 @@ namespace PrideTro
         }
 
         /// <summary>
-        /// Unchecking clears the pin to -1 even though the combo keeps its visible selection.
+        /// Unchecking clears the pin to -1 and also clears the combo's selection.
         /// </summary>
         private void checkBox_test_output_CheckedChanged(object sender, EventArgs e)
         {
@@ -159,6 +159,7 @@ namespace PrideTro
             {
                 this.label_test_output.Visible = false;
                 this.comboBox_test_output_main.Visible = false;
+                this.comboBox_test_output_main.SelectedIndex = -1;
                 this.m_currsingleCSNOAttributes.ArrTstOutPinId[0] = -1;
                 this.m_currsingleCSNOAttributes.Test_output = 0;
             }
