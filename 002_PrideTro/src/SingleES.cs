@@ -80,6 +80,7 @@ namespace PrideTro
                 comboBox_test_output_main.Visible = false;
                 // With no test output, the pin is stored as -1, the same value SetsingleES reads
                 // as "no selection".
+                comboBox_test_output_main.SelectedIndex = -1;
                 this.m_currsingleESAttributes.ArrTstOutPinId[0] = -1;
       
                 this.m_currsingleESAttributes.Test_output = 0;
