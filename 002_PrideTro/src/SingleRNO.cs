@@ -126,6 +126,7 @@ public class SingleRNO : Form
 		{
 			label_test_output.Visible = false;
 			comboBox_test_output_main.Visible = false;
+			comboBox_test_output_main.SelectedIndex = -1;
 			// -1 means no test output pin; SetsingleRNO maps it to no selection.
 			m_currsingleRNOAttributes.ArrTstOutPinId[0] = -1;
 			m_currsingleRNOAttributes.Test_output = 0;
