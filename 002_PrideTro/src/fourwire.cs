@@ -144,7 +144,7 @@ namespace PrideTro
             {
                 // This is a substring test on the item text. For example, if usedtopin holds 3,
                 // then "TO3TO4" contains "3" and OK is refused.
-                if (comboBox_test_output_main.SelectedItem.ToString().Contains(usedtopin[i].ToString()))
+                if (comboBox_test_output_main.SelectedItem != null && comboBox_test_output_main.SelectedItem.ToString().Contains(usedtopin[i].ToString()))
                 {
                     MessageBox.Show(HardResource.notestoutpinother);
                     return;
