@@ -293,8 +293,8 @@ namespace DalvaZa
 
         public void EditProperties_SafetyOutput(ref FbAttributes fbAttbt)
         {
-            // This block has no OK branch, so confirming here neither updates lastEditTime nor
-            // raises SetProperties. Cancel still restores the snapshot.
+            // Confirming here updates lastEditTime and raises SetProperties. Cancel restores the
+            // snapshot.
             safety_outputAttributes m_oldSafety_output = fbAttbt as safety_outputAttributes;
             Safety_output dlg = new Safety_output();
             dlg.Setsafety_output(m_oldSafety_output);
@@ -305,6 +305,15 @@ namespace DalvaZa
 
             dlg.ShowDialog();
 
+            //如果对话框的返回值是OK
+            if (dlg.DialogResult == DialogResult.OK)
+            {
+                LogicGraphic.lastEditTime = DateTime.Now;
+
+                string _change = "1";
+                SetPropertiesEventArgs e = new SetPropertiesEventArgs("ChangeconfigIsConfirmed", _change, "");
+                EventHandlers(EventType.SetProperties, e);
+            }
             if (dlg.DialogResult == DialogResult.Cancel)
             {
                 fbAttbt = old;
