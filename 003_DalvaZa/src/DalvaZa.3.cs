@@ -1050,9 +1050,9 @@ namespace DalvaZa
         private void ChangNodes_eventCounterUpDown(PGCmpntFuncBlock fb,
             int nResetMode1,int nResetMode2)
         {
-            // This checks for the up counter template, not an up-down one, so the method only acts
-            // on up counter blocks.
-            if (fb.TemplateName != ResourceStringDefinition.eventCounterUp)
+            // This checks for the up-down counter template, so the method only acts on up-down
+            // counter blocks.
+            if (fb.TemplateName != ResourceStringDefinition.eventCounterUpDown)
             {
                 // Falsches FB
                 return;
@@ -1062,8 +1062,8 @@ namespace DalvaZa
 
             bool positionChanged = false;
 
-            // Two optional inputs share the name RESET, at slots 2 and 3. Removal finds them by
-            // name, so which of the two is removed depends on ManageNodeNotSelected.
+            // Two optional inputs, RESET at slot 2 and SET at slot 3. Removal finds them by
+            // name.
             if (nResetMode1 == 1)
             {
                 if (fb.CreateOptionalNode(
@@ -1122,7 +1122,7 @@ namespace DalvaZa
 
             // The second pin is processed after the first one's recheck and repaint, and
             // positionChanged carries over, so a change in the first half repaints again here.
-            string nameResetSignalNeeded = "RESET";
+            string nameResetSignalNeeded = "SET";
 
             if (nResetMode2 == 1)
             {
