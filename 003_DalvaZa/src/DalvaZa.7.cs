@@ -768,10 +768,10 @@ namespace DalvaZa
                 {
                     HelmSteeringMonitorAttributes1 orgAtrHelmSteering = (HelmSteeringMonitorAttributes1)curCmpnt.m_attributes;
                     // The before value is read from the attributes object held before the dialog.
-                    // The after value is read through that same reference, not from m_attributes.
+                    // The after value is read from m_attributes, which the dialog may replace.
                     int beforAttr = orgAtrHelmSteering.Inputselection;
                     EditProperties_HelmSteeringMonitor(ref curCmpnt.m_attributes);
-                    int afterAttr = orgAtrHelmSteering.Inputselection;
+                    int afterAttr = ((HelmSteeringMonitorAttributes1)curCmpnt.m_attributes).Inputselection;
                     ChangNodes_helmSteeringMonitor(curCmpnt, beforAttr, afterAttr);
                 }
                 else
