@@ -533,9 +533,8 @@ namespace DalvaZa
 		}
 
 		/// <summary>
-		/// All keys except SpeedCompare are read without a version check, so this constructor
-		/// assumes every loaded project already carries them, including the Ui8ToBool and BoolToUi8
-		/// counters.
+		/// All keys except SpeedCompare, Ui8ToBool and BoolToUi8 are read without a check, so this
+		/// constructor assumes every loaded project already carries them.
 		/// </summary>
 		public EPUCounters(SerializationInfo info, StreamingContext context)
 		{
@@ -559,8 +558,9 @@ namespace DalvaZa
 			_lFBCounter_LDDefenseZoneSwitch = info.GetInt32("lFBCounterLDDefenseZoneSwitch");
 			_lFBCounter_LDDefenseZoneSwitch2 = info.GetInt32("lFBCounterLDDefenseZoneSwitch2");
 			_lFBCounter_AglReadMntr = info.GetInt32("lFBCounterAglReadMntr");
-			_lFBCounter_Ui8ToBool = info.GetInt32("_lFBCounter_Ui8ToBool");
-			_lFBCounter_BoolToUi8 = info.GetInt32("_lFBCounter_BoolToUi8");
+			// The conversion counters are absent from files saved before they existed.
+			_lFBCounter_Ui8ToBool = HasEntry(info, "_lFBCounter_Ui8ToBool") ? info.GetInt32("_lFBCounter_Ui8ToBool") : 0;
+			_lFBCounter_BoolToUi8 = HasEntry(info, "_lFBCounter_BoolToUi8") ? info.GetInt32("_lFBCounter_BoolToUi8") : 0;
 			// SpeedCompare exists only from project version 24; earlier files lack the key and
 			// would throw on GetInt32.
 			if (BGCommonDef.s_projectConfigVersion >= 24)
@@ -571,6 +571,21 @@ namespace DalvaZa
 			{
 				_lFBCounter_SpeedCompare = 0;
 			}
+		}
+
+		/// <summary>
+		/// Returns whether the stored data contains an entry with the given name.
+		/// </summary>
+		private static bool HasEntry(SerializationInfo info, string name)
+		{
+			foreach (SerializationEntry entry in info)
+			{
+				if (entry.Name == name)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
