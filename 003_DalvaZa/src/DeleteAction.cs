@@ -163,7 +163,7 @@ namespace DalvaZa
 						BGGraph graphNext = this.m_graphicDoc.GetGraphQuick( graph.m_relaChildGraphIdList[i] );
 						// GetGraphQuick results are dereferenced without a null check, so every
 						// child ID must resolve to a graph. Only exact BGText children are taken.
-						if( graphNext.GetType() == typeof( BGText ) )
+						if( graphNext.GetType() == typeof( BGText ) && !m_graphList.Contains( graphNext ) && !textToBeDelList.Contains( graphNext ) )
 						{
 							textToBeDelList.Add( graphNext );
 						}
