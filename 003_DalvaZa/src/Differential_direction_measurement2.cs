@@ -1141,9 +1141,9 @@ namespace DalvaZa
         public void DeleteTmpLabel(string sLabelName)
         {
             // RemoveByKey removes only the first control with that name. Every failing check adds
-            // another warning label under the same name, so the removal is repeated up to Count
-            // times to clear all copies for this range.
-            for (int i = 0; i < groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.Count; i++)
+            // another warning label under the same name, so the removal is repeated while any
+            // copy remains, to clear all copies for this range.
+            while (groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.ContainsKey(sLabelName))
             {
                 if (groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.ContainsKey(sLabelName))
                 {
