@@ -90,9 +90,8 @@ namespace DalvaZa
         {
             this.input = config[0];
             this.finaldifference_time = ((config[2] & 0xff) << 8) | ((config[1]));
-            // Integer division happens before the decimal conversion, so 35 tenths reads back as
-            // 3, not 3.5.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths, so 35 tenths reads back as 3.5.
+            this.difference_time = finaldifference_time / 10M;
             this.fault_monitoring = config[3];
         }
 #region 序列化
