@@ -91,6 +91,14 @@ namespace DalvaZa
             {
                 checkBox_fault_output.Checked = false;
             }
+            if (esmattri.Error == 1)
+            {
+                checkBox_error.Checked = true;
+            }
+            else
+            {
+                checkBox_error.Checked = false;
+            }
         }
 
         private void es_monitoring_Closing(object sender, FormClosingEventArgs e)
