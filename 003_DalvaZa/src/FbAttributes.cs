@@ -50,8 +50,7 @@ namespace DalvaZa
 
              if (type.IsArray)
              {
-                 Type elementType = Type.GetType(
-                     type.FullName.Replace("[]", string.Empty));
+                 Type elementType = type.GetElementType();
                  var array = obj as Array;
                  Array copied = Array.CreateInstance(elementType, array.Length);
                  for (int i = 0; i < array.Length; i++)
