@@ -604,6 +604,7 @@ namespace DalvaZa
             speed.Add(MaxSpeed); speed.Add(MaxSpeed);
             speed.Add(MaxSpeed); speed.Add(MaxSpeed);
             speed.Add(MaxSpeed); speed.Add(MaxSpeed);
+            speed.Add(MaxSpeed); speed.Add(MaxSpeed);
         }
 
         public override void Destory()
