@@ -373,10 +373,9 @@ namespace DalvaZa
                 this.numericUpDown_StaticSpeed.Enabled = true;
                 this.numericUpDown_StaticSpeedDelayTime.Enabled = true;
 
-                // Setting the value here runs numericUpDown_StaticSpeed_ValueChanged before the
-                // new static row is inserted. That handler therefore writes rows 0 and 1 of the
-                // table as it stands now. No event is raised if the value is already 0.
-                this.numericUpDown_StaticSpeed.Value = 0;
+                // Setting the value after the new static row is inserted runs
+                // numericUpDown_StaticSpeed_ValueChanged, which then writes the static row and the
+                // row after it. No event is raised if the value is already 0.
                 DataGridViewRow firstrow = new DataGridViewRow();
                 DataGridViewTextBoxCell cell_1 = new DataGridViewTextBoxCell();
                 cell_1.Value = 1;
@@ -389,6 +388,7 @@ namespace DalvaZa
                 firstrow.Cells.Add(cell_2);
                 firstrow.Cells.Add(cell_3);
                 this.dataGridView_speed.Rows.Insert(0, firstrow);
+                this.numericUpDown_StaticSpeed.Value = 0;
             }
             else
             {
@@ -480,11 +480,11 @@ namespace DalvaZa
             double Back_bat_low = array[low];
             if (Math.Abs((Back_bat_high - Back_bat_low) / 2) > Math.Abs(Back_bat_high - targetNum))
             {
-                return Back_bat_low;
+                return Back_bat_high;
             }
             else
             {
-                return Back_bat_high;
+                return Back_bat_low;
             }
         }
 
@@ -518,11 +518,11 @@ namespace DalvaZa
             decimal Back_bat_low = array[low];
             if (Math.Abs((Back_bat_high - Back_bat_low) / 2) > Math.Abs(Back_bat_high - targetNum))
             {
-                return Back_bat_low;
+                return Back_bat_high;
             }
             else
             {
-                return Back_bat_high;
+                return Back_bat_low;
             }
         }
 
@@ -662,7 +662,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_Range");
                     }
