@@ -166,7 +166,7 @@ namespace DalvaZa
             decimal rA = array[right];
             decimal lA = array[left];
 
-            if (Math.Abs((rA - lA) / 2) > Math.Abs(rA - targetNum))
+            if (Math.Abs((rA - lA) / 2) < Math.Abs(rA - targetNum))
             {
                 return lA;
             }
@@ -249,7 +249,7 @@ namespace DalvaZa
             {
                 // Each inverted edit adds one more label with this name, and RemoveByKey takes out
                 // one per call, hence the repeat.
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left1"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left1"))
                     {
@@ -283,7 +283,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left1"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left1"))
                     {
@@ -311,7 +311,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left2"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left2"))
                     {
@@ -344,7 +344,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left2"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left2"))
                     {
@@ -368,7 +368,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left3"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left3"))
                     {
@@ -398,7 +398,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right1"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right1"))
                     {
@@ -429,7 +429,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right1"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right1"))
                     {
@@ -456,7 +456,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right2"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right2"))
                     {
@@ -488,7 +488,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right2"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right2"))
                     {
@@ -511,7 +511,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right3"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right3"))
                     {
@@ -554,7 +554,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_left3"))
                 {
                     if (this.Controls.ContainsKey("label_warning_left3"))
                     {
@@ -599,7 +599,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int j = 0; j < this.Controls.Count; j++)
+                while (this.Controls.ContainsKey("label_warning_right3"))
                 {
                     if (this.Controls.ContainsKey("label_warning_right3"))
                     {
