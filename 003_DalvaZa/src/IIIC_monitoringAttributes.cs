@@ -90,11 +90,11 @@ namespace DalvaZa
         public void SetFbAttribute(byte[] config)
         {
             this.finaldifferential_time_pair1 = ((config[1] & 0xff) << 8) | ((config[0]));
-            // Integer division: 105 tenths reads back as 10, losing the half.
-            this.differential_time_pair1 = finaldifferential_time_pair1 / 10;
+            // Stored in tenths: 105 tenths reads back as 10.5.
+            this.differential_time_pair1 = finaldifferential_time_pair1 / 10M;
 
             this.finaldifferential_time_pair2 = ((config[3] & 0xff) << 8) | ((config[2]));
-            this.differential_time_pair2 = finaldifferential_time_pair2 / 10;
+            this.differential_time_pair2 = finaldifferential_time_pair2 / 10M;
 
             this.fault_monitoring = config[4];
 
