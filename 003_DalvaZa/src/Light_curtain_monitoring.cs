@@ -247,6 +247,13 @@ namespace DalvaZa
             resources.ApplyResources(this.label_off_time, "label_off_time");
             this.label_off_time.Name = "label_off_time";
             resources.ApplyResources(this.numericUpDown_off_time, "numericUpDown_off_time");
+            this.numericUpDown_off_time.Maximum = new decimal(new int[]
+            {
+                300,
+                0,
+                0,
+                0
+            });
             this.numericUpDown_off_time.Name = "numericUpDown_off_time";
             this.numericUpDown_off_time.ValueChanged += new EventHandler(this.numericUpDown_off_time_ValueChanged);
             this.numericUpDown_off_time.KeyUp += new KeyEventHandler(this.numericUpDown_off_time_KeyUp);
