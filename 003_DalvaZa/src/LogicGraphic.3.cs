@@ -760,7 +760,7 @@ namespace DalvaZa
                 {
                     if (node.NodeType == NodeType.INPUT)
                     {
-                        node = cmpntFB.NodeList[++j];
+                        node = (j < nodeCount - 1) ? cmpntFB.NodeList[++j] : null;
                         continue;
                     }
 
@@ -876,7 +876,8 @@ namespace DalvaZa
                 sPath += fbArray[i].ToString() + "-";
             }
 
-            sPath = sPath.Remove(sPath.Length - 1, 1);
+            if (sPath.Length > 0)
+                sPath = sPath.Remove(sPath.Length - 1, 1);
             return sPath;
         }
 
@@ -898,7 +899,7 @@ namespace DalvaZa
         {
             foreach (var path in fbPaths)
             {
-                if (path.StartsWith(sPathPre))
+                if (path == sPathPre || path.StartsWith(sPathPre + "-"))
                 {
                     return true;
                 }
