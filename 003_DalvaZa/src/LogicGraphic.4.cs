@@ -493,7 +493,7 @@ namespace DalvaZa
                 return 0;
             }
             int nRet = 0;
-            // nRet holds only the result of the last looped jump in the layer, not a sum.
+            // nRet sums the results of all looped jumps in the layer.
             foreach (BGGraph gp in m_InputLayer.GraphList)
             {
                 if (gp is PGCmpntInputJumpTo)
@@ -501,7 +501,7 @@ namespace DalvaZa
                     PGCmpntInputJumpTo dstJmpCmpnt = gp as PGCmpntInputJumpTo;
                     if (dstJmpCmpnt.HaveLoopFlag)
                     {
-                        nRet = dstJmpCmpnt.AppendToLoopPath(lst_loopPath, lst_fbPathsInLoop);
+                        nRet += dstJmpCmpnt.AppendToLoopPath(lst_loopPath, lst_fbPathsInLoop);
                     }
                 }
             }
@@ -649,9 +649,8 @@ namespace DalvaZa
                     List<JumpGraphBaseInfo> lst_dstJmpInfo = GetAllDstGraphInfoListFromOneSrcJmp((goodGraph as PGCmpntOutputJumpFrom));
                     if (lst_dstJmpInfo == null || lst_dstJmpInfo.Count <= 0)  // No connected dst jmp, means that this src jmp do not affect any loop
                     {
-                        // Returns false for the whole call, so any elements after this one in
-                        // graphList are not processed.
-                        return false;
+                        // Skips this element; later elements in graphList are still processed.
+                        continue;
                     }
                     foreach (JumpGraphBaseInfo jmpBase in lst_dstJmpInfo)
                     {
@@ -663,7 +662,7 @@ namespace DalvaZa
                 {
                     if (lst_dstJmpWithLoopInfo.Count <= 0)  // No connected dst jmp, means that this fb do not affect any loop
                     {
-                        return false;
+                        continue;
                     }
                 }
                 if (nLinkType == 3 && lst_dstJmpWithLoopInfo.Count > 0)
