@@ -407,7 +407,15 @@ namespace DalvaZa
                 }
 
                 //当前页面未能删除全部环路路径时，通知其他页面删除
-                if (RemoveLoopPathListInThisGraphic(item.Value) >= item.Value.Count)//传入的是需要删除的
+                int nRemovedPathCount = 0;
+                foreach (var pathToRemove in item.Value)
+                {
+                    if (RemoveLoopPathListInThisGraphic(new List<string> { pathToRemove }) > 0)
+                    {
+                        ++nRemovedPathCount;
+                    }
+                }
+                if (nRemovedPathCount >= item.Value.Count)//传入的是需要删除的
                 {
                     continue;
                 }
@@ -437,9 +445,9 @@ namespace DalvaZa
                 if (graph is PGCmpntInputJumpTo)
                 {
                     PGCmpntInputJumpTo dstJmpPGCmpnt = graph as PGCmpntInputJumpTo;
-                    if (dstJmpPGCmpnt.HaveLoopFlag)
+                    if (dstJmpPGCmpnt.HaveLoopFlag && dstJmpPGCmpnt.RemoveLoopPath(loopPath))
                     {
-                        return dstJmpPGCmpnt.RemoveLoopPath(loopPath);
+                        return true;
                     }
                 }
             }
