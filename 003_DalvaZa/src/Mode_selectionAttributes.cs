@@ -86,8 +86,8 @@ namespace DalvaZa
             this.input_signal_number1 = config[0];
             this.reset = config[1];
             this.finaldifferential_time = ((config[3] & 0xff) << 8) | ((config[2]));
-            // Integer division drops tenths: 2005 reads back as 200.
-            this.differential_time = finaldifferential_time / 10;
+            // Decimal division keeps tenths: 2005 reads back as 200.5.
+            this.differential_time = finaldifferential_time / 10M;
             this.error = config[4];
 
         }
