@@ -62,13 +62,14 @@ namespace DalvaZa
 				{
 					if( !( graph is BGLinkLine ) )
 					{
-						m_graphListToOffset.Add( graph );
+						if( !m_graphListToOffset.Contains( graph ) )
+							m_graphListToOffset.Add( graph );
 						if( graph.m_relaChildGraphIdList != null && graph.m_relaChildGraphIdList.Count > 0 )
 						{
 							for( int i = 0; i < graph.m_relaChildGraphIdList.Count; ++i )
 							{
 								BGGraph graphNext = graphicDoc.GetGraphQuick( graph.m_relaChildGraphIdList[i] );
-								if( graphNext.GetType() == typeof( BGText ) )
+								if( graphNext.GetType() == typeof( BGText ) && !m_graphListToOffset.Contains( graphNext ) )
 								{
 									m_graphListToOffset.Add( graphNext );
 								}
@@ -107,14 +108,15 @@ namespace DalvaZa
 		{
 			foreach( BGGraph graph in m_graphListToOffset )
 			{
+				RectangleF oldBound = graph.GetTrueBound();
 				graph.Offset( m_fPtOffset );
 				if( rectToRefresh.IsEmpty )
 				{
-					rectToRefresh = graph.GetTrueBound();
+					rectToRefresh = RectangleF.Union( oldBound, graph.GetTrueBound() );
 				}
 				else
 				{
-					rectToRefresh = RectangleF.Union( rectToRefresh, graph.GetTrueBound() );
+					rectToRefresh = RectangleF.Union( rectToRefresh, RectangleF.Union( oldBound, graph.GetTrueBound() ) );
 				}
 			}
 		}
@@ -127,17 +129,18 @@ namespace DalvaZa
 				BGNode node2 = lineGraph.LinkedNodesArray[1];
 				// Lines missing an end node are not rerouted, but their bounds still go into the
 				// refresh area.
+				RectangleF oldLineBound = lineGraph.GetTrueBound();
 				if( null != node1 && null != node2 )
 				{
 					lgcDoc.RebuildOneLinePath( lineGraph, node1, node2 );
 				}
 				if( rectToRefresh.IsEmpty )
 				{
-					rectToRefresh = lineGraph.GetTrueBound();
+					rectToRefresh = RectangleF.Union( oldLineBound, lineGraph.GetTrueBound() );
 				}
 				else
 				{
-					rectToRefresh = RectangleF.Union( rectToRefresh, lineGraph.GetTrueBound() );
+					rectToRefresh = RectangleF.Union( rectToRefresh, RectangleF.Union( oldLineBound, lineGraph.GetTrueBound() ) );
 				}
 			}
 		}
