@@ -80,6 +80,7 @@ namespace DalvaZa
         {
             pulse_time = info.GetInt32("pulse_time");
             effective_duration = info.GetInt32("effective_duration");
+            input_number = 2;
 
             // Projects saved before config version 18 have no "error" entry, and reading it would
             // throw, so those load with error set to 0.
