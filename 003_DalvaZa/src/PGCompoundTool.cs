@@ -496,7 +496,7 @@ namespace DalvaZa
             Rectangle rt = pView.ClientRectangle;
             RectangleF view = pView.ControlToCanvas(rt);
 
-            view.Intersect(this.m_fRectBound);
+            view.Intersect(rect2);
 
             // draw new one
             Graphics g = pView.CreateGraphics();
