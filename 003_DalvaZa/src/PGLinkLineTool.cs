@@ -557,6 +557,7 @@ namespace DalvaZa
 
             // The tool is cancelled before the base release handling, so the next drag starts from
             // an uninitialized state.
+            m_bInitialize = false;
             base.Cancel(pDrawView);
             base.OnMouseUp(graphicDoc, pt);
         }
