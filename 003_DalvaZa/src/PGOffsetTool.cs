@@ -105,7 +105,7 @@ namespace DalvaZa
 				// 如果当前的图纸的编辑锁为true, 则取消这一次的偏移工具操作. 
 				if (!graphicDoc.IsAllowModify)
 				{
-					base.Cancel(graphicView);
+					Cancel(graphicView);
 					return;
 				}
 
@@ -237,6 +237,8 @@ namespace DalvaZa
 			// A click with no drag never set up the preview, so nothing is moved.
 			if(!this.m_bInitialize)
 			{
+				m_rectOffset = RectangleF.Empty;
+				_mainBodyBounds = RectangleF.Empty;
 				return;
 			}
 			DalvaZa graphicView = (DalvaZa)graphicDoc.GraphicView;
@@ -331,7 +333,7 @@ namespace DalvaZa
 			{
 				SizeF sizeTmp = graphicDoc.SizeGrid;
 				this._mainBodyBounds.X = ((int)(this._mainBodyBounds.X / sizeTmp.Width)) * sizeTmp.Width;
-				this._mainBodyBounds.Y = ((int)(this._mainBodyBounds.Y / sizeTmp.Width)) * sizeTmp.Width;
+				this._mainBodyBounds.Y = ((int)(this._mainBodyBounds.Y / sizeTmp.Height)) * sizeTmp.Height;
 			}
 			
 		}
