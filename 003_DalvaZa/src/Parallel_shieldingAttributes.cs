@@ -215,9 +215,9 @@ namespace DalvaZa
                 this.total_shielding_time = 0.5M * ((config[5] & 0xff) << 8 | (config[4]));
             }
             this.finalsynchronized_monitoring = ((config[7] & 0xff) << 8) | ((config[6]));
-            this.synchronized_monitoring = finalsynchronized_monitoring / 10;
+            this.synchronized_monitoring = finalsynchronized_monitoring / 10M;
             this.finalsignal_filtering = ((config[9] & 0xff) << 8) | ((config[8]));
-            this.signal_filtering = finalsignal_filtering / 10;
+            this.signal_filtering = finalsignal_filtering / 10M;
             this.pulse_time = config[11];
 
             // Reads use getBit with positions 1, 2, 3 while packing used SetbitValue at 2, 3, 4;
