@@ -450,15 +450,15 @@ namespace DalvaZa
 		public void SetFbAttribute(byte[] config)
 		{
 			finalsynchronization_time = ((int)config[1] & 0xFF) << 8 | ((int)config[0] & 0xFF);
-			// Integer division happens before the decimal is formed, so the fraction is dropped:
-			// 3005 reads back as 300, not 300.5.
-			synchronization_time =finalsynchronization_time/10;
+			// The division is done in decimal, so the fraction is kept:
+			// 3005 reads back as 300.5.
+			synchronization_time =finalsynchronization_time/10m;
 			byte[] array = new byte[4];
 			Array.Copy(config, 2, array, 0, 4);
 			// Bytes 2 to 5 are copied out first so that bytesToInt can read them from offset 0.
 			finaltotal_shielding_time = FbAttributes.bytesToInt(array, 0);
-			// Also integer division: 300050 reads back as 3000.
-			total_shielding_time = finaltotal_shielding_time / 100;
+			// Also decimal division: 300050 reads back as 3000.5.
+			total_shielding_time = finaltotal_shielding_time / 100m;
 			synchronization_time_no_limit = getBit(config[6], 0);
 			shielding_enable_input = getBit(config[6], 1);
 			shield_sensor_input_on = getBit(config[6], 2);
@@ -468,10 +468,10 @@ namespace DalvaZa
 			byte[] array2 = new byte[4];
 			Array.Copy(config, 7, array2, 0, 4);
 			finaltotal_override_time = FbAttributes.bytesToInt(array2, 0);
-			// The cast is applied after the integer division, so the fraction is already lost.
-			total_override_time = (Decimal)(finaltotal_override_time/100);
+			// The division is done in decimal, so the fraction is kept.
+			total_override_time = (Decimal)(finaltotal_override_time/100m);
 			finalsignal_filtering = (((int)config[12] & 0xFF) << 8 | ((int)config[11] & 0xFF));
-			signal_filtering = finalsignal_filtering / 10;
+			signal_filtering = finalsignal_filtering / 10m;
 			activation_status_of_shielding = getBit(config[13], 0);
 			isolate_fault = getBit(config[13], 1);
 			supervisory_control_state = getBit(config[13], 2);
