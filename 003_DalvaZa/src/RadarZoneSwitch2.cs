@@ -1031,13 +1031,13 @@ namespace DalvaZa
                 // column's checkbox is checked, so a disabled column keeps the not-enabled text.
                 // Columns 7 to 14 pair with A, B, AA, BB, C, D, E, F.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[7].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[7].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[7].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[7].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][7] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[7].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[7].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[7].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[7].Style.BackColor = Color.Yellow;
@@ -1067,13 +1067,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 8, guarded by checkBox_B.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[8].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[8].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[8].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[8].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][8] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[8].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[8].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[8].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[8].Style.BackColor = Color.Yellow;
@@ -1100,13 +1100,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 9, guarded by checkBox_AA.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[9].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[9].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[9].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[9].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][9] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[9].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[9].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[9].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[9].Style.BackColor = Color.Yellow;
@@ -1133,13 +1133,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 10, guarded by checkBox_BB.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[10].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[10].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[10].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[10].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][10] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[10].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[10].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[10].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[10].Style.BackColor = Color.Yellow;
@@ -1166,13 +1166,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 11, guarded by checkBox_C.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[11].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[11].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[11].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[11].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][11] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[11].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[11].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[11].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[11].Style.BackColor = Color.Yellow;
@@ -1198,13 +1198,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 12, guarded by checkBox_D.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[12].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[12].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[12].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[12].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][12] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[12].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[12].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[12].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[12].Style.BackColor = Color.Yellow;
@@ -1231,13 +1231,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 13, guarded by checkBox_E.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[13].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[13].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[13].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[13].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][13] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[13].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[13].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[13].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[13].Style.BackColor = Color.Yellow;
@@ -1263,13 +1263,13 @@ namespace DalvaZa
             {
                 // Same cycle for column 14, guarded by checkBox_F.
                 change++;
-                if (dataGridView_forward.Rows[e.RowIndex].Cells[14].Value == "/")
+                if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[14].Value) == "/")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[14].Value = "0";
                     dataGridView_forward.Rows[e.RowIndex].Cells[14].Style.BackColor = Color.Green;
                     table.Rows[(currentPage - 1) * pageSize + e.RowIndex][14] = "0";
                 }
-                else if (dataGridView_forward.Rows[e.RowIndex].Cells[14].Value == "0")
+                else if (Convert.ToString(dataGridView_forward.Rows[e.RowIndex].Cells[14].Value) == "0")
                 {
                     dataGridView_forward.Rows[e.RowIndex].Cells[14].Value = "1";
                     dataGridView_forward.Rows[e.RowIndex].Cells[14].Style.BackColor = Color.Yellow;
@@ -1304,12 +1304,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 1 && checkBox_A.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[1].Style.BackColor = Color.Yellow;
@@ -1325,12 +1325,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 2 && checkBox_B.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[2].Style.BackColor = Color.Yellow;
@@ -1346,12 +1346,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 3 && checkBox_AA.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Yellow;
@@ -1367,12 +1367,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 4 && checkBox_BB.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[4].Style.BackColor = Color.Yellow;
@@ -1388,12 +1388,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 5 && checkBox_C.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[5].Style.BackColor = Color.Yellow;
@@ -1408,12 +1408,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 6 && checkBox_D.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[6].Style.BackColor = Color.Yellow;
@@ -1429,12 +1429,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 7 && checkBox_E.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[7].Style.BackColor = Color.Yellow;
@@ -1449,12 +1449,12 @@ namespace DalvaZa
             if (e.ColumnIndex == 8 && checkBox_F.Checked && e.RowIndex != -1)
             {
                 change++;
-                if (dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value == "/")
+                if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value) == "/")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value = "0";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Style.BackColor = Color.Green;
                 }
-                else if (dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value == "0")
+                else if (Convert.ToString(dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value) == "0")
                 {
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Value = "1";
                     dataGridView_AGV1.Rows[e.RowIndex].Cells[8].Style.BackColor = Color.Yellow;
