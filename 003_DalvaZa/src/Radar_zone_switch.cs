@@ -2454,8 +2454,10 @@ namespace DalvaZa
                 // Checking the box again does not bring them back.
                 dataGridView_forward.Rows.Clear();
 
-                list_forward.Clear();
+                list_forward = new List<string>();
                 table.Rows.Clear();
+                recordCount = 0;
+                pageCount = 0;
             }
             // Both branches end by unchecking all four condition boxes. Each box that was checked
             // raises its handler, which overwrites that condition in every rule with notEnabled
