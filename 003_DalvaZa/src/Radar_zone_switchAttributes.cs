@@ -1052,7 +1052,7 @@ namespace DalvaZa
         /// <summary>
         /// Static and shared by all instances. It carries the forward GP column (cell 11 of each
         /// forward row) between a zip save and the next Setlineforward_list. Setlineforward_list
-        /// indexes it by forward row, so it needs at least one entry per forward record.
+        /// indexes it by forward row; a forward record with no entry gets an empty GP cell.
         /// </summary>
         public static List<string> temp = new List<string>();   //保存pnmlz下的gp变量
 
@@ -1125,7 +1125,7 @@ namespace DalvaZa
                 {
                     temp.Add(forward_list[i]);
                 }
-                info.AddValue("temp", temp, typeof(List<string>));
+                info.AddValue("temp", new List<string>(temp), typeof(List<string>));
                 return;
             }
             else
@@ -1487,7 +1487,7 @@ namespace DalvaZa
                     }
                     else
                     {
-                        forward_list.Add(temp[iForwardGPIndex]);
+                        forward_list.Add(iForwardGPIndex < temp.Count ? temp[iForwardGPIndex] : "");
                     }
                     
                     iForwardGPIndex++;
