@@ -182,9 +182,9 @@ namespace DalvaZa
             }
             decimal value1 = array[TheEnd];
             decimal value2 = array[begin];
-            // TheEnd wins only when it is strictly closer than half the gap, so an exact midpoint
-            // returns begin's value.
-            if (Math.Abs((value1 - value2) / 2) > Math.Abs(value1 - targetNum))
+            // TheEnd wins only when it is strictly closer to the target than begin, so an exact
+            // midpoint returns begin's value.
+            if (Math.Abs(value2 - targetNum) > Math.Abs(value1 - targetNum))
             {
                 return value1;
             }
