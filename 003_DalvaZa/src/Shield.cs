@@ -187,7 +187,7 @@ namespace DalvaZa
         /// <summary>
         /// Returns the element of array nearest to targetNum. The array must be sorted ascending
         /// and non-empty; an empty array throws IndexOutOfRangeException. On a tie the lower value
-        /// wins. Example: {0, 200, 500, 1000} with 300 narrows to 200 and 500; half the gap is 150,
+        /// wins. Example: {0, 200, 500, 1000} with 300 narrows to 200 and 500; 300-200=100 is
         /// not above 500-300=200, so 200 is returned.
         /// </summary>
         public static decimal binarysearchKey(decimal[] array, decimal targetNum)
@@ -221,9 +221,9 @@ namespace DalvaZa
             //数值最接近
             decimal highValue = array[high];
             decimal lowValue = array[low];
-            // targetNum lies nearer to low exactly when its distance from high is at least half
-            // the gap.
-            if (Math.Abs((highValue - lowValue) / 2) <= Math.Abs(highValue - targetNum))
+            // targetNum counts as nearer to low when its distance from low is at most its
+            // distance from high.
+            if (Math.Abs(targetNum - lowValue) <= Math.Abs(highValue - targetNum))
             {
                 return lowValue;
             }
