@@ -86,11 +86,11 @@ namespace DalvaZa
         public void SetFbAttribute(byte[] config)
         {
             this.finaldifference_time = ((config[1] & 0xff) << 8) | ((config[0]));
-            // Integer division drops the fraction: 25 tenths becomes 2, not 2.5.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the fraction: 25 tenths becomes 2.5.
+            this.difference_time = finaldifference_time / 10M;
 
             this.finaloff_time = ((config[3] & 0xff) << 8) | ((config[2]));
-            this.off_time = finaloff_time / 10;
+            this.off_time = finaloff_time / 10M;
 
             this.fault_monitoring = config[4];
 
