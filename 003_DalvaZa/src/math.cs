@@ -575,8 +575,8 @@ namespace DalvaZa
             cascadeInput = config[0];
             nonequivalentInspection = config[1];
             finaloutRetentionTime = ((config[3] & 0xFF) << 8) | config[2];
-            // Integer division runs before the cast, so 105 gives 10 and the fraction is lost.
-            outRetentionTime = (decimal)(finaloutRetentionTime / 10);
+            // The cast runs before the division, so 105 gives 10.5 and the fraction is kept.
+            outRetentionTime = (decimal)finaloutRetentionTime / 10;
             input.Clear();
 
             // When the cascade input is on, one of the reported inputs is the cascade input and
@@ -899,12 +899,12 @@ namespace DalvaZa
             inputType = config[0];
             functionTest = config[1];
             finaldiscreTime1 = ((config[3] & 0xFF) << 8) | config[2];
-            // Integer division before the cast, so 35 becomes 3, not 3.5.
-            discreTime1 = (decimal)(finaldiscreTime1 / 10);
+            // Cast before the division, so 35 becomes 3.5, not 3.
+            discreTime1 = (decimal)finaldiscreTime1 / 10;
             finaldiscreTime2 = ((config[5] & 0xFF) << 8) | config[4];
-            discreTime2 = (decimal)(finaldiscreTime2 / 10);
+            discreTime2 = (decimal)finaldiscreTime2 / 10;
             finalsyncTime = ((config[7] & 0xFF) << 8) | config[6];
-            syncTime = (decimal)(finalsyncTime / 10);
+            syncTime = (decimal)finalsyncTime / 10;
             outNumber = config[8];
             error = config[9];
 
