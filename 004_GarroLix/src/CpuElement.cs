@@ -515,7 +515,7 @@ namespace GarroLix
             }
             for (int i = 0; i < outputParsCount; i++)
             {
-                if (OutputPars[i] != (byte)(~other.OutputPars[i]))
+                if (OutputPars[i] != ((byte)(~other.outputPars[2 * i]) + ((byte)(~other.outputPars[2 * i + 1]) << 8)))
                 {
                     return false;
                 }
@@ -667,7 +667,7 @@ namespace GarroLix
             }
             for (int i = 0; i < ConfigLenth; i++)
             {
-                if (Config[i] != (byte)(~other.Config[i]))
+                if (Config[i] != (byte)(~other.config[i]))
                 {
                     return false;
                 }
