@@ -49,7 +49,8 @@ namespace GarroLix
             // copy.
             int tmpCnt = elementsCount[0] + (elementsCount[1] << 8);
             elementLenthArr = new byte[2 * tmpCnt];
-            Array.Copy(cpuElementLiabraryHeader.elementLenthArr, elementLenthArr, 2 * tmpCnt);
+            if (cpuElementLiabraryHeader.elementLenthArr != null)
+                Array.Copy(cpuElementLiabraryHeader.elementLenthArr, elementLenthArr, 2 * tmpCnt);
             parsedSucceed = false;
         }
 
@@ -92,7 +93,7 @@ namespace GarroLix
 
         /// <summary>
         /// Resets the object to an empty header with a fresh CRC. Any element array left from
-        /// earlier use is kept, and CalcCrc includes it whenever it is not null.
+        /// earlier use is cleared, so CalcCrc covers only the fixed fields.
         /// </summary>
         public void Initialize(int addr = 0x1e00)
         {
@@ -105,6 +106,7 @@ namespace GarroLix
             totalElementsLenth = new byte[4];
             elementsCount = new byte[2];
             ElementsCount = 0;
+            elementLenthArr = null;
             TotalElementsCrc = 0xffffffff;
             CalcCrc();
         }
