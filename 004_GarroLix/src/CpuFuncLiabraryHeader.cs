@@ -25,7 +25,10 @@ namespace GarroLix
             // The source table must hold at least that many bytes.
             int elementsCountInt = elementsCount[0] + (elementsCount[1] << 8);
             elementLenthArr = new byte[2 * elementsCountInt];
-            Array.Copy(cpuElementLiabraryHeader.elementLenthArr, elementLenthArr, 2 * elementsCountInt);
+            if (elementsCountInt > 0)
+            {
+                Array.Copy(cpuElementLiabraryHeader.elementLenthArr, elementLenthArr, 2 * elementsCountInt);
+            }
             // A copy is never marked as parsed, even if the source was.
             parsedSucceed = false;
         }
@@ -92,6 +95,7 @@ namespace GarroLix
             totalElementsLenth = new byte[4];
             elementsCount = new byte[2];
             ElementsCount = 0;
+            elementLenthArr = null;
             // An empty library records the all-ones start value as its total-elements CRC,
             // matching the constructor that takes an address.
             TotalElementsCrc = 0xFFFFFFFF;
@@ -522,9 +526,12 @@ namespace GarroLix
 
             totalBytesCount += this.elementsCount.Length;
 
-            Array.Copy(this.elementLenthArr, 0, configBytes, totalBytesCount, this.elementLenthArr.Length);
+            if (this.elementLenthArr != null)
+            {
+                Array.Copy(this.elementLenthArr, 0, configBytes, totalBytesCount, this.elementLenthArr.Length);
 
-            totalBytesCount += this.elementLenthArr.Length;
+                totalBytesCount += this.elementLenthArr.Length;
+            }
 
             return configBytes;
         }
