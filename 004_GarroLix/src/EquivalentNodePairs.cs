@@ -176,10 +176,10 @@ namespace GarroLix
             byte[] newPair = new byte[4];
             for (int i = 0; i < 2; i++)
             {
-                // Each node becomes two bytes, high byte first: {300, 5} becomes {0x01, 0x2C,
-                // 0x00, 0x05}.
-                newPair[2 * i] = (byte)(ndPair[i] >> 8);
-                newPair[2 * i + 1] = (byte)ndPair[i];
+                // Each node becomes two bytes, low byte first, as the int lookup reads them: {300,
+                // 5} becomes {0x2C, 0x01, 0x05, 0x00}.
+                newPair[2 * i] = (byte)ndPair[i];
+                newPair[2 * i + 1] = (byte)(ndPair[i] >> 8);
             }
             AddNodePair(newPair);
         }
