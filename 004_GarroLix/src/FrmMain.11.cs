@@ -407,9 +407,9 @@ namespace GarroLix
                 }
             }
 
-            // modto100 wrote this text with srcModule.RepleacementName. It is found here only when
-            // that name equals BGCommonDef.s_en0000ReplacementName.
-            string text11 = BGCommonDef.s_en0000ReplacementName + "[100]";
+            // modto100 wrote this text with srcModule.RepleacementName, so it is matched with the
+            // same name here.
+            string text11 = e.srcModule.RepleacementName + "[100]";
             for (int j = 0; j < this.treeViewdiagmpu.Nodes.Count; j++)
             {
                 if (this.treeViewdiagmpu.Nodes[j].Text == text11)
