@@ -52,9 +52,9 @@ namespace GarroLix
             else if ((e.Action == DragAction.Drop) && (m_activeGraphicView != null) && (m_activeGraphicView.Parent != null))
             {
                 // The cursor position, in screen coordinates, is tested against the view's client
-                // area mapped through its parent: outside passes 1 and inside passes 0. Escape
+                // area mapped to the screen: outside passes 1 and inside passes 0. Escape
                 // passes true with -1.
-                if (!m_activeGraphicView.Parent.RectangleToScreen(m_activeGraphicView.ClientRectangle).Contains(System.Windows.Forms.Control.MousePosition))
+                if (!m_activeGraphicView.RectangleToScreen(m_activeGraphicView.ClientRectangle).Contains(System.Windows.Forms.Control.MousePosition))
                 {
                     m_activeGraphicView.CancelInvalidDragDropOper(false, 1);
                 }
@@ -226,7 +226,10 @@ namespace GarroLix
                     this.StopApp(false);
                 }
 
-                this.DoSave(false);
+                if (!this.DoSave(false))
+                {
+                    return;
+                }
                 this.DoQuit(false);
             }
             else
@@ -322,7 +325,11 @@ namespace GarroLix
                     this.StopApp(false);
                 }
 
-                this.DoSave(false);
+                if (!this.DoSave(false))
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 this.DoQuit(false);
             }
             else
