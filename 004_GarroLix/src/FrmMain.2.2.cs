@@ -22,6 +22,22 @@ namespace GarroLix
             }
         }
 
+        private void RestoreBackgroundAfterUserLog()
+        {
+            if (this.tbCtrl_Main.SelectedTab == this.tbCtrl_Main.TabPages["tbPg_stateQuery"])
+            {
+                this.SwitchStateQueryThreadFromIdleToQueryForOutter();
+            }
+            else if (this.cpuConfig.ConnectMode == 1)
+            {
+                this.heartingFlag = true;
+            }
+            else
+            {
+                this.SwitchOnlineThreadFromIdleToMonitorForNotOnlineFunc();
+            }
+        }
+
         public void DoUserLogon(string sUsr = "")
         {
             // The dialog raises account requests through DealUserLog and is disposed once its
@@ -80,6 +96,7 @@ namespace GarroLix
                 }
                 if (2 != this.commandMode)
                 {
+                    this.RestoreBackgroundAfterUserLog();
                     return nRt;
                 }
 
@@ -120,6 +137,7 @@ namespace GarroLix
                 }
                 if (2 != this.commandMode)
                 {
+                    this.RestoreBackgroundAfterUserLog();
                     return nRt;
                 }
                 this.SendCmd_userAuthorization(operationType, "", "");
@@ -202,6 +220,7 @@ namespace GarroLix
                 }
                 if (2 != this.commandMode)
                 {
+                    this.RestoreBackgroundAfterUserLog();
                     return nRt;
                 }
                 this.SendCmd_userAuthorization(operationType, paras[0], paras[1]);
