@@ -739,10 +739,11 @@ namespace GarroLix
                                 _currTotalSimTime = nCurrSimTime,
                                 _exceptionString = ""
                             };
-                            // A non-zero result records its code and requests cancellation. The
-                            // next pass sees the pending cancellation and leaves through the
-                            // cancel branch above.
+                            // A non-zero result records its code, requests cancellation and
+                            // leaves at once, so the recorded code is kept for completion.
                             bgWorker_CS.CancelAsync();
+                            e.Cancel = true;
+                            return;
                         }
                     }
 
