@@ -309,7 +309,7 @@ namespace GarroLix
         public bool EnterSimulationMode()
         {
             // 通道级的版本号、地址库版本号均已在创建cpu时判断
-            this._allowAddInfo = CommonDef.HigherThanVersionReferenced(m_simulationHlpr.GetVersion_SimulateFuncPck(), "1.0.0.0");
+            this._allowAddInfo = m_simulationHlpr != null && CommonDef.HigherThanVersionReferenced(m_simulationHlpr.GetVersion_SimulateFuncPck(), "1.0.0.0");
 
             bool bSimulationInital = this.DoSimulationInitial();
             // Controls are locked and the toolbar is shown only when initialization succeeded. On
