@@ -756,6 +756,7 @@ namespace GarroLix
                 // The tag must resolve to a TreeView; otherwise the as-cast yields null and the
                 // first access throws NullReferenceException.
                 Control control = getControlFromTag(tbPg_logicEditor, "EPU" + (e.tarMoule.SubOrderNum + 1).ToString() + "InputTree");
+                TreeNode elementNode = AddElement(e, 0);
                 for (int i = 0; i < (control as TreeView).Nodes.Count; i++)
                 {
                     if ((control as TreeView).Nodes[i].Text == e.tarMoule.ModuleName)
@@ -770,7 +771,7 @@ namespace GarroLix
                     {
                         if ((control as TreeView).Nodes[i].Text == e.tarMoule.ModuleName)
                         {
-                            (control as TreeView).Nodes[i].Nodes.Add(AddElement(e, 0));
+                            (control as TreeView).Nodes[i].Nodes.Add((TreeNode)elementNode.Clone());
                         }
                     }
                 }
@@ -779,7 +780,7 @@ namespace GarroLix
                     (control as TreeView).Nodes.Add(node);
 
                     int itn_count = (control as TreeView).Nodes.Count;
-                    (control as TreeView).Nodes[itn_count - 1].Nodes.Add(AddElement(e, 0));
+                    (control as TreeView).Nodes[itn_count - 1].Nodes.Add(elementNode);
 
                 }
 
@@ -802,7 +803,7 @@ namespace GarroLix
                     {
                         if (treeView_EPU0_input.Nodes[i].Text == e.tarMoule.ModuleName)
                         {
-                            treeView_EPU0_input.Nodes[i].Nodes.Add(AddElement(e, 0));
+                            treeView_EPU0_input.Nodes[i].Nodes.Add((TreeNode)elementNode.Clone());
                         }
                     }
                 }
