@@ -458,8 +458,9 @@ namespace GarroLix
         /// </summary>
         private void DelInputElement(HardChangeEventArgs e)
         {
-            string nodeName = GetNodeNameByElement(e)[0];
-            string nodeName2 = GetNodeNameByElement(e)[1];
+            string[] nodeNames = GetNodeNameByElement(e);
+            string nodeName = nodeNames[0];
+            string nodeName2 = nodeNames[1];
 
             for (int i = 0; i < treeView_MPU_input.Nodes.Count; i++)
             {
@@ -495,8 +496,9 @@ namespace GarroLix
         /// <param name="e"></param>
         private void DelOutputElement(HardChangeEventArgs e)
         {
-            string nodeName = GetNodeNameByElement(e)[0];
-            string nodeName2 = GetNodeNameByElement(e)[1];
+            string[] nodeNames = GetNodeNameByElement(e);
+            string nodeName = nodeNames[0];
+            string nodeName2 = nodeNames[1];
 
             for (int i = 0; i < tv_MPU_output.Nodes.Count; i++)
             {
@@ -527,8 +529,9 @@ namespace GarroLix
         /// </summary>
         private void DelEncoderElement(HardChangeEventArgs e)
         {
-            string nodeName = GetNodeNameByElement(e)[0];
-            string nodeName2 = GetNodeNameByElement(e)[1];
+            string[] nodeNames = GetNodeNameByElement(e);
+            string nodeName = nodeNames[0];
+            string nodeName2 = nodeNames[1];
 
             //如果模块是TYPE_MC12
             if (e.srcModule.ModuleType.ToString() == "TYPE_MC12")
@@ -620,8 +623,9 @@ namespace GarroLix
         private void DelLidar(HardChangeEventArgs e)
         {
             DelEncoderElement(e);
-            string nodeName = GetNodeNameByElement(e)[0];
-            string nodeName2 = GetNodeNameByElement(e)[1];
+            string[] nodeNames = GetNodeNameByElement(e);
+            string nodeName = nodeNames[0];
+            string nodeName2 = nodeNames[1];
 
             for (int i = 0; i < tv_EPU0_output.Nodes.Count; i++)
             {
