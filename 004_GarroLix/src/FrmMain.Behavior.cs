@@ -378,7 +378,7 @@ namespace GarroLix
                                     commandMode = (int)CommandMode.MODE_HEARTING;
                                     heartingFlag = true;
                                     m_bCorrect_beginConfig = false;
-                                    m_bEnd_Task_configValid = true;
+                                    m_bEnd_Task_beginConfig = true;
                                 }
                             }
                             break;
