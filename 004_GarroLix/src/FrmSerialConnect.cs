@@ -205,7 +205,7 @@ namespace GarroLix
             {                
                 int recvNum = 0;                
                 byte[] recvArray = new byte[100];                
-                serialport.Receive(recvArray, 0, 100);
+                recvNum = serialport.Receive(recvArray);
                 serialport.ReceivedDataHandle(recvArray, ref recvNum);
 
                 if (!serialport.RecvAll)//接收SN号失败
@@ -305,6 +305,10 @@ namespace GarroLix
             if(LvDeviceInfo.SelectedItems.Count == 0)
             {
                 MessageBox.Show(Properties.Resources.connectDev);
+                return;
+            }
+            if (m_bDoing)
+            {
                 return;
             }
             if (serialport.Opened)
