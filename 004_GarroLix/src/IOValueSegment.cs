@@ -63,9 +63,9 @@ namespace GarroLix
             jalratoSeInfoFrame.UnitID = 0x02;
             jalratoSeInfoFrame.FuncCode = 0x51;
             jalratoSeInfoFrame.StartAddr = ModbusAddr;
-            // Serial requests a count of 0x0A while TCP requests the full 412. Both parse methods
+            // Serial requests the full 412, as TCP does. Both parse methods
             // require at least 412 bytes back.
-            jalratoSeInfoFrame.RegisterNumber = 0x0A;
+            jalratoSeInfoFrame.RegisterNumber = ConfigBytesLenth;
             jalratoSeInfoFrame.GenerateOutputByteStream();
         }
 
