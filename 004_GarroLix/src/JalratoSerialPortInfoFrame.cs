@@ -231,7 +231,7 @@ namespace GarroLix
                 ushort check_sum = CRC.Common_CRC16(crc_buffer, crc_pos);
                 SetCheckSum(check_sum);
             }
-            else if (funcCode == 0x45)//读程序状态等
+            else if (funcCode == 0x45 || funcCode == 0x51)//读程序状态等
             {
                 ushort[] crc_buffer = new ushort[6];
                 ushort crc_pos = 0;
@@ -246,7 +246,7 @@ namespace GarroLix
                 ushort check_sum = CRC.Common_CRC16(crc_buffer, crc_pos);
                 SetCheckSum(check_sum);
             }
-            else if (funcCode == 0x46)//设置状态0x46
+            else if (funcCode == 0x46 || funcCode == 0x52)//设置状态0x46
             {
                 ushort[] crc_buffer = new ushort[6 + dataLenth];
                 ushort crc_pos = 0;
@@ -673,7 +673,7 @@ namespace GarroLix
                             break;
                         }
                     }
-                    else if (funcCode == 0x45)//轮询，接收读写状态返回的信息等，所需要的数据帧
+                    else if (funcCode == 0x45 || funcCode == 0x51)//轮询，接收读写状态返回的信息等，所需要的数据帧
                     {
                         if (registerNumberIndex < 2)//获取返回数据长度
                         {
@@ -716,7 +716,7 @@ namespace GarroLix
                             break;
                         }
                     }
-                    else if (funcCode == 0x46)//写请求
+                    else if (funcCode == 0x46 || funcCode == 0x52)//写请求
                     {
                         if (startAddrIndex < 2)
                         {
