@@ -525,8 +525,8 @@ namespace GarroLix
             if (BSaved)
             {
                 // Logs the whole buffer as space-separated hex, one line per call, including
-                // leftover bytes kept from the previous call. streamWriter_recv exists only if
-                // BSaved was already true when Open(string, int) ran.
+                // leftover bytes kept from the previous call. streamWriter_recv exists only after
+                // Open(IPAddress, int), or if BSaved was already true when Open(string, int) ran.
                 for (int i = 0; i < Count; i++)
                 {
                     streamWriter_recv.Write(recvData[i].ToString("X2"));
@@ -845,14 +845,15 @@ namespace GarroLix
         }
         public void Open(IPAddress address, int port)//如果IP使用域名，与dns通信，可使用DNS解析函数
         {
-            // This overload always makes a new client, sets no receive timeout and opens only the
-            // send log, whatever BSaved is. streamWriter_recv keeps its earlier value.
+            // This overload always makes a new client, sets no receive timeout and opens both
+            // logs, whatever BSaved is.
             tcpClient = new TcpClient();
 
             tcpClient.Connect(address, port);
 
             socket = tcpClient.Client;
             streamWriter = new StreamWriter("发送数据.txt");
+            streamWriter_recv = new StreamWriter("接收数据.txt");
             opened = true;
 
         }
