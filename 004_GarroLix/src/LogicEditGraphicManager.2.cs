@@ -373,6 +373,8 @@ namespace GarroLix
                 fbArray[nIndexAtAll - 1] = fb;
             }
 
+            if (!bSuccess) return -1;
+
             if (!this.AssignNodeAddressForJmpAddr(nFuncLibIdx)) return -1;
             #region 有效路径
             // 生成路径
@@ -758,6 +760,12 @@ namespace GarroLix
                     this.GetFBInOutParas_lidar((LogicUnitType)nFuncLibIdx, fb, ref n_outputPar, ref n_inputPar, ref byteList_outNode, ref byteList_inNode);
                     for (var k = 0; k < attrArr.Length; k++)
                     {
+                        // 是否超过了空间范围
+                        if (modbus_fb_addr > addr_FB_End)
+                        {
+                            break;
+                        }
+
                         // 申明变量
                         CpuFuncBlock fbBlock = new CpuFuncBlock();
 
@@ -793,16 +801,14 @@ namespace GarroLix
 
                         nPktLth += msgSgmntLen;
                         lenthArr.AddRange(BGCommonDef.intToBytes2(msgSgmntLen));
-
-                        // 重置数据
-                        n_outputPar = 0;
-                        n_inputPar = 0;
-                        byteList_outNode.Clear();
-                        byteList_inNode.Clear();
-
-
                     }
-                    // One sorted block became attrArr.Length elements, so the header count is
+
+                    // 重置数据
+                    n_outputPar = 0;
+                    n_inputPar = 0;
+                    byteList_outNode.Clear();
+                    byteList_inNode.Clear();
+                    // One sorted block became attrArr.Length elements, so the block count is
                     // raised to match.
                     fbCountAll += attrArr.Length - 1;
                     continue;
@@ -867,7 +873,7 @@ namespace GarroLix
             libHeader.ModbusAddr = modbus_app_addr;
             libHeader.TotalElementsCrc = dwCrc;
             libHeader.TotalElementsLenth = nPktLth;
-            libHeader.ElementsCount = fbCountAll;
+            libHeader.ElementsCount = lenthArr.Count / 2;
             libHeader.ElementLenthArr = lenthArr.ToArray();
             int msgSgntLnth = 6 + lenthArr.Count;
             libHeader.MsgSgmntLength = msgSgntLnth;
