@@ -23,6 +23,7 @@ namespace GarroLix
         private Dictionary<string, int> m_dictExchangeNodeToAddr_mpu = new Dictionary<string, int>(200);
         private Dictionary<string, int> m_dictExchangeNodeToAddr_epus = new Dictionary<string, int>(200);
         private List<int> m_exENMdlTotalIdList = new List<int>();
+        private bool m_bInputMpuAddrOk = true;
 
         public LogicEditGraphicManager()
         {
@@ -443,7 +444,7 @@ namespace GarroLix
 
             AssignAddrForInput_MPU();
             AssignAddrForInput_EPUs();
-            AssignAddrForOutput_MPU();
+            bool bOutputMpuOk = AssignAddrForOutput_MPU();
             AssignAddrForOutput_EPUs();
 
 
@@ -464,6 +465,10 @@ namespace GarroLix
 
             // The library is built only after every node address has been set on the diagram
             // symbols. On success this method returns 1, and on failure it returns -1.
+            if( !m_bInputMpuAddrOk || !bOutputMpuOk )
+            {
+                return -1;
+            }
             if( MakeFBPrgrmLib(ref funLibArr, bOnlyMPU ) == -1 )
             {
                 return -1;
@@ -628,7 +633,7 @@ namespace GarroLix
             // The MPU first gets the shared pass for constants, exchange results, hardware pins
             // and master results. This loop then handles only the three template kinds that the
             // shared pass skips.
-            AssignAddrForInput_EPU(LogicUnitType.MPU);
+            m_bInputMpuAddrOk = AssignAddrForInput_EPU(LogicUnitType.MPU);
 
             foreach( LogicGraphic item in m_logicUnitArray[(int)LogicUnitType.MPU] )
             {
