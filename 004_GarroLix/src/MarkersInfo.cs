@@ -15,10 +15,14 @@ namespace GarroLix
             System.Array.Copy(markersInfo.modbusAddr, this.modbusAddr, 2);
             this.count = new byte[2];
             System.Array.Copy(markersInfo.count, this.count, 2);
-            // The count is read little-endian, unlike modbusAddr. The copy allocates a zeroed
-            // buffer of that size, and it is null when the count is zero.
+            // The count is read little-endian, unlike modbusAddr. The copy allocates a buffer of
+            // that size holding the original marker bytes, and it is null when the count is zero.
             if (this.count[0] + this.count[1] * 256 > 0)
+            {
                 this.marker = new byte[this.count[0] + this.count[1] * 256];
+                if (markersInfo.marker != null)
+                    System.Array.Copy(markersInfo.marker, this.marker, System.Math.Min(markersInfo.marker.Length, this.marker.Length));
+            }
             else
                 this.marker = null;
         }
