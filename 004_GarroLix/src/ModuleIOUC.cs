@@ -335,7 +335,7 @@ namespace GarroLix
                     {
                         Clipboard.SetText(textBox.SelectedText);
                     }
-                    else
+                    else if (!string.IsNullOrEmpty(textBox.Text))
                     {
                         Clipboard.SetText(textBox.Text);
                     }
