@@ -891,7 +891,7 @@ namespace GarroLix
                 jsonStr += this.ModelNumber;
                 jsonStr += "\",\"softwareVersion\":\"";
                 jsonStr += this.SoftwareVersion;
-                jsonStr += "\",\"hardwareVersion;\":\"";
+                jsonStr += "\",\"hardwareVersion\":\"";
                 jsonStr += this.HardwareVersion;
                 jsonStr += "\"}";
             }
