@@ -52,8 +52,7 @@ namespace GarroLix
         {
             //动态分配内存
             _modbusAddr = new byte[2];
-            // The address bytes are copied into a new array; the main module type is reset to 0,
-            // not copied.
+            // The address bytes are copied into a new array; the main module type is copied too.
             Array.Copy(moduleOtherAttri._modbusAddr, _modbusAddr, 2);
 
             _bMultiMstrModeEnable = moduleOtherAttri._bMultiMstrModeEnable;
@@ -61,7 +60,7 @@ namespace GarroLix
             _currMasterIdx = moduleOtherAttri._currMasterIdx;
             _bRs485RaudRtCfgd = moduleOtherAttri._bRs485RaudRtCfgd;
             _rs485RaudIdx = moduleOtherAttri._rs485RaudIdx;
-            _mainModuleType = 0;
+            _mainModuleType = moduleOtherAttri._mainModuleType;
         }
 
         /// <summary>
