@@ -18,8 +18,7 @@ namespace GarroLix {
         private byte[] gateWay;
 
         /// <summary>
-        /// Deep copy of every array; throws if the source has null arrays, including dns, mac and
-        /// port, which Initialize does not allocate.
+        /// Deep copy of every array; throws if the source has null arrays.
         /// </summary>
         public NetWorkPars(NetWorkPars netWorkPars) {
             modbusAddr = new byte[2];
@@ -40,14 +39,16 @@ namespace GarroLix {
         }
 
         /// <summary>
-        /// Allocates only the address, IP, mask and gateway arrays; dns, mac and port stay null, so
-        /// their properties and ToJson throw until they are set by the copy constructor.
+        /// Allocates every array; dns, mac and port start as zeros.
         /// </summary>
         public void Initialize() {
             modbusAddr = new byte[] { 0x11, 0x00 };
             ipAddr = new byte[4];
             subNetMask = new byte[4];
             gateWay = new byte[4];
+            dns = new byte[4];
+            mac = new byte[6];
+            port = new byte[2];
         }
 
         #region get/set
