@@ -19,9 +19,9 @@ namespace GarroLix
         {
             modbusAddr = new byte[2];
             Array.Copy(outputModeFlag.modbusAddr, modbusAddr, 2);
-            // Only the array reference is copied, so the copy and the source share the same flag
-            // bytes. Writing Flag on one changes both.
-            flag = outputModeFlag.flag;
+            // The flag bytes are copied, so the copy and the source are independent.
+            flag = new byte[4];
+            Array.Copy(outputModeFlag.flag, flag, 4);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace GarroLix
         public void ParseFromTcpInfoFrame(JalratoTcpInfoFrame jalratoTcpInfoFrame)
         {
             // A reply shorter than 4 bytes leaves the flag unchanged. The bytes are copied into
-            // the shared array, so any copies sharing it see the new value.
+            // this instance's own flag array.
             if (jalratoTcpInfoFrame.DataLenth >= 4)
             {
                 Array.Copy(jalratoTcpInfoFrame.Data, 0, flag, 0, 4);
