@@ -32,7 +32,7 @@ namespace GarroLix
         private byte _currUsrType;
 
         /// <summary>
-        /// Copies the account and password only when their length bytes are nonzero. A copy made
+        /// Copies the account and password only when their buffers exist. A copy made
         /// from a LoginSRmtUser instance therefore keeps null arrays. The reset counter starts as a
         /// fresh zero array and the user type as 0, and neither is copied from the source.
         /// </summary>
@@ -42,14 +42,14 @@ namespace GarroLix
             Array.Copy(usrAuth.modbusAddr, modbusAddr, 2);
             _accountLen = usrAuth._accountLen;
             _account = null;
-            if (_accountLen > 0)
+            if (usrAuth._account != null)
             {
                 _account = new byte[usrAuth._account.Length];
                 Array.Copy(usrAuth._account, _account, _account.Length);
             }
             _pwdLen = usrAuth._pwdLen;
             _pwd = null;
-            if (_pwdLen > 0)
+            if (usrAuth._pwd != null)
             {
                 _pwd = new byte[usrAuth._pwd.Length];
                 Array.Copy(usrAuth._pwd, _pwd, _pwd.Length);
@@ -266,10 +266,10 @@ namespace GarroLix
                 // Each char is cut to its low byte, so non-Latin-1 text is changed.
                 byte[] accountBytes = StringToBytes(value);
                 Array.Clear(_account, 0, 20);
-                // At most 20 bytes are stored, but the length byte records the full string length.
-                // A 25-character value stores 20 bytes with length 25.
+                // At most 20 bytes are stored, and the length byte records the stored length.
+                // A 25-character value stores 20 bytes with length 20.
                 Array.Copy(accountBytes, _account, accountBytes.Length > 20 ? 20 : accountBytes.Length);
-                _accountLen = (byte)accountBytes.Length;
+                _accountLen = (byte)(accountBytes.Length > 20 ? 20 : accountBytes.Length);
             }
         }
 
@@ -302,9 +302,9 @@ namespace GarroLix
                 byte[] pwdBytes = null;
 
                 // The same rule applies to the password: the stored bytes are capped at 20, and
-                // the length byte keeps the full length.
+                // the length byte keeps the stored length.
                 pwdBytes = StringToBytes(value);
-                _pwdLen = (byte)pwdBytes.Length;
+                _pwdLen = (byte)(pwdBytes.Length > 20 ? 20 : pwdBytes.Length);
                 Array.Copy(pwdBytes, _pwd, pwdBytes.Length > 20 ? 20 : pwdBytes.Length);
             }
         }
