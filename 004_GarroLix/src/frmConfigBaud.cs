@@ -1311,6 +1311,7 @@ namespace GarroLix
         {         
             EnableEdit_TCP(true);
             EnableEdit_IP(true);
+            EnableEdit_Mask(true);
             EnableEdit_Gate(true);
         }
         private void tbNet_KeyPress(object sender, KeyPressEventArgs e)
