@@ -542,6 +542,7 @@ namespace GarroLix
 				m_devInfoModified.UdpPortNum = m_devInfoSelected.UdpPortNum;
 				Array.Copy(m_devInfoSelected.SubNetMask, m_devInfoModified.SubNetMask, 4);
 				Array.Copy(m_devInfoSelected.NetGate, m_devInfoModified.NetGate, 4);
+				Array.Copy(m_devInfoSelected.DNS, m_devInfoModified.DNS, 4);
 				m_devInfoModified.LocalIPAddr = m_devInfoSelected.LocalIPAddr;
 				// Each octet must parse as a byte (0..255). Empty text, non-digits or values over
 				// 255 show a message and nothing is sent.
@@ -672,7 +673,7 @@ namespace GarroLix
 				}
 				byte[] addressBytes = m_devInfoSelected.LocalIPAddr.GetAddressBytes();
 				byte[] array = new byte[4];
-				Array.Copy(array, m_devInfoSelected.SubNetMask, 4);
+				Array.Copy(m_devInfoSelected.SubNetMask, array, 4);
 				int num = m_devInfoSelected.SetLocalIPRank();
 				Ping ping = new Ping();
 				int num2 = 0;
