@@ -340,7 +340,10 @@ namespace PrideTro
 
         public DevElement GetElementByCondition(string moduleName, int moduleIndex, string pinName)
         {
-            return GetModuleByNameIndex(moduleName, moduleIndex).FindElementByPinName(pinName);
+            DevModule devModule = GetModuleByNameIndex(moduleName, moduleIndex);
+            if (devModule == null)
+                return null;
+            return devModule.FindElementByPinName(pinName);
         }
 
         public DevModule GetModuleByNameIndex(string moduleName, int moduleIndex)
