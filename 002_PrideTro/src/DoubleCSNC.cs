@@ -97,7 +97,7 @@ namespace PrideTro
                 comboBox_test_output_main1.Items.AddRange(new object[] { "TO1", "TO2" });
                 comboBox_test_output_main2.Items.AddRange(new object[] { "TO1", "TO2" });
                 comboBox_test_output_main1.SelectedIndex = 0;
-                comboBox_test_output_main1.SelectedIndex = 1;
+                comboBox_test_output_main2.SelectedIndex = 1;
                 comboBox_test_output_main1.Enabled = false;
                 comboBox_test_output_main2.Enabled = false;
                 m_currdoubleCSNCAttributes.ArrTstOutPinId[0] = 0;
