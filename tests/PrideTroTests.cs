@@ -341,6 +341,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoHandDialogDropsThePinOfAnUntickedTestOutput()
+        {
+            var element = new DevElement("input", "input", "IIIA");
+            var attributes = (IIIAAttributes)element.HardwareAttributes;
+            attributes.Test_output_left = 1;
+            attributes.ArrTstOutPinId[0] = 2;
+            using (var dialog = new IIIA())
+            {
+                dialog.SetIIIA(attributes, element.ReName, new List<int>());
+                var box = (CheckBox)dialog.Controls.Find("checkBox_test_output_left", true)[0];
+                box.Checked = false;
+                box.Checked = true;
+                // OK accepts what the list shows, so it must be the pin that is stored.
+                Assert.Equal(((ComboBox)dialog.Controls.Find("comboBox_test_output_main_left", true)[0]).SelectedIndex, attributes.ArrTstOutPinId[0]);
+            }
+        }
+
+        [Fact]
         public void PinAddressesReachTheDevicesAndFunctionCodesPack()
         {
             PrideTro.PrideTro panel = PanelWithModules("MC12");
