@@ -101,6 +101,7 @@ namespace PrideTro
 				label_test_output_left1.Visible = false;
 				comboBox_test_output_main_left1.Visible = false;
 				// Unticking discards the chosen pin.
+				comboBox_test_output_main_left1.SelectedIndex = -1;
 				m_currIIICAttributes.ArrTstOutPinId[0] = -1;
 				m_currIIICAttributes.Test_output_left1 = 0;
 			}
@@ -193,6 +194,7 @@ namespace PrideTro
 				label_test_output_left2.Visible = false;
 				comboBox_test_output_main_left2.Visible = false;
 				// Unticking discards the chosen pin.
+				comboBox_test_output_main_left2.SelectedIndex = -1;
 				m_currIIICAttributes.ArrTstOutPinId[1] = -1;
 				m_currIIICAttributes.Test_output_left2 = 0;
 			}
@@ -285,6 +287,7 @@ namespace PrideTro
 				label_test_output_right1.Visible = false;
 				comboBox_test_output_main_right1.Visible = false;
 				// Unticking discards the chosen pin.
+				comboBox_test_output_main_right1.SelectedIndex = -1;
 				m_currIIICAttributes.ArrTstOutPinId[2] = -1;
 				m_currIIICAttributes.Test_output_right1 = 0;
 			}
@@ -377,6 +380,7 @@ namespace PrideTro
 				label_test_output_right2.Visible = false;
 				comboBox_test_output_main_right2.Visible = false;
 				// Unticking discards the chosen pin.
+				comboBox_test_output_main_right2.SelectedIndex = -1;
 				m_currIIICAttributes.ArrTstOutPinId[3] = -1;
 				m_currIIICAttributes.Test_output_right2 = 0;
 			}
