@@ -220,6 +220,8 @@ namespace PrideTro
                 this.comboBox_test_output_main2.Visible = false;
                 // -1 marks a slot with no test output pin, the same value the combo handlers use
                 // for no selection.
+                this.comboBox_test_output_main1.SelectedIndex = -1;
+                this.comboBox_test_output_main2.SelectedIndex = -1;
                 this.m_currdoubleCSNOAttributes.ArrTstOutPinId[0] = -1;
                 this.m_currdoubleCSNOAttributes.ArrTstOutPinId[1] = -1;
                 this.m_currdoubleCSNOAttributes.Test_output = 0;
@@ -241,7 +243,7 @@ namespace PrideTro
                 "TO2",
                 "TO3",
                 "TO4"});
-                if (this.comboBox_test_output_main2.Items.Contains(this.comboBox_test_output_main1.SelectedItem.ToString()))
+                if (this.comboBox_test_output_main1.SelectedItem != null && this.comboBox_test_output_main2.Items.Contains(this.comboBox_test_output_main1.SelectedItem.ToString()))
                 {
                     this.comboBox_test_output_main2.Items.Remove(this.comboBox_test_output_main1.SelectedItem.ToString());
                 }
