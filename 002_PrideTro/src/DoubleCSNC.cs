@@ -191,6 +191,8 @@ namespace PrideTro
                 comboBox_test_output_main1.Visible = false;
                 comboBox_test_output_main2.Visible = false;
                 // -1 in both slots marks that no test pin is assigned.
+                comboBox_test_output_main1.SelectedIndex = -1;
+                comboBox_test_output_main2.SelectedIndex = -1;
                 m_currdoubleCSNCAttributes.ArrTstOutPinId[0] = -1;
                 m_currdoubleCSNCAttributes.ArrTstOutPinId[1] = -1;
                 m_currdoubleCSNCAttributes.Test_output = 0;
@@ -207,7 +209,7 @@ namespace PrideTro
             {
                 comboBox_test_output_main2.Items.Clear();
                 comboBox_test_output_main2.Items.AddRange(new object[] { "TO1", "TO2", "TO3", "TO4" });
-                if (comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
+                if (comboBox_test_output_main1.SelectedItem != null && comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
                 {
                     comboBox_test_output_main2.Items.Remove(comboBox_test_output_main1.SelectedItem.ToString());
                 }
