@@ -204,6 +204,8 @@ namespace PrideTro
 				comboBox_test_output_main1.Visible = false;
 				comboBox_test_output_main2.Visible = false;
 				// -1 marks that no test output pin is assigned.
+				comboBox_test_output_main1.SelectedIndex = -1;
+				comboBox_test_output_main2.SelectedIndex = -1;
 				m_currdoubleCSCNAttributes.ArrTstOutPinId[0] = -1;
 				m_currdoubleCSCNAttributes.ArrTstOutPinId[1] = -1;
 				m_currdoubleCSCNAttributes.Test_output = 0;
@@ -224,7 +226,7 @@ namespace PrideTro
 					"TO2",
                     "TO3",
 					"TO4"});
-				if (comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
+				if (comboBox_test_output_main1.SelectedItem != null && comboBox_test_output_main2.Items.Contains(comboBox_test_output_main1.SelectedItem.ToString()))
 				{
 					comboBox_test_output_main2.Items.Remove(comboBox_test_output_main1.SelectedItem.ToString());
 				}
