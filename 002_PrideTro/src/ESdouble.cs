@@ -326,6 +326,8 @@ namespace PrideTro
                 comboBox_test_output_main1.Visible = false;
                 comboBox_test_output_main2.Visible = false;
                 // Turning test output off resets both pin ids to -1.
+                comboBox_test_output_main1.SelectedIndex = -1;
+                comboBox_test_output_main2.SelectedIndex = -1;
                 m_currESdoubleAttributes.ArrTstOutPinId[0] = -1;
                 m_currESdoubleAttributes.ArrTstOutPinId[1] = -1;
                 m_currESdoubleAttributes.Test_output = 0;
