@@ -145,6 +145,7 @@ namespace PrideTro
                 this.comboBox_test_output1.Visible = false;
                 // Clearing the stored index means a hidden test output is not kept, and it keeps
                 // this sensor out of the OK checks.
+                this.comboBox_test_output1.SelectedIndex = -1;
                 this.m_currShield_3Attributes.ArrTstOutPinId[0] = -1;
                 this.m_currShield_3Attributes.Test_output1 = (int)Shield_3Attributes.TEST.eDisable;
             }
@@ -189,6 +190,7 @@ namespace PrideTro
             {
                 this.label_test_output2.Visible = false;
                 this.comboBox_test_output2.Visible = false;
+                this.comboBox_test_output2.SelectedIndex = -1;
                 this.m_currShield_3Attributes.ArrTstOutPinId[1] = -1;
                 this.m_currShield_3Attributes.Test_output2 = (int)Shield_3Attributes.TEST.eDisable;
             }
@@ -233,6 +235,7 @@ namespace PrideTro
             {
                 this.label_test_output3.Visible = false;
                 this.comboBox_test_output3.Visible = false;
+                this.comboBox_test_output3.SelectedIndex = -1;
                 this.m_currShield_3Attributes.ArrTstOutPinId[2] = -1;
                 this.m_currShield_3Attributes.Test_output3 = (int)Shield_3Attributes.TEST.eDisable;
             }
