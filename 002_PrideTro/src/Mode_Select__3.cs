@@ -335,6 +335,7 @@ namespace PrideTro
 
 				this.label_test_output_mode1.Visible = false;
 				this.comboBox_test_output_main_mode1.Visible = false;
+				this.comboBox_test_output_main_mode1.SelectedIndex = -1;
 				this.m_currmode_select_3Attributes.ArrTstOutPinId[0] = -1;
 				this.m_currmode_select_3Attributes.Test_output_mode1 = 0;
 			}
@@ -479,6 +480,10 @@ namespace PrideTro
 			{
 				this.label_test_output_mode2.Visible = true;
 				this.comboBox_test_output_main_mode2.Visible = true;
+				if (this.comboBox_test_output_main_mode2.SelectedIndex != -1)
+				{
+					this.m_currmode_select_3Attributes.ArrTstOutPinId[1] = this.comboBox_test_output_main_mode2.SelectedIndex;
+				}
 				this.m_currmode_select_3Attributes.Test_output_mode2 = 1;
 			}
 			else
@@ -606,6 +611,10 @@ namespace PrideTro
 			{
 				this.label_test_output_mode3.Visible = true;
 				this.comboBox_test_output_main_mode3.Visible = true;
+				if (this.comboBox_test_output_main_mode3.SelectedIndex != -1)
+				{
+					this.m_currmode_select_3Attributes.ArrTstOutPinId[2] = this.comboBox_test_output_main_mode3.SelectedIndex;
+				}
 				this.m_currmode_select_3Attributes.Test_output_mode3 = 1;
 			}
 			else
