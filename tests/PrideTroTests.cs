@@ -415,5 +415,43 @@ namespace Tests
             Assert.Equal(element.ArrPinId, back.ArrPinId);
             Assert.Equal(Snapshot(element.HardwareAttributes), Snapshot(back.HardwareAttributes));
         }
+
+        [Fact]
+        public void FourWireDialogWithNoTestOutputClosesOnOkWhileOtherPinsAreUsed()
+        {
+            var element = new DevElement("input", "input", "4线制");
+            using (var dialog = new fourwire())
+            {
+                dialog.SetSafetyCarpet((FourWireAttributes)element.HardwareAttributes, element.ReName, new List<int> { 1, 2 });
+                typeof(fourwire).GetMethod("button_ok_Click", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void TestOutputTickedAgainStoresThePinItsListShows()
+        {
+            TickTestOutputAgain("急停 单通道", typeof(SingleES), "checkBox_test_output", "comboBox_test_output_main");
+            TickTestOutputAgain("模式选择 4路", typeof(Mode_Select__4), "checkBox_test_output_mode1", "comboBox_test_output_main_mode1",
+                "comboBox_test_output_main_mode2", "comboBox_test_output_main_mode3", "comboBox_test_output_main_mode4");
+        }
+
+        /// <summary>Picks TO2, unticks the test output and ticks it again, as a user does.</summary>
+        private static void TickTestOutputAgain(string name, Type dialogType, string box, params string[] lists)
+        {
+            var element = new DevElement("input", "input", name);
+            using (var dialog = (Form)Activator.CreateInstance(dialogType))
+            {
+                dialogType.GetMethods().First(m => m.Name.StartsWith("Set") && m.GetParameters().Length == 3)
+                    .Invoke(dialog, new object[] { element.HardwareAttributes, element.ReName, new List<int>() });
+                var check = (CheckBox)dialog.Controls.Find(box, true)[0];
+                check.Checked = true;
+                ((ComboBox)dialog.Controls.Find(lists[0], true)[0]).SelectedIndex = 1;
+                check.Checked = false;
+                check.Checked = true;
+                Assert.Equal(lists.Select(n => ((ComboBox)dialog.Controls.Find(n, true)[0]).SelectedIndex),
+                    element.HardwareAttributes.ArrTstOutPinId.Take(lists.Length));
+            }
+        }
     }
 }
