@@ -986,8 +986,7 @@ namespace DalvaZa
             frmConfig = null;
         }
         /// <summary>
-        /// IIIA two-hand monitoring editor. Only a Cancel result is acted on: no timestamp is set
-        /// and no event is raised.
+        /// IIIA two-hand monitoring editor.
         /// </summary>
         public void EditProperties_IIIATwoHandMonitor(ref FbAttributes fbAttbt)
         {
@@ -1002,6 +1001,15 @@ namespace DalvaZa
             ////将GraphChanging的值赋给子窗口
 
             frmConfig.ShowDialog();
+
+            if (frmConfig.DialogResult == DialogResult.OK)
+            {
+                LogicGraphic.lastEditTime = DateTime.Now;
+                string tmpChangeconfigIsConfirmed = "1";
+                var args = new SetPropertiesEventArgs("ChangeconfigIsConfirmed", tmpChangeconfigIsConfirmed, "");
+                //更新gral.xml 文件
+                EventHandlers(EventType.SetProperties, args);
+            }
 
             if (frmConfig.DialogResult == DialogResult.Cancel)
             {
