@@ -1211,11 +1211,11 @@ namespace DalvaZa
         /// <summary>
         /// Removes controls named sLabelName from the range group. Each warning adds a new label
         /// under the same name, and RemoveByKey removes one match per call, so the call is repeated
-        /// on each pass. Passes where the name is absent do nothing.
+        /// while the name is present.
         /// </summary>
         public void DeleteTmpLabel(String sLabelName)
         {
-            for (int i = 0; i < groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.Count; i++)
+            while (groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.ContainsKey(sLabelName))
             {
                 if (groupBox_range_of_speed_difference_corresponding_to_left_or_right_turn.Controls.ContainsKey(sLabelName))
                 {
