@@ -102,7 +102,7 @@ namespace DalvaZa
             {
                 // Each failing check adds another label with the same name, and RemoveByKey drops
                 // one per call, so the removal is repeated.
-                for (int t = 0; t < this.panel1.Controls.Count; t++)
+                while (this.panel1.Controls.ContainsKey("label_warning"))
                 {
                     if (this.panel1.Controls.ContainsKey("label_warning"))
                     {
@@ -190,7 +190,7 @@ namespace DalvaZa
             }
             else
             {
-                for (int t = 0; t < this.panel1.Controls.Count; t++)
+                while (this.panel1.Controls.ContainsKey("label_warning"))
                 {
                     if (this.panel1.Controls.ContainsKey("label_warning"))
                     {
