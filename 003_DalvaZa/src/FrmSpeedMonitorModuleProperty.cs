@@ -102,12 +102,11 @@ namespace DalvaZa
                 // nothing is removed.
                 if (count222 == this.dataGridView_speed.Rows.Count - 2)
                 {
-                    // RemoveByKey takes out one label per pass. The pass is repeated over the
-                    // panel's control count so that further labels with the same name are removed
-                    // as well.
+                    // RemoveByKey takes out one label per call, so it is repeated while further
+                    // labels with the same name remain.
                     for (int i = 0; i < this.panel1.Controls.Count; i++)
                     {
-                        if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                        while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                         {
                             this.panel1.Controls.RemoveByKey("label_warning_Range");
                         }
@@ -268,7 +267,7 @@ namespace DalvaZa
                         this.numericUpDown_MaxSpeed.BackColor = Color.White;
                         for (int i = 0; i < this.panel1.Controls.Count; i++)
                         {
-                            if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                            while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                             {
                                 this.panel1.Controls.RemoveByKey("label_warning_Range");
                             }
@@ -318,7 +317,7 @@ namespace DalvaZa
                             this.numericUpDown_MaxSpeed.BackColor = Color.White;
                             for (int i = 0; i < this.panel1.Controls.Count; i++)
                             {
-                                if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                                while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                                 {
                                     this.panel1.Controls.RemoveByKey("label_warning_Range");
                                 }
@@ -346,7 +345,7 @@ namespace DalvaZa
                             this.numericUpDown_MaxSpeed.BackColor = Color.White;
                             for (int i = 0; i < this.panel1.Controls.Count; i++)
                             {
-                                if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                                while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                                 {
                                     this.panel1.Controls.RemoveByKey("label_warning_Range");
                                 }
@@ -609,7 +608,7 @@ namespace DalvaZa
                 // have been added more than once.
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_StaticMaxSpeed");
                     }
@@ -694,7 +693,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_StaticMaxSpeed");
                     }
@@ -740,7 +739,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_Range");
                     }
