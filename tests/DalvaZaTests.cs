@@ -139,6 +139,33 @@ namespace Tests
         }
 
         [Fact]
+        public void SpeedMonitorKeepsItsDelayTimesAndPacksAFreshTable()
+        {
+            Page view = new Page();
+            PGCmpntFuncBlock fb = (PGCmpntFuncBlock)Drop(view, R("speedMonitor"), R("speedMonitor"), new Point(300, 100));
+            byte[] config = ((SpeedMonitorAttributes)fb.AttributesObj).GetFbAttribute();
+            Assert.Equal(10000, config[47] | config[48] << 8);
+
+            view.m_activeGraph = fb;
+            AnswerDialog(f => Click(f, "button_ok"));
+            view.EditFBProperties();
+            Assert.Equal(100, ((SpeedMonitorAttributes)fb.AttributesObj).Delaytime);
+            Assert.Equal(100, ((SpeedMonitorAttributes)fb.AttributesObj).StaticSpeedDelayTime);
+        }
+
+        [Fact]
+        public void LoadsEpuCountersSavedBeforeTheConversionCounters()
+        {
+            var saved = new System.Runtime.Serialization.SerializationInfo(typeof(EPUCounters), new System.Runtime.Serialization.FormatterConverter());
+            new EPUCounters().GetObjectData(saved, default(System.Runtime.Serialization.StreamingContext));
+            var older = new System.Runtime.Serialization.SerializationInfo(typeof(EPUCounters), new System.Runtime.Serialization.FormatterConverter());
+            foreach (System.Runtime.Serialization.SerializationEntry e in saved)
+                if (!e.Name.Contains("Ui8"))
+                    older.AddValue(e.Name, e.Value, e.ObjectType);
+            Assert.Equal(0, new EPUCounters(older, default(System.Runtime.Serialization.StreamingContext))._lFBCounter_BoolToUi8);
+        }
+
+        [Fact]
         public void CreatesAPageAndBindsAnExistingOne()
         {
             Page view = new Page();
