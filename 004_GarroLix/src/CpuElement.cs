@@ -593,7 +593,7 @@ namespace GarroLix
             }
             for (int i = 0; i < inputParsCout; i++)
             {
-                if (InputPars[i] != (byte)(~other.InputPars[i]))
+                if (InputPars[i] != ((byte)(~other.inputPars[2 * i]) + ((byte)(~other.inputPars[2 * i + 1]) << 8)))
                 {
                     return false;
                 }
