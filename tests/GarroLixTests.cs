@@ -62,6 +62,30 @@ namespace Tests
         private static PointF Inside(DevModule m) => new PointF(m.Left + m.Width / 2, m.Top + m.Height / 2);
         private static Point Center(BGGraph g) => Point.Round(new PointF(g.m_rectBound.X + g.m_rectBound.Width / 2, g.m_rectBound.Y + g.m_rectBound.Height / 2));
 
+        [Fact]
+        public void SsiEncodersOnAnExpansionModuleCountOnceInTheScanCycle()
+        {
+            FrmMain main = NewMain();
+            try
+            {
+                var panel = Field<PrideTro.PrideTro>(main, "pnlhc_hwc_center");
+                HardwareGraphic hw = panel.GetHardWareGraphic();
+                Label scanCycle = Field<Label>(main, "lb_sysscancy1");
+                Drop(panel, "EN0000", new DevModule("EN0000"), new PointF(hw.TotalWidth + 50, hw[0].Top + 10));
+                Drop(panel, "Element", new DevElement("encoder", "encoder", "安全SSI编码器"), Inside(hw[1]));
+                Drop(panel, "Element", new DevElement("encoder", "encoder", "安全SSI编码器"), Inside(hw[1]));
+                // MC12's 5 ms, 1 for the EN module, 1 for each SSI encoder, as an opened project counts them.
+                Assert.Equal(2, hw[1].ElementCount);
+                Assert.Equal("8ms", scanCycle.Text);
+                RectangleF b = hw[1][0].TotalBound;
+                hw.MouseDown(new PointF(b.X + b.Width / 2, b.Y + b.Height / 2));
+                panel.DeleteSelectedItem();
+                Assert.Equal(1, hw[1].ElementCount);
+                Assert.Equal("7ms", scanCycle.Text);
+            }
+            finally { main.Dispose(); }
+        }
+
         private static TreeNode Find(TreeNodeCollection nodes, string text) =>
             nodes.Cast<TreeNode>().Select(n => n.Text == text ? n : Find(n.Nodes, text)).FirstOrDefault(n => n != null);
 
