@@ -475,7 +475,7 @@ namespace DeviceStandIn
             for (int i = 0; i < count && 2 + 4 * i + 4 <= d.Length; i++)
             {
                 int p = 2 + 4 * i;
-                pairs.Add(new int[] { d[p] << 8 | d[p + 1], d[p + 2] << 8 | d[p + 3] });
+                pairs.Add(new int[] { d[p] | d[p + 1] << 8, d[p + 2] | d[p + 3] << 8 });
             }
             return pairs;
         }
