@@ -69,8 +69,7 @@ namespace GarroLix
             jalratoTcpInfoFrame.ProtocolID = 0;
             jalratoTcpInfoFrame.UnitID = 0x02;
             jalratoTcpInfoFrame.FuncCode = 0x51;
-            // TCP requests all 400 bytes in one frame. Serial asks for a count of 0x0A below, yet
-            // the parse still needs 400 bytes.
+            // TCP requests all 400 bytes in one frame, as serial does below.
             jalratoTcpInfoFrame.RegisterNumber = ConfigBytesLenth;
             jalratoTcpInfoFrame.Lenth = 6;
             jalratoTcpInfoFrame.GenerateOutputByteStream();
@@ -92,7 +91,7 @@ namespace GarroLix
             jalratoSeInfoFrame.UnitID = 0x02;
             jalratoSeInfoFrame.FuncCode = 0x51;
             jalratoSeInfoFrame.StartAddr = ModbusAddr;
-            jalratoSeInfoFrame.RegisterNumber = 0x0A;
+            jalratoSeInfoFrame.RegisterNumber = ConfigBytesLenth;
             jalratoSeInfoFrame.GenerateOutputByteStream();
         }
 
