@@ -369,5 +369,31 @@ namespace Tests
             }
             finally { File.Delete(ini); }
         }
+
+        [Fact]
+        public void EveryElementOfARadarZoneSwitchCarriesTheBlocksPorts()
+        {
+            FrmMain main = NewMain();
+            try
+            {
+                // A radar zone switch from the EPU tree whose table fills two library elements.
+                var view = Field<DalvaZa.DalvaZa>(main, "dalvaZa_Mpage1");
+                PGCompoundTool.s_abstractCompoundTemplate = Field<TemplateManager>(main, "m_templateMngr").GetTemplateByName(R("lidarZoneSwitch"), R("EPUFB"));
+                PGCompoundTool.s_strCompoundGraphName = PGCompoundTool.s_strCompoundCustomName = R("lidarZoneSwitch");
+                BGTool.SelectTool(BGToolType.TOOL_COMPOUND, view);
+                BGTool.GetCurrentTool().OnDragOver(view.GetLogicGraphic(), new Point(300, 100));
+                BGTool.GetCurrentTool().OnDragDrop(view.GetLogicGraphic(), new Point(300, 100));
+                BGTool.DefaultTool();
+                var fb = (PGCmpntFuncBlock)view.GetLogicGraphic().GetFirstGraphByName(R("lidarZoneSwitch"));
+                ((Radar_zone_switchAttributes)fb.m_attributes).AGV1.AddRange(new byte[11 * 64]);
+
+                var lib = new CpuFuncLiabrary(0);
+                main.LgcEditGraphicMngr.GeneratePrgrmLibInOrderOfExcution_EPU(new[] { new FBPriorityInfo(1, 0) }, new BGGraph[] { fb }, ref lib, 1);
+                Assert.Equal(2, lib.CpuFuncBlocks.Count);
+                Assert.NotEmpty(lib[1].OutputPars);
+                Assert.Equal(lib[0].OutputPars, lib[1].OutputPars);
+            }
+            finally { main.Dispose(); }
+        }
     }
 }
