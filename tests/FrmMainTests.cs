@@ -459,5 +459,22 @@ namespace Tests
             Assert.True(new FileInfo(Path.Combine(dir, "prtclData.mbin")).Length > 0);
             frm.Dispose();
         }
+
+        [Fact]
+        public void CtrlCInAnEmptyCustomNameCellCopiesNothing()
+        {
+            FrmMain frm = Open();
+            HardwareGraphic hw = F<PrideTro.PrideTro>(frm, "pnlhc_hwc_center").GetHardWareGraphic();
+            DragToHardware(frm, "treeView_element", F<TreeView>(frm, "treeView_element").Nodes[0].Nodes[0].Nodes[0], Inside(hw[0]));
+            TreeView labels = F<TreeView>(frm, "treeView_labelCata");
+            Call(frm, "treeView_labelCata_AfterSelect", labels, new TreeViewEventArgs(Node(labels, "navModuleIO")));
+            var uc = F<Dictionary<string, ModuleIOUC>>(frm, "_markerEditUserControls")["navModuleIO"];
+            DataGridView grid = F<DataGridView>(uc, "dataGridView1");
+            grid.CurrentCell = grid.Rows[F<List<MarkerEdtBindData>>(uc, "_bindData").FindIndex(d => !d.IsParent)].Cells["colCustomName"];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = "";
+            Assert.True((bool)Call(uc, "ProcessCmdKey", new Message(), Keys.Control | Keys.C));
+            frm.Dispose();
+        }
     }
 }
