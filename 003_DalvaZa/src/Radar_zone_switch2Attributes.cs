@@ -779,7 +779,7 @@ namespace DalvaZa
                     }
                     else
                     {
-                        forward_list.Add(temp[temper_index]);
+                        forward_list.Add(temper_index < temp.Count ? temp[temper_index] : "");
                     }
                     temper_index++;
                     // Column 16 is always "-", completing the 17-entry row.
@@ -1670,7 +1670,7 @@ namespace DalvaZa
                 // In production files only column 15 of each forward_list row is written, and
                 // nothing else. The deserializing constructor reads it back into the static temp
                 // list, which Setlineforward_list then uses as the source for that column.
-                info.AddValue("temp", temp, typeof(List<string>));
+                info.AddValue("temp", new List<string>(temp), typeof(List<string>));
                 return;
             }
             // The base data is written first and the fields follow. The deserializing constructor
