@@ -246,10 +246,10 @@ namespace DalvaZa
                 this.total_shielding_time = ((config[6] & 0xff) << 8) | ((config[5]));
             }
             this.finalsynchronized_monitoring = ((config[8] & 0xff) << 8) | ((config[7]));
-            // Integer division before assignment: 3005 tenths reads back as 300.
-            this.synchronized_monitoring = this.finalsynchronized_monitoring / 10;
+            // Decimal division: 3005 tenths reads back as 300.5.
+            this.synchronized_monitoring = this.finalsynchronized_monitoring / 10M;
             this.finalsignal_filtering = ((config[10] & 0xff) << 8) | ((config[9]));
-            this.signal_filtering = finalsignal_filtering / 10;
+            this.signal_filtering = finalsignal_filtering / 10M;
             this.sequential_detection = config[11];
             this.pulse_time = config[12];
 
