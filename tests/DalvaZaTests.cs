@@ -443,5 +443,23 @@ namespace Tests
             Assert.Equal(new PointF(20, 30), new Page().SnapToGrid(new Point(27, 34)));
             Assert.True(view.IsToShowGrid);
         }
+
+        [Fact]
+        public void LightCurtainDialogTakesAnOffTimeOver100()
+        {
+            light_curtain_monitoringAttributes attributes = new light_curtain_monitoringAttributes { Off_time = 200 };
+            using (Light_curtain_monitoring dialog = new Light_curtain_monitoring())
+                dialog.Setlight_curtain_monitoring(attributes);
+            Assert.Equal(2000, attributes.Finaloff_time);
+        }
+
+        [Fact]
+        public void RadarZoneSwitchDialogOpensWithForwardOff()
+        {
+            Radar_zone_switchAttributes attributes = new Radar_zone_switchAttributes { Enable_forward = 1 };
+            using (Radar_zone_switch dialog = new Radar_zone_switch())
+                dialog.SetRadar_zone_switch(attributes, attributes.line, attributes.forward_list);
+            Assert.Equal(1, attributes.Enable_forward);
+        }
     }
 }
