@@ -396,10 +396,8 @@ namespace PrideTro
             // high, so it ranges from 0 to 65535. For example, bytes 0xB8 and 0x0B give 0x0BB8 =
             // 3000.
             this.finaldifference_time = ((config[7] & 0xFF) << 8) | (config[6]);
-            // The division is done on integers before the result becomes a decimal, so tenths are
-            // dropped. 3000 gives 300, and 3005 also gives 300 while finaldifference_time keeps
-            // 3005.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths: 3000 gives 300, and 3005 gives 300.5.
+            this.difference_time = finaldifference_time / 10M;
 
             this.m_safetyType = config[8];
         }
@@ -912,8 +910,8 @@ namespace PrideTro
             // Same layout as in ESdoubleAttributes: config[6] is the low byte and config[7] the
             // high byte. Bytes 0xB8 and 0x0B give 3000.
             this.finaldifference_time = ((config[7] & 0xFF) << 8) | (config[6]);
-            // Integer division drops the tenths before conversion to decimal, so 3005 gives 300.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths, so 3005 gives 300.5.
+            this.difference_time = finaldifference_time / 10M;
 
             this.m_safetyType = config[8];
         }
@@ -1072,8 +1070,8 @@ namespace PrideTro
             // config[6] is the low byte and config[7] the high byte of the count. Bytes 0xB8 and
             // 0x0B give 3000.
             this.finaldifference_time = ((config[7] & 0xFF) << 8) | (config[6]);
-            // Integer division drops the tenths before conversion to decimal, so 3005 gives 300.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths, so 3005 gives 300.5.
+            this.difference_time = finaldifference_time / 10M;
 
             this.m_safetyType = config[8];
         }
@@ -1232,8 +1230,8 @@ namespace PrideTro
             // config[6] is the low byte and config[7] the high byte of the count. Bytes 0xB8 and
             // 0x0B give 3000.
             this.finaldifference_time = ((config[7] & 0xFF) << 8) | (config[6]);
-            // Integer division drops the tenths before conversion to decimal, so 3005 gives 300.
-            this.difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths, so 3005 gives 300.5.
+            this.difference_time = finaldifference_time / 10M;
 
             this.m_safetyType = config[8];
         }
@@ -1619,8 +1617,8 @@ namespace PrideTro
             // Here the time difference sits in the first two bytes, low byte first. Bytes 0xB8 and
             // 0x0B give 3000.
             this.finaldifference_time = ((config[1] & 0xFF) << 8) | (config[0]);
-            // Integer division drops the tenths before conversion to decimal, so 3005 gives 300.
-            difference_time = finaldifference_time / 10;
+            // Decimal division keeps the tenths, so 3005 gives 300.5.
+            difference_time = finaldifference_time / 10M;
             // Only the time difference and the safety type are read here. off_time and
             // finaloff_time keep whatever values they held before.
             this.m_safetyType = config[2];
