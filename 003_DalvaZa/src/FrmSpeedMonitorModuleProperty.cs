@@ -102,12 +102,11 @@ namespace DalvaZa
                 // nothing is removed.
                 if (count222 == this.dataGridView_speed.Rows.Count - 2)
                 {
-                    // RemoveByKey takes out one label per pass. The pass is repeated over the
-                    // panel's control count so that further labels with the same name are removed
-                    // as well.
+                    // RemoveByKey takes out one label per call, so it is repeated while further
+                    // labels with the same name remain.
                     for (int i = 0; i < this.panel1.Controls.Count; i++)
                     {
-                        if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                        while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                         {
                             this.panel1.Controls.RemoveByKey("label_warning_Range");
                         }
@@ -268,7 +267,7 @@ namespace DalvaZa
                         this.numericUpDown_MaxSpeed.BackColor = Color.White;
                         for (int i = 0; i < this.panel1.Controls.Count; i++)
                         {
-                            if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                            while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                             {
                                 this.panel1.Controls.RemoveByKey("label_warning_Range");
                             }
@@ -318,7 +317,7 @@ namespace DalvaZa
                             this.numericUpDown_MaxSpeed.BackColor = Color.White;
                             for (int i = 0; i < this.panel1.Controls.Count; i++)
                             {
-                                if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                                while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                                 {
                                     this.panel1.Controls.RemoveByKey("label_warning_Range");
                                 }
@@ -346,7 +345,7 @@ namespace DalvaZa
                             this.numericUpDown_MaxSpeed.BackColor = Color.White;
                             for (int i = 0; i < this.panel1.Controls.Count; i++)
                             {
-                                if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                                while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                                 {
                                     this.panel1.Controls.RemoveByKey("label_warning_Range");
                                 }
@@ -373,10 +372,9 @@ namespace DalvaZa
                 this.numericUpDown_StaticSpeed.Enabled = true;
                 this.numericUpDown_StaticSpeedDelayTime.Enabled = true;
 
-                // Setting the value here runs numericUpDown_StaticSpeed_ValueChanged before the
-                // new static row is inserted. That handler therefore writes rows 0 and 1 of the
-                // table as it stands now. No event is raised if the value is already 0.
-                this.numericUpDown_StaticSpeed.Value = 0;
+                // Setting the value after the new static row is inserted runs
+                // numericUpDown_StaticSpeed_ValueChanged, which then writes the static row and the
+                // row after it. No event is raised if the value is already 0.
                 DataGridViewRow firstrow = new DataGridViewRow();
                 DataGridViewTextBoxCell cell_1 = new DataGridViewTextBoxCell();
                 cell_1.Value = 1;
@@ -389,6 +387,7 @@ namespace DalvaZa
                 firstrow.Cells.Add(cell_2);
                 firstrow.Cells.Add(cell_3);
                 this.dataGridView_speed.Rows.Insert(0, firstrow);
+                this.numericUpDown_StaticSpeed.Value = 0;
             }
             else
             {
@@ -480,11 +479,11 @@ namespace DalvaZa
             double Back_bat_low = array[low];
             if (Math.Abs((Back_bat_high - Back_bat_low) / 2) > Math.Abs(Back_bat_high - targetNum))
             {
-                return Back_bat_low;
+                return Back_bat_high;
             }
             else
             {
-                return Back_bat_high;
+                return Back_bat_low;
             }
         }
 
@@ -518,11 +517,11 @@ namespace DalvaZa
             decimal Back_bat_low = array[low];
             if (Math.Abs((Back_bat_high - Back_bat_low) / 2) > Math.Abs(Back_bat_high - targetNum))
             {
-                return Back_bat_low;
+                return Back_bat_high;
             }
             else
             {
-                return Back_bat_high;
+                return Back_bat_low;
             }
         }
 
@@ -609,7 +608,7 @@ namespace DalvaZa
                 // have been added more than once.
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_StaticMaxSpeed");
                     }
@@ -662,7 +661,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_Range");
                     }
@@ -694,7 +693,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_StaticMaxSpeed"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_StaticMaxSpeed");
                     }
@@ -740,7 +739,7 @@ namespace DalvaZa
             {
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    if (this.panel1.Controls.ContainsKey("label_warning_Range"))
+                    while (this.panel1.Controls.ContainsKey("label_warning_Range"))
                     {
                         this.panel1.Controls.RemoveByKey("label_warning_Range");
                     }
