@@ -20,7 +20,7 @@ namespace GarroLix
     }
 
     /// <summary>
-    /// 通讯线程的命令模式，数值与 FrmMain.14.cs 中 commandMode 的 case 标号一致。
+    /// 通讯线程的命令模式，数值与 FrmMain.TcpThread.cs 中 commandMode 的 case 标号一致。
     /// </summary>
     public enum CommandMode
     {
