@@ -1,6 +1,0 @@
-namespace GarroLix
-{
-    partial class FrmMain
-    {
-    }
-}
