@@ -394,12 +394,12 @@ namespace GarroLix
             AbstractTemplate tmp = null;
             //特殊输出节点连接器----FROM
             tmp = new AbstractTemplate(count++, Properties.Resources.srcJmpAddress, Properties.Resources.srcJmpAddress, "DalvaZa.PGCmpntOutputJumpFrom", Properties.Resources.output, "");
-            Image immmm = Properties.Resources.jumpAddr;
-            tmp.InitialTemplate(immmm);
+            Image jumpAddrImage = Properties.Resources.jumpAddr;
+            tmp.InitialTemplate(jumpAddrImage);
             m_templateList.Add(tmp);
             //特殊输入节点连接器----TO
             tmp = new AbstractTemplate(count++, Properties.Resources.dstJmpAddress, Properties.Resources.dstJmpAddress, "DalvaZa.PGCmpntInputJumpTo", Properties.Resources.input, "");
-            tmp.InitialTemplate(immmm);
+            tmp.InitialTemplate(jumpAddrImage);
             m_templateList.Add(tmp);
 
             // This is a second TO connector with the same label as the previous one, told apart
