@@ -406,8 +406,8 @@ namespace GarroLix
             // only by the trailing argument 1 and the loop icon. A lookup by name and label alone
             // returns the first of the two.
             tmp = new AbstractTemplate(count++, Properties.Resources.dstJmpAddress, Properties.Resources.dstJmpAddress, "DalvaZa.PGCmpntInputJumpTo", Properties.Resources.input, "", 1);
-            Image jumpLooooop = Properties.Resources.jmLoop;
-            tmp.InitialTemplate(jumpLooooop);
+            Image jumpLoopImage = Properties.Resources.jmLoop;
+            tmp.InitialTemplate(jumpLoopImage);
             m_templateList.Add(tmp);
 
             // The master result appears twice, as an input and as an output, with the same name
