@@ -459,19 +459,19 @@ namespace DalvaZa
         }
 
         /// <summary>
-        /// Loads both panels from flat string lists. a holds 9 strings per panel-one row: the
-        /// label, then the A, B, AA, BB, C, D, E, F states. b holds 17 strings per forward row, in
+        /// Loads both panels from flat string lists. lines holds 9 strings per panel-one row: the
+        /// label, then the A, B, AA, BB, C, D, E, F states. forwardList holds 17 strings per forward row, in
         /// the table column order below. Strings that do not fill a whole row are dropped by the
         /// integer division. Columns are added to the table field on every call, and adding a
         /// column name that is already present throws DuplicateNameException, so this runs once per
         /// form instance, before the form is shown.
         /// </summary>
-        public void SetRadar_zone_switch(Radar_zone_switch2Attributes rzsattri, List<string> a, List<string> b)
+        public void SetRadar_zone_switch(Radar_zone_switch2Attributes rzsattri, List<string> lines, List<string> forwardList)
         {
             m_currradar_zone_switchAttributes = rzsattri;
             dataGridView_AGV1.Rows.Clear();
             // Each panel-one row takes 9 strings, so 27 strings give 3 rows.
-            for (int i = 0; i < a.Count / 9; i++) //a 是面板一的数据量
+            for (int i = 0; i < lines.Count / 9; i++) //lines 是面板一的数据量
             {
                 DataGridViewRow row = new DataGridViewRow();
                 dataGridView_AGV1.Rows.Add(row);
@@ -483,15 +483,15 @@ namespace DalvaZa
                 // Each assignment raises dataGridView_AGV1_CellValueChanged, which increments
                 // change and rebuilds list from the grid. The add button and the turn checkbox
                 // read list later.
-                dataGridView_AGV1.Rows[i].Cells[0].Value = a[9 * i];
-                dataGridView_AGV1.Rows[i].Cells[1].Value = a[1 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[2].Value = a[2 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[3].Value = a[3 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[4].Value = a[4 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[5].Value = a[5 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[6].Value = a[6 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[7].Value = a[7 + 9 * i];
-                dataGridView_AGV1.Rows[i].Cells[8].Value = a[8 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[0].Value = lines[9 * i];
+                dataGridView_AGV1.Rows[i].Cells[1].Value = lines[1 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[2].Value = lines[2 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[3].Value = lines[3 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[4].Value = lines[4 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[5].Value = lines[5 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[6].Value = lines[6 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[7].Value = lines[7 + 9 * i];
+                dataGridView_AGV1.Rows[i].Cells[8].Value = lines[8 + 9 * i];
             }
 
             //第二个面板
@@ -514,7 +514,7 @@ namespace DalvaZa
             var datacolumn16 = new DataColumn("remark", Type.GetType("System.String"));
             var datacolumn17 = new DataColumn("delete", Type.GetType("System.String"));
 
-            // The column order must match the 17-string layout of b and list_forward and the grid
+            // The column order must match the 17-string layout of forwardList and list_forward and the grid
             // column indexes 0 to 16. LoadPage reads by position, and the write-back handlers use
             // e.ColumnIndex as the table column index.
             table.Columns.Add(datacolumn1);
@@ -536,29 +536,29 @@ namespace DalvaZa
             table.Columns.Add(datacolumn16);
             table.Columns.Add(datacolumn17);
 
-            // i counts rows from 1, so row i starts at b[17 * (i - 1)]. The second row starts at
+            // i counts rows from 1, so row i starts at forwardList[17 * (i - 1)]. The second row starts at
             // index 17 and the third at 34.
-            for (int i = 1; i <= b.Count / 17; ++i)
+            for (int i = 1; i <= forwardList.Count / 17; ++i)
             {
                 var newRow = table.NewRow();
 
-                newRow["condition1"] = b[17 * (i - 1)];
-                newRow["condition2"] = b[1 + 17 * (i - 1)];
-                newRow["condition3"] = b[2 + 17 * (i - 1)];
-                newRow["condition4"] = b[3 + 17 * (i - 1)];
-                newRow["condition5"] = b[4 + 17 * (i - 1)];
-                newRow["condition6"] = b[5 + 17 * (i - 1)];
-                newRow["velocity_segment"] = b[6 + 17 * (i - 1)];
-                newRow["forward_A"] = b[7 + 17 * (i - 1)];
-                newRow["forward_B"] = b[8 + 17 * (i - 1)];
-                newRow["forward_AA"] = b[9 + 17 * (i - 1)];
-                newRow["forward_BB"] = b[10 + 17 * (i - 1)];
-                newRow["forward_C"] = b[11 + 17 * (i - 1)];
-                newRow["forward_D"] = b[12 + 17 * (i - 1)];
-                newRow["forward_E"] = b[13 + 17 * (i - 1)];
-                newRow["forward_F"] = b[14 + 17 * (i - 1)];
-                newRow["remark"] = b[15 + 17 * (i - 1)];
-                newRow["delete"] = b[16 + 17 * (i - 1)];
+                newRow["condition1"] = forwardList[17 * (i - 1)];
+                newRow["condition2"] = forwardList[1 + 17 * (i - 1)];
+                newRow["condition3"] = forwardList[2 + 17 * (i - 1)];
+                newRow["condition4"] = forwardList[3 + 17 * (i - 1)];
+                newRow["condition5"] = forwardList[4 + 17 * (i - 1)];
+                newRow["condition6"] = forwardList[5 + 17 * (i - 1)];
+                newRow["velocity_segment"] = forwardList[6 + 17 * (i - 1)];
+                newRow["forward_A"] = forwardList[7 + 17 * (i - 1)];
+                newRow["forward_B"] = forwardList[8 + 17 * (i - 1)];
+                newRow["forward_AA"] = forwardList[9 + 17 * (i - 1)];
+                newRow["forward_BB"] = forwardList[10 + 17 * (i - 1)];
+                newRow["forward_C"] = forwardList[11 + 17 * (i - 1)];
+                newRow["forward_D"] = forwardList[12 + 17 * (i - 1)];
+                newRow["forward_E"] = forwardList[13 + 17 * (i - 1)];
+                newRow["forward_F"] = forwardList[14 + 17 * (i - 1)];
+                newRow["remark"] = forwardList[15 + 17 * (i - 1)];
+                newRow["delete"] = forwardList[16 + 17 * (i - 1)];
 
                 table.Rows.Add(newRow);
             }
