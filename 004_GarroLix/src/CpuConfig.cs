@@ -5706,7 +5706,7 @@ namespace GarroLix
         /// <returns></returns>
         public bool ManageThisGroup(int nGroupId, int start)
         {
-            bool reSpear = true;
+            bool readStarted = true;
             // DataHead holds the record count for each group. For example, 45 records are read as
             // 20, then 20, then 45 % 20 = 5. The final chunk switches to step 603.
             int lenth = _errorLogHead.DataHead[nGroupId];
@@ -5732,11 +5732,11 @@ namespace GarroLix
                 if (next < 10)
                 {
                     _errorLogHead.CurGroupIndex = (byte)(next);
-                    reSpear = ManageThisGroup(next, 0);
+                    readStarted = ManageThisGroup(next, 0);
                 }
                 else
                 {
-                    reSpear = false;
+                    readStarted = false;
                 }
             }
             else
@@ -5746,7 +5746,7 @@ namespace GarroLix
                 ReadErrorLogGroup();
                 _errorLogHead.CurStart += _errorLogHead.DataHead[_errorLogHead.CurGroupIndex] % 20;
             }
-            return reSpear;
+            return readStarted;
         }
 
         //用户查询错误日志时调用此函数
