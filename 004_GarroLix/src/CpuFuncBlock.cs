@@ -1287,7 +1287,7 @@ namespace GarroLix
                                                     Properties.Resources.outputspace + @"3A",
                                                     Properties.Resources.outputspace + @"3B"};
                             var eoc = Properties.Resources.EOC + ":";
-                            bool beoc = true;
+                            bool isFirstEocLine = true;
                             if ((binaryNum != "") && (binaryNum.Length == 8))
                             {
                                 // Same bit order as above, with the last character as output 1A.
@@ -1302,10 +1302,10 @@ namespace GarroLix
                                         // Later ones get non-breaking-space padding in its place:
                                         // 18 spaces plus an em space for Chinese, 42 spaces
                                         // otherwise.
-                                        if (beoc)
+                                        if (isFirstEocLine)
                                         {
                                             operations += @"<div>" + eoc + inputCh[index] + "</div>";
-                                            beoc = false;
+                                            isFirstEocLine = false;
                                         }
                                         else
                                         {
