@@ -1299,21 +1299,21 @@ namespace PrideTro
             // merge into one submenu item whose Tag collects each rest. With unit 0,
             // "P1#a-P1#b-P2#c" gives P1 with Tag "0#P1#a#b" and P2 with Tag "0#P2#c". Entries
             // without '#' are skipped.
-            string[] yongfaArr = usages.Split('-');
-            if (yongfaArr.Length == 0)
+            string[] usageEntries = usages.Split('-');
+            if (usageEntries.Length == 0)
             {
                 return;
             }
 
-            for (int i = 0; i < yongfaArr.Length; ++i)
+            for (int i = 0; i < usageEntries.Length; ++i)
             {
-                int firstMarkIdx = yongfaArr[i].IndexOf('#');
+                int firstMarkIdx = usageEntries[i].IndexOf('#');
                 if (firstMarkIdx < 0)
                 {
                     continue;
                 }
 
-                string pageName = yongfaArr[i].Substring(0, firstMarkIdx);
+                string pageName = usageEntries[i].Substring(0, firstMarkIdx);
                 // The page name forms part of the item key, which is how a repeated page finds its
                 // existing item.
                 string curItem1Name = "tsmiJumpItemPageFrmMain" + pageName;
@@ -1323,15 +1323,15 @@ namespace PrideTro
                 if (existingSubItemIdx >= 0)
                 {
                     ToolStripItem existingItem = item1.DropDownItems[existingSubItemIdx];
-                    existingItem.Tag += "#" + yongfaArr[i].Substring(firstMarkIdx + 1,
-                        yongfaArr[i].Length - firstMarkIdx - 1);
+                    existingItem.Tag += "#" + usageEntries[i].Substring(firstMarkIdx + 1,
+                        usageEntries[i].Length - firstMarkIdx - 1);
                 }
                 else
                 {
                     ToolStripMenuItem subItem = new ToolStripMenuItem();
                     subItem.Name = curItem1Name;
                     subItem.Text = pageTitle;
-                    subItem.Tag = lgcUnitIdx.ToString() + "#" + yongfaArr[i];
+                    subItem.Tag = lgcUnitIdx.ToString() + "#" + usageEntries[i];
                     subItem.Click += new System.EventHandler(tsmi_PageToJmp_MemuItem_Clicked);
                     item1.DropDownItems.Add(subItem);
                 }
