@@ -255,7 +255,7 @@ namespace GarroLix
             broadcastToEpu.ImageKey = broadcastToEpu.Tag.ToString();
             broadcastToEpu.SelectedImageKey = broadcastToEpu.Tag.ToString();
             treeViewdiagmpu.Nodes.Add(broadcastToEpu);
-            string picarkey = Resources.diagnosticinput;
+            string diagImageKey = Resources.diagnosticinput;
             // This count is taken straight after the Add, so nodescount - 1 is the broadcast node
             // just appended. The encoder and user-defined entries below rely on nothing else being
             // added to treeViewdiagmpu in between.
@@ -266,7 +266,7 @@ namespace GarroLix
             // Both Text and Name are built from a resource string plus the broadcast node's text,
             // so the entry's name follows that resource text.
             encoderFault.Name = Resources.epuValidConfig + "." + broadcastToEpu.Text;
-            encoderFault.Tag = picarkey;
+            encoderFault.Tag = diagImageKey;
             encoderFault.ImageKey = encoderFault.Tag.ToString();
             encoderFault.SelectedImageKey = encoderFault.Tag.ToString();
             treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(encoderFault);
@@ -277,7 +277,7 @@ namespace GarroLix
                 // Encoders are numbered from 1, so m = 0 to 3 gives encoder 1 to encoder 4.
                 Encoderta.Text = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
                 Encoderta.Name = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
-                Encoderta.Tag = picarkey;
+                Encoderta.Tag = diagImageKey;
                 Encoderta.ImageKey = Encoderta.Tag.ToString();
                 Encoderta.SelectedImageKey = Encoderta.Tag.ToString();
                 treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(Encoderta);
@@ -291,7 +291,7 @@ namespace GarroLix
                 // the output icon.
                 userdefineta.Text = "Usr def " + i + "." + broadcastToEpu.Text;
                 userdefineta.Name = "Usr def " + i + "." + broadcastToEpu.Text;
-                userdefineta.Tag = picarkey;
+                userdefineta.Tag = diagImageKey;
                 userdefineta.ImageKey = userdefineta.Tag.ToString();
                 userdefineta.SelectedImageKey = userdefineta.Tag.ToString();
                 treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(userdefineta);
