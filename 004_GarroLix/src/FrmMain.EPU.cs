@@ -261,15 +261,15 @@ namespace GarroLix
             // added to treeViewdiagmpu in between.
             int nodescount = treeViewdiagmpu.Nodes.Count;
 
-            TreeNode encoderFault = new TreeNode();
-            encoderFault.Text = Resources.epuValidConfig + "." + broadcastToEpu.Text;
+            TreeNode validConfigNode = new TreeNode();
+            validConfigNode.Text = Resources.epuValidConfig + "." + broadcastToEpu.Text;
             // Both Text and Name are built from a resource string plus the broadcast node's text,
             // so the entry's name follows that resource text.
-            encoderFault.Name = Resources.epuValidConfig + "." + broadcastToEpu.Text;
-            encoderFault.Tag = diagImageKey;
-            encoderFault.ImageKey = encoderFault.Tag.ToString();
-            encoderFault.SelectedImageKey = encoderFault.Tag.ToString();
-            treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(encoderFault);
+            validConfigNode.Name = Resources.epuValidConfig + "." + broadcastToEpu.Text;
+            validConfigNode.Tag = diagImageKey;
+            validConfigNode.ImageKey = validConfigNode.Tag.ToString();
+            validConfigNode.SelectedImageKey = validConfigNode.Tag.ToString();
+            treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(validConfigNode);
 
             for (int m = 0; m < 4; m++)
             {
