@@ -273,14 +273,14 @@ namespace GarroLix
 
             for (int m = 0; m < 4; m++)
             {
-                TreeNode Encoderta = new TreeNode();
+                TreeNode encoderFaultNode = new TreeNode();
                 // Encoders are numbered from 1, so m = 0 to 3 gives encoder 1 to encoder 4.
-                Encoderta.Text = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
-                Encoderta.Name = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
-                Encoderta.Tag = diagImageKey;
-                Encoderta.ImageKey = Encoderta.Tag.ToString();
-                Encoderta.SelectedImageKey = Encoderta.Tag.ToString();
-                treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(Encoderta);
+                encoderFaultNode.Text = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
+                encoderFaultNode.Name = Resources.encoder + (m + 1) + Resources.fault + "." + broadcastToEpu.Text;
+                encoderFaultNode.Tag = diagImageKey;
+                encoderFaultNode.ImageKey = encoderFaultNode.Tag.ToString();
+                encoderFaultNode.SelectedImageKey = encoderFaultNode.Tag.ToString();
+                treeViewdiagmpu.Nodes[nodescount - 1].Nodes.Add(encoderFaultNode);
             }
             for (int i = 0; i < 16; i++)
             {
