@@ -1035,18 +1035,18 @@ namespace GarroLix
             HardwareGraphic hardWareGraphic = m_prjctCnfg.HardwareGraphic;
             if (bConsistentWithCfg)
             {
-                int modlCntgra = hardWareGraphic.ModuleCount;
+                int graphicModuleCount = hardWareGraphic.ModuleCount;
                 int modlCntLowerComputr2 = cpuConfig.ModuleLinkInfosForQuery.Count;
                 // A count of 0 returns here, which also protects hardWareGraphic[0] below. Any
                 // mismatch returns before SetMultiMasterCfg as well, so the multi-master settings
                 // are then left unchanged.
-                if ((modlCntgra != (modlCntLowerComputr2 + 1)) || (modlCntgra == 0))
+                if ((graphicModuleCount != (modlCntLowerComputr2 + 1)) || (graphicModuleCount == 0))
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
                 }
                 int modlSNcaCnt = cpuConfig.ModuleLinkSnInfos.Count;
-                if (modlCntgra != modlSNcaCnt)
+                if (graphicModuleCount != modlSNcaCnt)
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
@@ -1072,15 +1072,15 @@ namespace GarroLix
             }
             else
             {
-                int modlCntgra = hardWareGraphic.ModuleCount;
+                int graphicModuleCount = hardWareGraphic.ModuleCount;
                 int modlCntLowerComputr2 = cpuConfig.ModuleLinkInfos.Count;
-                if ((modlCntgra != (modlCntLowerComputr2 + 1)) || (modlCntgra == 0))
+                if ((graphicModuleCount != (modlCntLowerComputr2 + 1)) || (graphicModuleCount == 0))
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
                 }
                 int modlSNcaCnt = cpuConfig.ModuleLinkSnInfos.Count;
-                if (modlCntgra != modlSNcaCnt)
+                if (graphicModuleCount != modlSNcaCnt)
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
