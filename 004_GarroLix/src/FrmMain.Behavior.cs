@@ -1036,11 +1036,11 @@ namespace GarroLix
             if (bConsistentWithCfg)
             {
                 int graphicModuleCount = hardWareGraphic.ModuleCount;
-                int modlCntLowerComputr2 = cpuConfig.ModuleLinkInfosForQuery.Count;
+                int deviceLinkCount = cpuConfig.ModuleLinkInfosForQuery.Count;
                 // A count of 0 returns here, which also protects hardWareGraphic[0] below. Any
                 // mismatch returns before SetMultiMasterCfg as well, so the multi-master settings
                 // are then left unchanged.
-                if ((graphicModuleCount != (modlCntLowerComputr2 + 1)) || (graphicModuleCount == 0))
+                if ((graphicModuleCount != (deviceLinkCount + 1)) || (graphicModuleCount == 0))
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
@@ -1073,8 +1073,8 @@ namespace GarroLix
             else
             {
                 int graphicModuleCount = hardWareGraphic.ModuleCount;
-                int modlCntLowerComputr2 = cpuConfig.ModuleLinkInfos.Count;
-                if ((graphicModuleCount != (modlCntLowerComputr2 + 1)) || (graphicModuleCount == 0))
+                int deviceLinkCount = cpuConfig.ModuleLinkInfos.Count;
+                if ((graphicModuleCount != (deviceLinkCount + 1)) || (graphicModuleCount == 0))
                 {
                     DORROVAN.ErrorLog.Log("RecoverHardJALRATOModuleInfo:模块数量不一致或数量为0");
                     return;
