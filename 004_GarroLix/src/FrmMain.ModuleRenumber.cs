@@ -157,44 +157,44 @@ namespace GarroLix
             }
 
             //改变从EPU下方的树结构控件的结点内容
-            Control Ctlfrm_epuiputtree = getControlFromName(tbPg_logicEditor, "treeView_EPU" + OriSubOrderNum + "_input");
-            (Ctlfrm_epuiputtree as TreeView).Name = "treeView_EPU" + SubOrderNum + "_input";
+            Control epuInputTree = getControlFromName(tbPg_logicEditor, "treeView_EPU" + OriSubOrderNum + "_input");
+            (epuInputTree as TreeView).Name = "treeView_EPU" + SubOrderNum + "_input";
             // One pass handles both the "From MPU" group and the module's diagnostic group. There
             // is no break, so every matching node is renamed.
-            for (int j = 0; j < (Ctlfrm_epuiputtree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuInputTree as TreeView).Nodes.Count; j++)
             {
-                if ((Ctlfrm_epuiputtree as TreeView).Nodes[j].Text == "From MPU")
+                if ((epuInputTree as TreeView).Nodes[j].Text == "From MPU")
                 {
-                    for (int k = 0; k < (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuInputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(EPUName, newEPUName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(EPUName, newEPUName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
 
-                if ((Ctlfrm_epuiputtree as TreeView).Nodes[j].Text == DiagModuleTotalName)
+                if ((epuInputTree as TreeView).Nodes[j].Text == DiagModuleTotalName)
                 {
-                    (Ctlfrm_epuiputtree as TreeView).Nodes[j].Text = newDiagModuleTotalName;
-                    (Ctlfrm_epuiputtree as TreeView).Nodes[j].Name = newvirtualModuleTotalName;
+                    (epuInputTree as TreeView).Nodes[j].Text = newDiagModuleTotalName;
+                    (epuInputTree as TreeView).Nodes[j].Name = newvirtualModuleTotalName;
 
-                    for (int k = 0; k < (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuInputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(DiagModuleTotalName, e.OrderNumChangedModules[i].ModuleName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(DiagModuleTotalName, e.OrderNumChangedModules[i].ModuleName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
             }
@@ -458,39 +458,39 @@ namespace GarroLix
             }
 
             //改变从EPU下方的树结构控件的结点内容
-            Control Ctlfrm_epuiputtree = getControlFromTag(tbPg_logicEditor, "EPU100InputTree");
-            (Ctlfrm_epuiputtree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "InputTree";
-            (Ctlfrm_epuiputtree as TreeView).Name = "treeView_EPU" + text5 + "_input";
+            Control epuInputTree = getControlFromTag(tbPg_logicEditor, "EPU100InputTree");
+            (epuInputTree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "InputTree";
+            (epuInputTree as TreeView).Name = "treeView_EPU" + text5 + "_input";
 
             // The per-EPU trees were parked by Tag only, so they are found by their "EPU100…" tag.
             // Their Name still has the old total number and is replaced outright.
-            for (int j = 0; j < (Ctlfrm_epuiputtree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuInputTree as TreeView).Nodes.Count; j++)
             {
-                if ((Ctlfrm_epuiputtree as TreeView).Nodes[j].Text == "From MPU")
+                if ((epuInputTree as TreeView).Nodes[j].Text == "From MPU")
                 {
-                    for (int k = 0; k < (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuInputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(text6, text7);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text = text2;
-                        string text3 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        string text3 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(text6, text7);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
 
                 // modto100 did not touch the per-EPU trees' own diagnostic nodes. They are matched
                 // by the original bracketed name (text8), not by [100].
-                if ((Ctlfrm_epuiputtree as TreeView).Nodes[j].Text == text8)
+                if ((epuInputTree as TreeView).Nodes[j].Text == text8)
                 {
-                    (Ctlfrm_epuiputtree as TreeView).Nodes[j].Text = text9;
-                    (Ctlfrm_epuiputtree as TreeView).Nodes[j].Name = text10;
+                    (epuInputTree as TreeView).Nodes[j].Text = text9;
+                    (epuInputTree as TreeView).Nodes[j].Name = text10;
 
-                    for (int k = 0; k < (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuInputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Text;
                         string text12 = text2.Split(new char[]
                         {
                             '.'
@@ -498,12 +498,12 @@ namespace GarroLix
                         // Children get ModuleName in place of the bracketed name, not text9.
                         text2 = text2.Replace(text8, e.srcModule.ModuleName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuInputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(text8, e.srcModule.ModuleName);
 
-                        (Ctlfrm_epuiputtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuInputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
             }
