@@ -203,25 +203,25 @@ namespace GarroLix
             // Each per-EPU control is looked up by its old-number name under tbPg_logicEditor and
             // must exist as the cast type. If it doesn't, the as-cast gives null and the Name
             // assignment throws. The input tree above depends on the same condition.
-            Control Ctlfrm_epuoutptree = getControlFromName(tbPg_logicEditor, "tv_EPU" + OriSubOrderNum + "_output");
-            (Ctlfrm_epuoutptree as TreeView).Name = "tv_EPU" + SubOrderNum + "_output";
+            Control epuOutputTree = getControlFromName(tbPg_logicEditor, "tv_EPU" + OriSubOrderNum + "_output");
+            (epuOutputTree as TreeView).Name = "tv_EPU" + SubOrderNum + "_output";
 
-            for (int j = 0; j < (Ctlfrm_epuoutptree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuOutputTree as TreeView).Nodes.Count; j++)
             {
                 // Only the first "To MPU" group is renamed in the output tree.
-                if ((Ctlfrm_epuoutptree as TreeView).Nodes[j].Text == "To MPU")
+                if ((epuOutputTree as TreeView).Nodes[j].Text == "To MPU")
                 {
-                    for (int k = 0; k < (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuOutputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuOutputTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(EPUName, newEPUName);
 
-                        (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuOutputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuOutputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(EPUName, newEPUName);
 
-                        (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuOutputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                     break;
                 }
@@ -509,25 +509,25 @@ namespace GarroLix
             }
 
 
-            Control Ctlfrm_epuoutptree = getControlFromTag(tbPg_logicEditor, "EPU100OutputTree");
-            (Ctlfrm_epuoutptree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "OutputTree";
-            (Ctlfrm_epuoutptree as TreeView).Name = "tv_EPU" + text5 + "_output";
+            Control epuOutputTree = getControlFromTag(tbPg_logicEditor, "EPU100OutputTree");
+            (epuOutputTree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "OutputTree";
+            (epuOutputTree as TreeView).Name = "tv_EPU" + text5 + "_output";
 
-            for (int j = 0; j < (Ctlfrm_epuoutptree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuOutputTree as TreeView).Nodes.Count; j++)
             {
-                if ((Ctlfrm_epuoutptree as TreeView).Nodes[j].Text == "To MPU")
+                if ((epuOutputTree as TreeView).Nodes[j].Text == "To MPU")
                 {
-                    for (int k = 0; k < (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuOutputTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuOutputTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(text6, text7);
 
-                        (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuOutputTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuOutputTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(text6, text7);
 
-                        (Ctlfrm_epuoutptree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuOutputTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                     break;
                 }
