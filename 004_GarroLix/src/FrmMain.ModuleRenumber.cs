@@ -227,27 +227,27 @@ namespace GarroLix
                 }
             }
 
-            Control Ctlfrm_epudiagtree = getControlFromName(tbPg_logicEditor, "treeViewdiagepu" + OriSubOrderNum);
-            (Ctlfrm_epudiagtree as TreeView).Name = "treeViewdiagepu" + SubOrderNum;
+            Control epuDiagTree = getControlFromName(tbPg_logicEditor, "treeViewdiagepu" + OriSubOrderNum);
+            (epuDiagTree as TreeView).Name = "treeViewdiagepu" + SubOrderNum;
 
-            for (int j = 0; j < (Ctlfrm_epudiagtree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuDiagTree as TreeView).Nodes.Count; j++)
             {
-                if ((Ctlfrm_epudiagtree as TreeView).Nodes[j].Text == DiagModuleTotalName)
+                if ((epuDiagTree as TreeView).Nodes[j].Text == DiagModuleTotalName)
                 {
-                    (Ctlfrm_epudiagtree as TreeView).Nodes[j].Text = newDiagModuleTotalName;
-                    (Ctlfrm_epudiagtree as TreeView).Nodes[j].Name = newvirtualModuleTotalName;
+                    (epuDiagTree as TreeView).Nodes[j].Text = newDiagModuleTotalName;
+                    (epuDiagTree as TreeView).Nodes[j].Name = newvirtualModuleTotalName;
 
-                    for (int k = 0; k < (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuDiagTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuDiagTree as TreeView).Nodes[j].Nodes[k].Text;
                         text2 = text2.Replace(DiagModuleTotalName, e.OrderNumChangedModules[i].ModuleName);
 
-                        (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuDiagTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuDiagTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(DiagModuleTotalName, e.OrderNumChangedModules[i].ModuleName);
 
-                        (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuDiagTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
             }
@@ -534,32 +534,32 @@ namespace GarroLix
             }
 
 
-            Control Ctlfrm_epudiagtree = getControlFromTag(tbPg_logicEditor, "EPU100DiagTree");
-            (Ctlfrm_epudiagtree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "DiagTree";
-            (Ctlfrm_epudiagtree as TreeView).Name = "treeViewdiagepu" + text5;
+            Control epuDiagTree = getControlFromTag(tbPg_logicEditor, "EPU100DiagTree");
+            (epuDiagTree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "DiagTree";
+            (epuDiagTree as TreeView).Name = "treeViewdiagepu" + text5;
 
-            for (int j = 0; j < (Ctlfrm_epudiagtree as TreeView).Nodes.Count; j++)
+            for (int j = 0; j < (epuDiagTree as TreeView).Nodes.Count; j++)
             {
-                if ((Ctlfrm_epudiagtree as TreeView).Nodes[j].Text == text8)
+                if ((epuDiagTree as TreeView).Nodes[j].Text == text8)
                 {
-                    (Ctlfrm_epudiagtree as TreeView).Nodes[j].Text = text9;
-                    (Ctlfrm_epudiagtree as TreeView).Nodes[j].Name = text10;
+                    (epuDiagTree as TreeView).Nodes[j].Text = text9;
+                    (epuDiagTree as TreeView).Nodes[j].Name = text10;
 
-                    for (int k = 0; k < (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes.Count; k++)
+                    for (int k = 0; k < (epuDiagTree as TreeView).Nodes[j].Nodes.Count; k++)
                     {
-                        string text2 = (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Text;
+                        string text2 = (epuDiagTree as TreeView).Nodes[j].Nodes[k].Text;
                         string text12 = text2.Split(new char[]
                         {
                             '.'
                         }).First<string>();
                         text2 = text2.Replace(text8, e.srcModule.ModuleName);
 
-                        (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Text = text2;
+                        (epuDiagTree as TreeView).Nodes[j].Nodes[k].Text = text2;
 
-                        string text3 = (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Name;
+                        string text3 = (epuDiagTree as TreeView).Nodes[j].Nodes[k].Name;
                         text3 = text3.Replace(text8, e.srcModule.ModuleName);
 
-                        (Ctlfrm_epudiagtree as TreeView).Nodes[j].Nodes[k].Name = text3;
+                        (epuDiagTree as TreeView).Nodes[j].Nodes[k].Name = text3;
                     }
                 }
             }
