@@ -253,8 +253,8 @@ namespace GarroLix
             }
 
             // The function block tree is only renamed; its nodes are not touched.
-            Control Ctlfrm_epufbtree = getControlFromName(tbPg_logicEditor, "treeView_EPU" + OriSubOrderNum + "_function");
-            (Ctlfrm_epufbtree as TreeView).Name = "treeView_EPU" + SubOrderNum + "_function";
+            Control epuFbTree = getControlFromName(tbPg_logicEditor, "treeView_EPU" + OriSubOrderNum + "_function");
+            (epuFbTree as TreeView).Name = "treeView_EPU" + SubOrderNum + "_function";
 
             // Text is set equal to Name.
             Control xpander = getControlFromName(tbPg_logicEditor, "xPanderPanelList_EPU" + OriSubOrderNum);
@@ -563,9 +563,9 @@ namespace GarroLix
                     }
                 }
             }
-            Control Ctlfrm_epufbtree = getControlFromTag(tbPg_logicEditor, "EPU100FBTree");
-            (Ctlfrm_epufbtree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "FBTree";
-            (Ctlfrm_epufbtree as TreeView).Name = "treeView_EPU" + text5 + "_function";
+            Control epuFbTree = getControlFromTag(tbPg_logicEditor, "EPU100FBTree");
+            (epuFbTree as TreeView).Tag = "EPU" + (e.srcModule.SubOrderNum + 1).ToString() + "FBTree";
+            (epuFbTree as TreeView).Name = "treeView_EPU" + text5 + "_function";
 
             // The expander and the right panel are found by their parked names and must exist as
             // the cast type. Otherwise the as-cast gives null and the assignment throws.
