@@ -532,7 +532,7 @@ namespace DalvaZa
                     after.Add((int)tdAttsAft.EnableErr);
                     // Both lists must hold the same five values in the same order: mode, off
                     // delay, discrepancy, IO map and error enable.
-                    ChangeNodes_TolerantDualChannel1(curCmpnt, before, after);
+                    ChangeNodes_TolerantDualChannel(curCmpnt, before, after);
                     before.Clear();
                     after.Clear();
                 }

@@ -253,7 +253,7 @@ namespace DalvaZa
         }
 
 
-        private void ChangeNodes_TolerantDualChannel1(PGCmpntFuncBlock fb, List<int> oldNodeInfo, List<int> newNodeInfo)
+        private void ChangeNodes_TolerantDualChannel(PGCmpntFuncBlock fb, List<int> oldNodeInfo, List<int> newNodeInfo)
         {
 
             // Both lists must hold five entries; a list of any other length changes nothing. Each
