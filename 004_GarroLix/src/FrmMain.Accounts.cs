@@ -644,7 +644,7 @@ namespace GarroLix
             String info = String.Empty;
             if (this.m_bEnd_oneTask && 0 == this.m_nErrorCode_oneTask)
             {
-                this.UpdateUI_ErrorLogQuery2();
+                this.UpdateUI_ErrorLogQuery();
 
                 if (this.tbCtrl_Main.SelectedTab == this.tbCtrl_Main.TabPages["tbPg_stateQuery"])
                 {
@@ -812,7 +812,7 @@ namespace GarroLix
         /// <summary>
         /// 更新UI故障日志的展示
         /// </summary>
-        public void UpdateUI_ErrorLogQuery2()
+        public void UpdateUI_ErrorLogQuery()
         {
 
             DataGridView dgv = dgv_showFltLogInFLQ;
