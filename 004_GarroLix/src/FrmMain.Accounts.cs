@@ -841,7 +841,7 @@ namespace GarroLix
                 {
                     int li_GroupIndex = cpuConfig.ErrorLog.CurGroupIndex_Use;
                     SortLists(li_GroupIndex, ref this.m_errorGroupindex);
-                    ProcessGroupsLog2(dgv, this.m_errorGroupindex);
+                    ProcessGroupsLog(dgv, this.m_errorGroupindex);
                 }
                 this.toolStripLabel_currGroupVal.Text = cpuConfig.ErrorLog.CurGroupIndex_Use.ToString();
             }
@@ -863,7 +863,7 @@ namespace GarroLix
         }
 
 
-        public void ProcessGroupsLog2(DataGridView dgv, List<int> nm_errorGroupindex)
+        public void ProcessGroupsLog(DataGridView dgv, List<int> nm_errorGroupindex)
         {
             for (int i = 0; i < nm_errorGroupindex.Count; i++)
             {
