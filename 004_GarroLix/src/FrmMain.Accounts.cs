@@ -826,7 +826,7 @@ namespace GarroLix
                 // "-" because the single current error carries no group.
                 if (cpuConfig.ErrorLog.CurSysState == 1)
                 {
-                    ProcessSingleGroupsLog2(dgv);
+                    ProcessSingleGroupsLog(dgv);
 
                     this.lbl_group_fld_val.Text = @"-";
                     this.toolStripLabel_currGroupVal.Text = @"-";
@@ -947,7 +947,7 @@ namespace GarroLix
             }
         }
 
-        public void ProcessSingleGroupsLog2(DataGridView dgv)
+        public void ProcessSingleGroupsLog(DataGridView dgv)
         {
             DataGridViewRow row = null;
 
