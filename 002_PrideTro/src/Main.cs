@@ -385,18 +385,18 @@ namespace PrideTro
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       base.GetObjectData(info, context);
-      info.AddValue("ON_OFF_mode1", (object) this.ON_OFF_mode1);
-      info.AddValue("OFF_ON_mode1", (object) this.OFF_ON_mode1);
-      info.AddValue("test_output_mode1", (object) this.test_output_mode1);
-      info.AddValue("ON_OFF_mode2", (object) this.ON_OFF_mode2);
-      info.AddValue("OFF_ON_mode2", (object) this.OFF_ON_mode2);
-      info.AddValue("test_output_mode2", (object) this.test_output_mode2);
-      info.AddValue("ON_OFF_mode3", (object) this.ON_OFF_mode3);
-      info.AddValue("OFF_ON_mode3", (object) this.OFF_ON_mode3);
-      info.AddValue("test_output_mode3", (object) this.test_output_mode3);
-      info.AddValue("ON_OFF_mode4", (object) this.ON_OFF_mode4);
-      info.AddValue("OFF_ON_mode4", (object) this.OFF_ON_mode4);
-      info.AddValue("test_output_mode4", (object) this.test_output_mode4);
+      info.AddValue("ON_OFF_mode1", this.ON_OFF_mode1);
+      info.AddValue("OFF_ON_mode1", this.OFF_ON_mode1);
+      info.AddValue("test_output_mode1", this.test_output_mode1);
+      info.AddValue("ON_OFF_mode2", this.ON_OFF_mode2);
+      info.AddValue("OFF_ON_mode2", this.OFF_ON_mode2);
+      info.AddValue("test_output_mode2", this.test_output_mode2);
+      info.AddValue("ON_OFF_mode3", this.ON_OFF_mode3);
+      info.AddValue("OFF_ON_mode3", this.OFF_ON_mode3);
+      info.AddValue("test_output_mode3", this.test_output_mode3);
+      info.AddValue("ON_OFF_mode4", this.ON_OFF_mode4);
+      info.AddValue("OFF_ON_mode4", this.OFF_ON_mode4);
+      info.AddValue("test_output_mode4", this.test_output_mode4);
     }
   }
 
@@ -506,8 +506,8 @@ namespace PrideTro
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       base.GetObjectData(info, context);
-      info.AddValue("resolution_extension", (object) this.resolution_extension);
-      info.AddValue("service_voltage", (object) this.service_voltage);
+      info.AddValue("resolution_extension", this.resolution_extension);
+      info.AddValue("service_voltage", this.service_voltage);
     }
   }
 
@@ -625,9 +625,9 @@ namespace PrideTro
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       base.GetObjectData(info, context);
-      info.AddValue("resolution_extension", (object) this.resolution_extension);
-      info.AddValue("analog_voltage_monitoring", (object) this.analog_voltage_monitoring);
-      info.AddValue("service_voltage", (object) this.service_voltage);
+      info.AddValue("resolution_extension", this.resolution_extension);
+      info.AddValue("analog_voltage_monitoring", this.analog_voltage_monitoring);
+      info.AddValue("service_voltage", this.service_voltage);
     }
   }
 
@@ -1069,8 +1069,8 @@ namespace PrideTro
       this.encoding_method = info.GetInt32("encoding_method");
       this.service_voltage = info.GetInt32("service_voltage");
       // Only the per-bit error lists are saved; the packed masks are derived from them.
-      this.zero_error = (List<int>) info.GetValue("zero_error", (Type) this.zero_error.GetType());
-      this.one_error = (List<int>) info.GetValue("one_error", (Type) this.one_error.GetType());
+      this.zero_error = (List<int>) info.GetValue("zero_error", this.zero_error.GetType());
+      this.one_error = (List<int>) info.GetValue("one_error", this.one_error.GetType());
     }
 
     /// <summary>
@@ -1080,17 +1080,17 @@ namespace PrideTro
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       base.GetObjectData(info, context);
-      info.AddValue("encoder_mode", (object) this.encoder_mode);
-      info.AddValue("total_bit", (object) this.total_bit);
-      info.AddValue("initial_bit", (object) this.initial_bit);
-      info.AddValue("location_data_bit", (object) this.location_data_bit);
-      info.AddValue("baud", (object) this.baud);
-      info.AddValue("location_data_transmission_mode", (object) this.location_data_transmission_mode);
-      info.AddValue("maximum_data_receiving_interval", (object) this.maximum_data_receiving_interval);
-      info.AddValue("encoding_method", (object) this.encoding_method);
-      info.AddValue("service_voltage", (object) this.service_voltage);
-      info.AddValue("zero_error", (object) this.zero_error);
-      info.AddValue("one_error", (object) this.one_error);
+      info.AddValue("encoder_mode", this.encoder_mode);
+      info.AddValue("total_bit", this.total_bit);
+      info.AddValue("initial_bit", this.initial_bit);
+      info.AddValue("location_data_bit", this.location_data_bit);
+      info.AddValue("baud", this.baud);
+      info.AddValue("location_data_transmission_mode", this.location_data_transmission_mode);
+      info.AddValue("maximum_data_receiving_interval", this.maximum_data_receiving_interval);
+      info.AddValue("encoding_method", this.encoding_method);
+      info.AddValue("service_voltage", this.service_voltage);
+      info.AddValue("zero_error", this.zero_error);
+      info.AddValue("one_error", this.one_error);
     }
   }
 }
