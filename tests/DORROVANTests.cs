@@ -98,6 +98,7 @@ namespace Tests
             Assert.Equal(3, loadedLine.PointsCount);
             Assert.Same(loadedLine, loaded.GraphAt(new RectangleF(74, 24, 2, 2), Color.Empty));
             Assert.Equal("AND", ((BGText)loadedLayer.GetGraphQuick(3)).TextContent);
+            Assert.Equal(12f, ((BGText)new BGText { FontSize = 12 }.Clone()).FontSize);
         }
 
         [Fact]

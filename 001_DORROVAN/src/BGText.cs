@@ -260,7 +260,13 @@ namespace DORROVAN
         public override void Duplicate(BGGraph graph)
         {
             base.Duplicate(graph);
-            m_strText = ((BGText)graph).m_strText;
+            BGText text = (BGText)graph;
+            m_strText = text.m_strText;
+            m_clrFont = text.m_clrFont;
+            m_fFontSize = text.m_fFontSize;
+            m_eFontStyle = text.m_eFontStyle;
+            m_eStringFormatFlag = text.m_eStringFormatFlag;
+            m_strFontName = text.m_strFontName;
         }
         public BGText(SerializationInfo info, StreamingContext context) :
                 base(info, context)
