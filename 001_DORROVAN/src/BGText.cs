@@ -301,7 +301,7 @@ namespace DORROVAN
             info.AddValue("fontStyle", (int)m_eFontStyle, typeof(int));
             info.AddValue("stringFormatFlag", (int)m_eStringFormatFlag, typeof(int));
             info.AddValue("fontName", m_strFontName, typeof(string));
-            info.AddValue("BGText.text", m_strText, typeof(Color));
+            info.AddValue("BGText.text", m_strText, typeof(string));
         }
 
 
