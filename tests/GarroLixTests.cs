@@ -371,6 +371,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ShowingABlockLeavesItAsItIs()
+        {
+            // A switch synchronization with its cascade input on: the cascade input and channels 1A, 1B.
+            var block = new CpuFuncBlock(0, 7168) { InputParsCount = 3, InputPars = new byte[6], Config = new byte[] { 1, 0, 0xE8, 3, 0 }, ConfigLenth = 5, Totallength = 16 };
+            byte[] stored = block.ToConfigBytes();
+            string shown = block.ToJson_fbAttributes(true, "切换同步");
+            Assert.Contains("输入1B", shown);
+            Assert.Equal(shown, block.ToJson_fbAttributes(true, "切换同步"));
+            Assert.Equal(stored, block.ToConfigBytes());
+        }
+
+        [Fact]
         public void EveryElementOfARadarZoneSwitchCarriesTheBlocksPorts()
         {
             FrmMain main = NewMain();

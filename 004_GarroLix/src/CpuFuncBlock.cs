@@ -1201,6 +1201,7 @@ namespace GarroLix
                         // hold time in ms, [4] negation bits for the input channels.
                         if (config.Length == 5)
                         {
+                            int channelCount = inputParsCout;
                             switch (config[0])
                             {
                                 case 0:
@@ -1208,11 +1209,9 @@ namespace GarroLix
                                     break;
                                 case 1:
                                     strRetVal += "<div>" + Properties.Resources.CasIn + ":" + Properties.Resources.enable + "</div>";
-                                    // With the cascade input enabled, the stored input count drops
-                                    // by one before the channel loop below, so that loop lists one
-                                    // input fewer. The decrement is written to the field and
-                                    // remains after this method returns.
-                                    inputParsCout--;
+                                    // With the cascade input enabled, the channel loop below lists
+                                    // one input fewer than the stored count, which stays as it is.
+                                    channelCount--;
                                     break;
                             }
                             switch (config[1])
@@ -1239,7 +1238,7 @@ namespace GarroLix
                                 // distance to the end: the last character is 1A, the one before it
                                 // 1B, and so on up to 3B. inputCh has six labels, so the count
                                 // here must be at most six.
-                                int kk = binaryNum.Length - inputParsCout;
+                                int kk = binaryNum.Length - channelCount;
                                 for (int i = binaryNum.Length - 1; i >= kk; i--)
                                 {
                                     int index = binaryNum.Length - 1 - i;
