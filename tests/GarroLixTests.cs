@@ -380,6 +380,14 @@ namespace Tests
             Assert.Contains("输入1B", shown);
             Assert.Equal(shown, block.ToJson_fbAttributes(true, "切换同步"));
             Assert.Equal(stored, block.ToConfigBytes());
+
+            // An error output combination with two error inputs (shown as 2) and outputs 1A, 1B, both set.
+            block = new CpuFuncBlock(0, 7168) { InputParsCount = 4, InputPars = new byte[8], Config = new byte[] { 1, 3 }, ConfigLenth = 2, Totallength = 15 };
+            stored = block.ToConfigBytes();
+            shown = block.ToJson_fbAttributes(true, "错误输出组合");
+            Assert.Contains("输出1B", shown);
+            Assert.Equal(shown, block.ToJson_fbAttributes(true, "错误输出组合"));
+            Assert.Equal(stored, block.ToConfigBytes());
         }
 
         [Fact]

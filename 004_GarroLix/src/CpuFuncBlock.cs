@@ -1263,18 +1263,18 @@ namespace GarroLix
                         // Layout: [0] combination mode, shown as mode + 1; [1] output bits.
                         if (config.Length == 2)
                         {
+                            int outputCount = inputParsCout;
                             switch (config[0])
                             {
                                 case 0:
                                     strRetVal += "<div>" + Properties.Resources.EIC + ":" + (config[0] + 1) + "</div>";
-                                    // Mode 0 lowers the stored input count by one and mode 1 by
-                                    // two before the bit loop below. Either change remains in the
-                                    // field after return.
-                                    inputParsCout--;
+                                    // Mode 0 counts one input fewer than the stored count and mode
+                                    // 1 two fewer in the bit loop below; the stored count stays.
+                                    outputCount--;
                                     break;
                                 case 1:
                                     strRetVal += "<div>" + Properties.Resources.EIC + ":" + (config[0] + 1) + "</div>";
-                                    inputParsCout -= 2;
+                                    outputCount -= 2;
                                     break;
                             }
                             string operations = "";
@@ -1291,7 +1291,7 @@ namespace GarroLix
                             {
                                 // Same bit order as above, with the last character as output 1A.
                                 // Only set bits produce a line.
-                                int kk = binaryNum.Length - inputParsCout;
+                                int kk = binaryNum.Length - outputCount;
                                 for (int i = binaryNum.Length - 1; i >= kk; i--)
                                 {
                                     int index = binaryNum.Length - 1 - i;
