@@ -2798,9 +2798,10 @@ namespace GarroLix
 
         /// <summary>
         /// Describes a lidarZoneSwitch block. Any other template gives a quoted empty string. With
-        /// bHtml false the result is an empty string without quotes.
+        /// bHtml false the result is an empty string without quotes. conditionBits is byte 8 of the
+        /// first section, whose header alone holds the user condition enable bits.
         /// </summary>
-        public string ToJson_Attributes_RDZ(bool bHtml, int nOrderNumInFbs, string sFbTmpltName)
+        public string ToJson_Attributes_RDZ(bool bHtml, int nOrderNumInFbs, string sFbTmpltName, byte conditionBits)
         {
             if (sFbTmpltName != Properties.Resources.lidarZoneSwitch)
            
@@ -3012,13 +3013,13 @@ namespace GarroLix
                     {
                         sInZone += "<div>";
                         sInZone += Properties.Resources.AGV_running + " " + Properties.Resources.advance + " " + Properties.Resources.Condition + " 1:";
-                        sInZone += (GetUserConditionString(config[i + 0], (byte)(config[8] & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 0], (byte)(conditionBits & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 2:";
-                        sInZone += (GetUserConditionString(config[i + 1], (byte)((config[8] >> 1) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 1], (byte)((conditionBits >> 1) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 3:";
-                        sInZone += (GetUserConditionString(config[i + 2], (byte)((config[8] >> 2) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 2], (byte)((conditionBits >> 2) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 4:";
-                        sInZone += (GetUserConditionString(config[i + 3], (byte)((config[8] >> 3) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 3], (byte)((conditionBits >> 3) & 1), false));
                         sInZone += "；";
                         if (config[i + 4] != 255)
                         {
