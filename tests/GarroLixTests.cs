@@ -416,35 +416,54 @@ namespace Tests
             finally { main.Dispose(); }
         }
 
-        [Fact]
-        public void EverySectionOfARadarZoneSwitchShowsItsConditions()
+        /// <summary>A radar zone switch of the given template on the EPU page, its table set by fill; the JSON text of its second section.</summary>
+        private static string SecondSectionShown(string name, Action<FbAttributes> fill)
         {
             FrmMain main = NewMain();
             try
             {
-                // A radar zone switch on the EPU page whose table fills two sections, condition 1 not enabled.
                 var view = Field<DalvaZa.DalvaZa>(main, "dalvaZa_Epage1");
-                PGCompoundTool.s_abstractCompoundTemplate = Field<TemplateManager>(main, "m_templateMngr").GetTemplateByName(R("lidarZoneSwitch"), R("EPUFB"));
-                PGCompoundTool.s_strCompoundGraphName = PGCompoundTool.s_strCompoundCustomName = R("lidarZoneSwitch");
+                PGCompoundTool.s_abstractCompoundTemplate = Field<TemplateManager>(main, "m_templateMngr").GetTemplateByName(R(name), R("EPUFB"));
+                PGCompoundTool.s_strCompoundGraphName = PGCompoundTool.s_strCompoundCustomName = R(name);
                 BGTool.SelectTool(BGToolType.TOOL_COMPOUND, view);
                 BGTool.GetCurrentTool().OnDragOver(view.GetLogicGraphic(), new Point(300, 100));
                 BGTool.GetCurrentTool().OnDragDrop(view.GetLogicGraphic(), new Point(300, 100));
                 BGTool.DefaultTool();
-                var fb = (PGCmpntFuncBlock)view.GetLogicGraphic().GetFirstGraphByName(R("lidarZoneSwitch"));
-                var attributes = (Radar_zone_switchAttributes)fb.m_attributes;
-                attributes.AGV1.Clear();
-                attributes.AGV1.AddRange(new byte[11 * 66]);
-                attributes.Enable_condition1 = 1;
+                var fb = (PGCmpntFuncBlock)view.GetLogicGraphic().GetFirstGraphByName(R(name));
+                fill(fb.m_attributes);
 
                 var lib = new CpuFuncLiabrary(0);
                 main.LgcEditGraphicMngr.GeneratePrgrmLibInOrderOfExcution_EPU(new[] { new FBPriorityInfo(1, 0) }, new BGGraph[] { fb }, ref lib, 1);
                 string shown = lib.ToJson_epu(true, main.LgcEditGraphicMngr, 1);
-                // The second section's entries, all zero: condition 1 is shown not enabled there too.
-                string second = shown.Substring(shown.IndexOf(R("Section") + "2"));
-                Assert.Contains(R("Condition") + " 1:" + R("disable"), second);
-                Assert.DoesNotContain(R("Condition") + " 1:0", second);
+                return shown.Substring(shown.IndexOf(R("Section") + "2"));
             }
             finally { main.Dispose(); }
+        }
+
+        [Fact]
+        public void EverySectionOfARadarZoneSwitchShowsItsConditions()
+        {
+            // Tables of two sections, all zero, with condition 1 not enabled: the second section shows it so too.
+            string second = SecondSectionShown("lidarZoneSwitch", a =>
+            {
+                var attributes = (Radar_zone_switchAttributes)a;
+                attributes.AGV1.Clear();
+                attributes.AGV1.AddRange(new byte[11 * 66]);
+                attributes.Enable_condition1 = 1;
+            });
+            Assert.Contains(R("Condition") + " 1:" + R("disable"), second);
+            Assert.DoesNotContain(R("Condition") + " 1:0", second);
+
+            second = SecondSectionShown("lidarZoneSwitch2", a =>
+            {
+                var attributes = (Radar_zone_switch2Attributes)a;
+                attributes.AGV1.Clear();
+                attributes.AGV1.AddRange(new byte[13 * 66]);
+                attributes.Enable_condition1 = 1;
+                attributes.M_dfcZoneSwtchConfigWay_Radar1 = attributes.M_dfcZoneSwtchConfigWay_Radar2 = 0;
+            });
+            Assert.Contains(R("Condition") + " 1:" + R("disable"), second);
+            Assert.DoesNotContain(R("Condition") + " 1:0", second);
         }
     }
 }

@@ -638,7 +638,7 @@ namespace GarroLix
                             attributesJson += "\"";
                             foreach (var zone in lidarZone)
                             {
-                                var attr = zone.ToJson_Attributes_RDZ2(bhtml, execIdAndFbType.Item1, execIdAndFbType.Item2);
+                                var attr = zone.ToJson_Attributes_RDZ2(bhtml, execIdAndFbType.Item1, execIdAndFbType.Item2, lidarZone[0].Config[8]);
                                 attributesJson += attr;
                             }
                             attributesJson += "\"";

@@ -3047,9 +3047,9 @@ namespace GarroLix
         /// <summary>
         /// Variant for lidarZoneSwitch2, with two lidars, six user conditions and 13-byte entries.
         /// The template check, empty results and section-before-in-zone order follow
-        /// ToJson_Attributes_RDZ.
+        /// ToJson_Attributes_RDZ, and so does conditionBits.
         /// </summary>
-        public string ToJson_Attributes_RDZ2(bool bHtml, int nOrderNumInFbs, string sFbTmpltName)
+        public string ToJson_Attributes_RDZ2(bool bHtml, int nOrderNumInFbs, string sFbTmpltName, byte conditionBits)
         {
             if (sFbTmpltName != Properties.Resources.lidarZoneSwitch2)
 
@@ -3210,17 +3210,17 @@ namespace GarroLix
                     {
                         sInZone += "<div>";
                         sInZone += Properties.Resources.AGV_running + " " + Properties.Resources.advance + " " + Properties.Resources.Condition + " 1:";
-                        sInZone += (GetUserConditionString(config[i + 0], (byte)(config[8] & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 0], (byte)(conditionBits & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 2:";
-                        sInZone += (GetUserConditionString(config[i + 1], (byte)((config[8] >> 1) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 1], (byte)((conditionBits >> 1) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 3:";
-                        sInZone += (GetUserConditionString(config[i + 2], (byte)((config[8] >> 2) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 2], (byte)((conditionBits >> 2) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 4:";
-                        sInZone += (GetUserConditionString(config[i + 3], (byte)((config[8] >> 3) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 3], (byte)((conditionBits >> 3) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 5:";
-                        sInZone += (GetUserConditionString(config[i + 4], (byte)((config[8] >> 4) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 4], (byte)((conditionBits >> 4) & 1), false));
                         sInZone += "；" + Properties.Resources.Condition + " 6:";
-                        sInZone += (GetUserConditionString(config[i + 5], (byte)((config[8] >> 5) & 1), false));
+                        sInZone += (GetUserConditionString(config[i + 5], (byte)((conditionBits >> 5) & 1), false));
                         sInZone += "；";
                         if (config[i + 6] != 255)
                         {
