@@ -365,6 +365,30 @@ namespace Tests
             Assert.Equal("2000", shown);
         }
 
+        [Fact]
+        public void ErrorOutputDialogAsksBeforeCancellingAnEdit()
+        {
+            Page view = new Page();
+            view.m_activeGraph = Drop(view, R("errOutComb"), R("errOutComb"), new Point(300, 100));
+            bool asked = false;
+            Timer box = new Timer { Interval = 200 };
+            box.Tick += (s, e) =>
+            {
+                Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is ErrorOutput));
+                if (question != null)
+                {
+                    box.Stop();
+                    asked = true;
+                    question.DialogResult = DialogResult.Yes;
+                }
+            };
+            box.Start();
+            AnswerDialog(f => { ((CheckBox)f.Controls.Find("checkBox_input1", true)[0]).Checked = true; Click(f, "bt_cancel"); });
+            view.EditFBProperties();
+            box.Stop();
+            Assert.True(asked);
+        }
+
         private static void AnswerDialog(Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 200 };

@@ -104,6 +104,7 @@ namespace DalvaZa
             this.Name = "ErrorOutput";
             this.ShowIcon = false;
             this.Load += new System.EventHandler(this.ErrorOutput_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ErrorOutput_FormClosing);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ResumeLayout(false);
