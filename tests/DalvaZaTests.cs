@@ -389,6 +389,24 @@ namespace Tests
             Assert.True(asked);
         }
 
+        [Fact]
+        public void LidarZoneSwitch2TableSavedInEnglishLoadsInChinese()
+        {
+            System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en");
+                Radar_zone_switch2Attributes saved = new Radar_zone_switch2Attributes();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+                saved.ChangeLang(LangType.CHINESE);
+                Assert.Equal(new Radar_zone_switch2Attributes().line.Where((s, i) => i % 9 == 0), saved.line.Where((s, i) => i % 9 == 0));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
+            }
+        }
+
         private static void AnswerDialog(Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 200 };

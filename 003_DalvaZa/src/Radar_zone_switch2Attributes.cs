@@ -1376,7 +1376,7 @@ namespace DalvaZa
             {
                 return;
             }
-            if (eLang == LangType.CHINESE)//转为中文
+            if (eLang == LangType.ENGLISH)//中文转为英文
             {
                 // Each line row is 9 entries: column 0 is the steering label and columns 1 to 8
                 // are codes. Only column 0 holds a label, so only every ninth entry is matched
@@ -1480,10 +1480,10 @@ namespace DalvaZa
                     }
                 }
             }
-            else //切换为英文
+            else //英文切换为中文
             {
-                // This branch mirrors the Chinese branch, but with the English display strings.
-                // Every language other than SimpChinese takes this path.
+                // This branch mirrors the one above, but maps the English labels of a table saved
+                // in English to the Chinese display strings.
                 for (int i = 0; i < line.Count; i++)
                 {
                     string strLine = line[i];
