@@ -390,16 +390,19 @@ namespace Tests
         }
 
         [Fact]
-        public void LidarZoneSwitch2TableSavedInEnglishLoadsInChinese()
+        public void LidarZoneSwitchTablesSavedInEnglishLoadInChinese()
         {
             System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en");
                 Radar_zone_switch2Attributes saved = new Radar_zone_switch2Attributes();
+                Radar_zone_switchAttributes saved1 = new Radar_zone_switchAttributes();
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
                 saved.ChangeLang(LangType.CHINESE);
+                saved1.ChangeLang(LangType.CHINESE);
                 Assert.Equal(new Radar_zone_switch2Attributes().line.Where((s, i) => i % 9 == 0), saved.line.Where((s, i) => i % 9 == 0));
+                Assert.Equal(new Radar_zone_switchAttributes().line.Where((s, i) => i % 7 == 0), saved1.line.Where((s, i) => i % 7 == 0));
             }
             finally
             {

@@ -1739,10 +1739,10 @@ namespace DalvaZa
                 return;
             }
 
-            // Saved labels can be in either language. Labels of the language named by eLang are
+            // Saved labels can be in either language. Labels of the language other than eLang are
             // mapped to the current resource strings. Only row labels (every 7th cell) and zone
             // cells are touched; "1", "0" and "/" have no language form.
-            if (eLang == LangType.CHINESE)
+            if (eLang == LangType.ENGLISH)
             {
                 for (int i = 0; i < this.line.Count; i++)
                 {
