@@ -290,6 +290,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DeletesAGraphWhoseChildIdNoLongerResolves()
+        {
+            Page view = new Page();
+            PGCmpntBase input = Drop(view, "DI", "DI1", new Point(100, 100));
+            input.m_relaChildGraphIdList.Add(9999);   // a label id the loaded page no longer holds
+            view.Select(input, true, false);
+            view.Key(Keys.Delete);
+            Assert.DoesNotContain(input, view.GetLogicGraphic().InputLayer.GraphList);
+        }
+
+        [Fact]
         public void RenamesAndLinksJumpsAcrossPages()
         {
             Page view = new Page();

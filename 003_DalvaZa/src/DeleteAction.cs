@@ -161,9 +161,9 @@ namespace DalvaZa
 					for( int i = 0; i < graph.m_relaChildGraphIdList.Count; ++i )
 					{
 						BGGraph graphNext = this.m_graphicDoc.GetGraphQuick( graph.m_relaChildGraphIdList[i] );
-						// GetGraphQuick results are dereferenced without a null check, so every
-						// child ID must resolve to a graph. Only exact BGText children are taken.
-						if( graphNext.GetType() == typeof( BGText ) && !m_graphList.Contains( graphNext ) && !textToBeDelList.Contains( graphNext ) )
+						// A child ID that no longer resolves to a graph is skipped, as in DoEx. Only
+						// exact BGText children are taken.
+						if( null != graphNext && graphNext.GetType() == typeof( BGText ) && !m_graphList.Contains( graphNext ) && !textToBeDelList.Contains( graphNext ) )
 						{
 							textToBeDelList.Add( graphNext );
 						}
