@@ -290,11 +290,14 @@ namespace Tests
         }
 
         [Fact]
-        public void DeletesAGraphWhoseChildIdNoLongerResolves()
+        public void MovesAndDeletesAGraphWhoseChildIdNoLongerResolves()
         {
             Page view = new Page();
             PGCmpntBase input = Drop(view, "DI", "DI1", new Point(100, 100));
             input.m_relaChildGraphIdList.Add(9999);   // a label id the loaded page no longer holds
+            Point from = Center(input);
+            view.Mouse(MouseButtons.Left, from, new Point(from.X + 40, from.Y + 100));
+            Assert.InRange(input.m_rectBound.Y, 190, 210);
             view.Select(input, true, false);
             view.Key(Keys.Delete);
             Assert.DoesNotContain(input, view.GetLogicGraphic().InputLayer.GraphList);

@@ -69,7 +69,7 @@ namespace DalvaZa
 							for( int i = 0; i < graph.m_relaChildGraphIdList.Count; ++i )
 							{
 								BGGraph graphNext = graphicDoc.GetGraphQuick( graph.m_relaChildGraphIdList[i] );
-								if( graphNext.GetType() == typeof( BGText ) && !m_graphListToOffset.Contains( graphNext ) )
+								if( null != graphNext && graphNext.GetType() == typeof( BGText ) && !m_graphListToOffset.Contains( graphNext ) )
 								{
 									m_graphListToOffset.Add( graphNext );
 								}

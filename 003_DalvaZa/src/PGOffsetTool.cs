@@ -315,7 +315,7 @@ namespace DalvaZa
 						for (int i = 0; i < graph.m_relaChildGraphIdList.Count; i++)
 						{
 							BGGraph childGraph = graphicDoc.GetGraphQuick(graph.m_relaChildGraphIdList[i]);
-							if (childGraph.GetType() == typeof(BGText))
+							if (childGraph != null && childGraph.GetType() == typeof(BGText))
 							{
 								this.m_rectOffset = RectangleF.Union(this.m_rectOffset, childGraph.GetTrueBound());
 							}
