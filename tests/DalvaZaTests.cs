@@ -404,19 +404,23 @@ namespace Tests
         }
 
         [Fact]
-        public void LidarZoneSwitchTablesSavedInEnglishLoadInChinese()
+        public void LidarZoneSwitchTablesSavedInOneLanguageLoadInTheOther()
         {
             System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
             try
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en");
-                Radar_zone_switch2Attributes saved = new Radar_zone_switch2Attributes();
-                Radar_zone_switchAttributes saved1 = new Radar_zone_switchAttributes();
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
-                saved.ChangeLang(LangType.CHINESE);
-                saved1.ChangeLang(LangType.CHINESE);
-                Assert.Equal(new Radar_zone_switch2Attributes().line.Where((s, i) => i % 9 == 0), saved.line.Where((s, i) => i % 9 == 0));
-                Assert.Equal(new Radar_zone_switchAttributes().line.Where((s, i) => i % 7 == 0), saved1.line.Where((s, i) => i % 7 == 0));
+                foreach (string[] cultures in new[] { new[] { "en", "zh-CN" }, new[] { "zh-CN", "en" } })
+                {
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(cultures[0]);
+                    Radar_zone_switch2Attributes saved = new Radar_zone_switch2Attributes();
+                    Radar_zone_switchAttributes saved1 = new Radar_zone_switchAttributes();
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(cultures[1]);
+                    LangType loadedIn = cultures[1] == "en" ? LangType.ENGLISH : LangType.CHINESE;
+                    saved.ChangeLang(loadedIn);
+                    saved1.ChangeLang(loadedIn);
+                    Assert.Equal(new Radar_zone_switch2Attributes().line, saved.line);
+                    Assert.Equal(new Radar_zone_switchAttributes().line, saved1.line);
+                }
             }
             finally
             {
