@@ -476,5 +476,27 @@ namespace Tests
             Assert.True((bool)Call(uc, "ProcessCmdKey", new Message(), Keys.Control | Keys.C));
             frm.Dispose();
         }
+
+        [Fact]
+        public void AddAccountDialogStaysOpenAfterAPasswordWarning()
+        {
+            DialogResult afterWarning = DialogResult.Cancel;
+            using (FrmAccountPwdAdd dlg = new FrmAccountPwdAdd())
+            {
+                // The clicks run after the answering timer's tick, so that it answers the warning.
+                AnswerDialogs(f => f.BeginInvoke((Action)(() =>
+                {
+                    f.Controls.Find("txtbx_pwd", true)[0].Text = "123456";
+                    f.Controls.Find("txtbx_pwdAgain", true)[0].Text = "654321";
+                    ((Button)f.Controls.Find("btn_ok", true)[0]).PerformClick();
+                    afterWarning = f.DialogResult;
+                    f.Controls.Find("txtbx_pwdAgain", true)[0].Text = "123456";
+                    ((Button)f.Controls.Find("btn_ok", true)[0]).PerformClick();
+                })), Ok);
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                Assert.Equal(DialogResult.None, afterWarning);
+                Assert.Equal("123456", dlg.GetNewPassword());
+            }
+        }
     }
 }

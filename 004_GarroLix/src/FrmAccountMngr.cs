@@ -63,7 +63,6 @@ namespace GarroLix
                     return;
                 }
                 string pwd = dlg.GetNewPassword();
-                // OK also closes the dialog on a refused password: only a password is sent.
                 if (pwd != null && requestForUsrLog != null && requestForUsrLog(UsrOperationType.ADDADMIN, SUB_USER + "#" + pwd) == 1)
                 {
                     m_subUsrName = SUB_USER;
