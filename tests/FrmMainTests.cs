@@ -498,5 +498,46 @@ namespace Tests
                 Assert.Equal("123456", dlg.GetNewPassword());
             }
         }
+
+        [Fact]
+        public void RefusedTcpConnectShowsConnectFail()
+        {
+            FrmMain frm = Open();
+            // A device that refuses the connect flag: the write's function code with bit 0x80, then an error code.
+            var device = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            device.Start();
+            new Thread(() =>
+            {
+                using (var s = device.AcceptSocket())
+                {
+                    byte[] b = new byte[256];
+                    s.Receive(b);
+                    s.Send(new byte[] { b[0], b[1], 0, 0, 0, 3, b[6], 0xC6, 2 });
+                    s.Receive(b);
+                }
+            }) { IsBackground = true }.Start();
+            typeof(FrmMain).GetField("m_strDstIP", Any).SetValue(frm, "127.0.0.1");
+            typeof(FrmMain).GetField("m_tcpPort", Any).SetValue(frm, ((System.Net.IPEndPoint)device.LocalEndpoint).Port);
+            string shown = null;
+            AnswerDialogs(f => { shown = (string)f.GetType().GetField("msgbox_text", Any).GetValue(f); Ok(f); });
+            // The refusal resets the toolbar (here the connect button, off as while a job runs), and
+            // as under a debugger the window's controls may be touched from its own thread only.
+            F<ToolStripButton>(frm, "tlspButton_connect").Enabled = false;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            Thread t = new Thread(() => Call(frm, "RecvAndSendThreadFuncTCP"));
+            t.Start();
+            try
+            {
+                Until(() => !t.IsAlive);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                device.Stop();
+            }
+            Assert.Equal(new System.Resources.ResourceManager("GarroLix.Properties.Resources", typeof(FrmMain).Assembly).GetString("connectFail"), shown);
+            Assert.True(F<ToolStripButton>(frm, "tlspButton_connect").Enabled);
+            frm.Dispose();
+        }
     }
 }

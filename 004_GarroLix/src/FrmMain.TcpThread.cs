@@ -253,10 +253,10 @@ namespace GarroLix
                   // changes.
                   commandMode = 0;
                   m_bBreak = true;
-                  InitToolBarButtons();
                   cpuConfig.Close();
                   myDelegateWithoutParameter = delegate ()
                   {
+                    InitToolBarButtons();
                     MessageBox.Show(Properties.Resources.connectFail);
                   };
                   Invoke(myDelegateWithoutParameter);
