@@ -539,5 +539,17 @@ namespace Tests
             Assert.True(F<ToolStripButton>(frm, "tlspButton_connect").Enabled);
             frm.Dispose();
         }
+
+        [Fact]
+        public void ProjectNetworkParametersReadInTheOrderTheFrameSends()
+        {
+            var net = new NetWorkPars();
+            net.InitializeFromPrjCfg(new SystemIndependentConfig { IPAddress = "192.168.0.5", SubNetMask = "255.255.255.0", GateWay = "192.168.0.1" });
+            Assert.Equal(new byte[] { 192, 168, 0, 5 }, net.ToConfigBytes().Take(4));
+            Assert.Equal("192.168.0.5", net.GetIpAddress.ToString());
+            Assert.StartsWith("{\"ipAddress\":\"192.168.0.5\"", net.ToJson(false));
+            net.SetIpAddr("10.0.0.7");
+            Assert.Equal("10.0.0.7", net.IpAddr);
+        }
     }
 }

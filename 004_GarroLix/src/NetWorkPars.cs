@@ -71,9 +71,8 @@ namespace GarroLix {
             get {
                 var ret = new StringBuilder();
                 for (var i = 0; i < 4; i++) {
-                    // Bytes are printed in stored order, index 0 first, while ToJson and
-                    // GetIpAddress print index 3 first; the two textual forms of one value can
-                    // differ.
+                    // Bytes are printed in stored order, index 0 first, as ToJson and
+                    // GetIpAddress read them.
                     ret.Append(ipAddr[i]);
                     if (i < 3) {
                         ret.Append('.');
@@ -223,12 +222,12 @@ namespace GarroLix {
         public void SetIpAddr(string ip) {
             string[] ips = ip.Split('.');
             for (int i = 0; i < ips.Length; i++) {
-                ipAddr[3 - i] = byte.Parse(ips[i]);
+                ipAddr[i] = byte.Parse(ips[i]);
             }
         }
         public void SetIpAddr(int ip) {
-            // Stores the most significant byte at index 0, the opposite of the string overload, so
-            // the same address gives reversed storage depending on which overload is used.
+            // Stores the most significant byte at index 0, as the string overload stores the first
+            // part there.
             ipAddr[0] = (byte)(ip >> 24);
             ipAddr[1] = (byte)(ip >> 16);
             ipAddr[2] = (byte)(ip >> 8);
@@ -236,15 +235,15 @@ namespace GarroLix {
         }
         public void SetIpAddr(IPAddress iPAddress) {
             var ip = iPAddress.GetAddressBytes();
-            // Reversed to match the string overload; assumes a four-byte IPv4 address.
-            ipAddr[0] = ip[3];
-            ipAddr[1] = ip[2];
-            ipAddr[2] = ip[1];
-            ipAddr[3] = ip[0];
+            // In the string overload's order; assumes a four-byte IPv4 address.
+            ipAddr[0] = ip[0];
+            ipAddr[1] = ip[1];
+            ipAddr[2] = ip[2];
+            ipAddr[3] = ip[3];
         }
         public IPAddress GetIpAddress {
             get {
-                return new IPAddress(new byte[] { ipAddr[3], ipAddr[2], ipAddr[1], ipAddr[0] });
+                return new IPAddress(new byte[] { ipAddr[0], ipAddr[1], ipAddr[2], ipAddr[3] });
             }
         }
         /// <summary>
@@ -490,11 +489,11 @@ namespace GarroLix {
                 ret = "[{\"parameter\":\"IP地址\"";
                 ret += ",\"value\":\"";
                 str = "";
-                // Printed from index 3 down, the reverse of the IpAddr property.
-                str += ipAddr[3] + ".";
-                str += ipAddr[2] + ".";
+                // Printed from index 0 up, as the IpAddr property prints it.
+                str += ipAddr[0] + ".";
                 str += ipAddr[1] + ".";
-                str += ipAddr[0];
+                str += ipAddr[2] + ".";
+                str += ipAddr[3];
                 ret += str;
                 ret += "\"}";
                 ret += ",{\"parameter\":\"子网掩码\"";
@@ -547,10 +546,10 @@ namespace GarroLix {
                 // Built by concatenation with no escaping; the port is written as a bare number.
                 ret = "{\"ipAddress\":\"";
                 str = "";
-                str += ipAddr[3] + ".";
-                str += ipAddr[2] + ".";
+                str += ipAddr[0] + ".";
                 str += ipAddr[1] + ".";
-                str += ipAddr[0];
+                str += ipAddr[2] + ".";
+                str += ipAddr[3];
                 ret += str;
                 ret += "\",\"subNetMask\":\"";
                 str = "";
