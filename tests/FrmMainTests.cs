@@ -547,9 +547,11 @@ namespace Tests
             net.InitializeFromPrjCfg(new SystemIndependentConfig { IPAddress = "192.168.0.5", SubNetMask = "255.255.255.0", GateWay = "192.168.0.1" });
             Assert.Equal(new byte[] { 192, 168, 0, 5 }, net.ToConfigBytes().Take(4));
             Assert.Equal("192.168.0.5", net.GetIpAddress.ToString());
-            Assert.StartsWith("{\"ipAddress\":\"192.168.0.5\"", net.ToJson(false));
+            Assert.StartsWith("{\"ipAddress\":\"192.168.0.5\",\"subNetMask\":\"255.255.255.0\",\"gateWay\":\"192.168.0.1\"", net.ToJson(false));
             net.SetIpAddr("10.0.0.7");
-            Assert.Equal("10.0.0.7", net.IpAddr);
+            net.SetSubNetMask("255.0.0.0");
+            net.SetGateWay("10.0.0.1");
+            Assert.Equal("10.0.0.7|255.0.0.0|10.0.0.1", net.IpAddr + "|" + net.SubNetMask + "|" + net.GateWay);
         }
     }
 }

@@ -253,7 +253,7 @@ namespace GarroLix {
         public void SetSubNetMask(string mask) {
             string[] masks = mask.Split('.');
             for (int i = 0; i < masks.Length; i++) {
-                subNetMask[3 - i] = byte.Parse(masks[i]);
+                subNetMask[i] = byte.Parse(masks[i]);
             }
         }
         public void SetSubNetMask(int mask) {
@@ -268,7 +268,7 @@ namespace GarroLix {
         public void SetGateWay(string gate) {
             string[] gates = gate.Split('.');
             for (int i = 0; i < gates.Length; i++) {
-                gateWay[3 - i] = byte.Parse(gates[i]);
+                gateWay[i] = byte.Parse(gates[i]);
             }
         }
         public void SetGateWay(int gate) {
@@ -499,19 +499,19 @@ namespace GarroLix {
                 ret += ",{\"parameter\":\"子网掩码\"";
                 ret += ",\"value\":\"";
                 str = "";
-                str += subNetMask[3] + ".";
-                str += subNetMask[2] + ".";
+                str += subNetMask[0] + ".";
                 str += subNetMask[1] + ".";
-                str += subNetMask[0];
+                str += subNetMask[2] + ".";
+                str += subNetMask[3];
                 ret += str;
                 ret += "\"}";
                 ret += ",{\"parameter\":\"网关\"";
                 ret += ",\"value\":\"";
                 str = "";
-                str += gateWay[3] + ".";
-                str += gateWay[2] + ".";
+                str += gateWay[0] + ".";
                 str += gateWay[1] + ".";
-                str += gateWay[0];
+                str += gateWay[2] + ".";
+                str += gateWay[3];
                 ret += str;
                 ret += "\"}";
                 ret += ",{\"parameter\":\"DNS\"";
@@ -553,17 +553,17 @@ namespace GarroLix {
                 ret += str;
                 ret += "\",\"subNetMask\":\"";
                 str = "";
-                str += subNetMask[3] + ".";
-                str += subNetMask[2] + ".";
+                str += subNetMask[0] + ".";
                 str += subNetMask[1] + ".";
-                str += subNetMask[0];
+                str += subNetMask[2] + ".";
+                str += subNetMask[3];
                 ret += str;
                 ret += "\",\"gateWay\":\"";
                 str = "";
-                str += gateWay[3] + ".";
-                str += gateWay[2] + ".";
+                str += gateWay[0] + ".";
                 str += gateWay[1] + ".";
-                str += gateWay[0];
+                str += gateWay[2] + ".";
+                str += gateWay[3];
                 ret += str;
                 ret += "\",\"dns\":\"";
                 str = "";
