@@ -552,6 +552,8 @@ namespace Tests
             net.SetSubNetMask("255.0.0.0");
             net.SetGateWay("10.0.0.1");
             Assert.Equal("10.0.0.7|255.0.0.0|10.0.0.1", net.IpAddr + "|" + net.SubNetMask + "|" + net.GateWay);
+            net.SetDNS(0x08080404);
+            Assert.Contains("\"dns\":\"8.8.4.4\"", net.ToJson(false));
         }
     }
 }

@@ -280,7 +280,7 @@ namespace GarroLix {
         public void SetDNS(string ds) {
             string[] dss = ds.Split('.');
             for (int i = 0; i < dss.Length; i++) {
-                dns[3 - i] = byte.Parse(dss[i]);
+                dns[i] = byte.Parse(dss[i]);
             }
         }
         public void SetDNS(int ds) {
@@ -517,10 +517,10 @@ namespace GarroLix {
                 ret += ",{\"parameter\":\"DNS\"";
                 ret += ",\"value\":\"";
                 str = "";
-                str += dns[3] + ".";
-                str += dns[2] + ".";
+                str += dns[0] + ".";
                 str += dns[1] + ".";
-                str += dns[0];
+                str += dns[2] + ".";
+                str += dns[3];
                 ret += str;
                 ret += "\"}";
                 ret += ",{\"parameter\":\"MAC\"";
@@ -567,10 +567,10 @@ namespace GarroLix {
                 ret += str;
                 ret += "\",\"dns\":\"";
                 str = "";
-                str += dns[3] + ".";
-                str += dns[2] + ".";
+                str += dns[0] + ".";
                 str += dns[1] + ".";
-                str += dns[0];
+                str += dns[2] + ".";
+                str += dns[3];
                 ret += str;
                 ret += "\",\"mac\":\"";
                 str = "";
