@@ -553,7 +553,9 @@ namespace Tests
             net.SetGateWay("10.0.0.1");
             Assert.Equal("10.0.0.7|255.0.0.0|10.0.0.1", net.IpAddr + "|" + net.SubNetMask + "|" + net.GateWay);
             net.SetDNS(0x08080404);
+            net.SetPort(502);
             Assert.Contains("\"dns\":\"8.8.4.4\"", net.ToJson(false));
+            Assert.EndsWith("\"port\":502}", net.ToJson(false));
         }
     }
 }

@@ -303,10 +303,9 @@ namespace GarroLix {
         /// 设置端口号
         /// </summary>
         public void SetPort(int portNumber) {
-            // Port is stored low byte first, but ToJson reads index 0 as the high byte: port 502
-            // is stored as F6 01 and shown as 62977.
-            port[0] = (byte)portNumber;
-            port[1] = (byte)(portNumber >> 8);
+            // Port is stored high byte first, as ToJson reads it.
+            port[0] = (byte)(portNumber >> 8);
+            port[1] = (byte)portNumber;
         }
 
         #endregion
@@ -536,7 +535,7 @@ namespace GarroLix {
                 ret += "\"}";
                 ret += ",{\"parameter\":\"端口号\"";
                 ret += ",\"value\":\"";
-                // Index 0 is read as the high byte, the reverse of what SetPort writes.
+                // Index 0 is read as the high byte, as SetPort writes it.
                 i = (port[0] << 8) + port[1];
                 ret += i.ToString();
                 ret += "\"}";
